@@ -1,0 +1,1345 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using CleanupGuard = std.we;
+using CustomVarLineAllocator = std.tb;
+using CustomVarLineBackout = std.wb;
+using CustomVarLinePair = std.tl;
+using CustomVarLineVectorVal = std.wg;
+using DoubleComparer = std.acs;
+using DoubleList = std.acz;
+using DoubleListConstIterator = std.acx;
+using DoubleListIterator = std.ada;
+using DoubleListIteratorBase = std.acy;
+using DoubleListNode = std.adb;
+using DoubleListNodeAllocator = std.ade;
+using DoubleListNodeHolder = std.adi;
+using DoubleListNodeRemover = std.acz._List_node_remove_op;
+using DoubleListPair = std.adf;
+using DoubleListVal = std.adc;
+using EntryAllocator = std.tj;
+using EntryPair = std.tt;
+using EntryReallocationGuard = std.sg._Reallocation_guard;
+using EntryRecord = hv;
+using EntryVector = std.sg;
+using EntryVectorVal = std.yz;
+using ExcludedPointVector = std.ki;
+using ExcludedPointVectorVal = std.sr;
+using FormatLineAllocator = std.oh;
+using FormatRangeAllocator = std.wi;
+using FormatRangeBackout = std.wp;
+using FormatRangePair = std.wk;
+using FormatRangeTidyGuard = std.wl;
+using FormatRangeVector = std.wh;
+using FormatRangeVectorVal = std.wo;
+using IntAllocator = std.ta;
+using IntBackout = std.wc;
+using IntVector = std.ir;
+using IntVectorB = std.hx;
+using IntVectorBAllocator = std.od;
+using IntVectorBConstIterator = std.fx;
+using IntVectorBIterator = std.qh;
+using IntVectorBPair = std.pt;
+using IntVectorBVal = std.oc;
+using IntVectorPair = std.tf;
+using IntVectorVal = std.wn;
+using JpRangeAllocator = std.sa;
+using JpRangeBackout = std.vq;
+using JpStringAllocator = std.oj;
+using JpStringBackout = std.uu;
+using OtherIntBackout = std.uw;
+using PlacementNewTagA = bz.__clr_placement_new_t;
+using PlacementNewTagB = ao.__clr_placement_new_t;
+using PlacementNewTagC = au.__clr_placement_new_t;
+using ReleaseGuard = std.wm;
+using ReservableVector = std.st;
+using ScoreRecord = ib;
+using ScoreVector = std.kj;
+using ScoreVectorVal = std.ss;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Builds one int at the backout's current end, then moves the end by one element of 4 bytes.
+    /// Construction comes first so a failure leaves the end unchanged.
+    /// </summary>
+    internal static unsafe void tbw(OtherIntBackout* backout, int* value)
+    {
+        sye(*(int*)((nint)backout + 8), swu(*(int*)((nint)backout + 4)), tck(value));
+        *(int*)((nint)backout + 4) = *(int*)((nint)backout + 4) + 4;
+    }
+
+    internal static unsafe JpFormatLine* tbx(JpFormatLine* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void tby(FormatLineAllocator* allocator, JpFormatLine* _Ptr, JpFormatLine* value)
+    {
+        tcx((JpFormatLine*)@new(92u, (void*)_Ptr), tbx(value));
+    }
+
+    internal static unsafe JpString* tbz(JpString* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void tca(JpStringAllocator* allocator, JpString* _Ptr, JpString* value)
+    {
+        qsh((JpString*)@new(28u, (void*)_Ptr), tbz(value));
+    }
+
+    /// <summary>
+    /// Same pattern for 28-byte strings: construct at the current end, then advance it by 28.
+    /// </summary>
+    internal static unsafe void tcb(JpStringBackout* backout, JpString* value)
+    {
+        syj(*(int*)((nint)backout + 8), slz(*(int*)((nint)backout + 4)), tcm(value));
+        *(int*)((nint)backout + 4) = *(int*)((nint)backout + 4) + 28;
+    }
+
+    internal static unsafe jpRange* tcc(jpRange* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe jpRange* tce(jpRange** _It)
+    {
+        return *_It;
+    }
+
+    internal static unsafe int* tcf(int* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe void tcg(IntBackout* backout, int* value)
+    {
+        tdr((IntAllocator*)(*(int*)((nint)backout + 8)), tcf((int*)(*(int*)((nint)backout + 4))), tdq(value));
+        *(int*)((nint)backout + 4) = *(int*)((nint)backout + 4) + 4;
+    }
+
+    /// <summary>
+    /// Same pattern for 140-byte custom variable lines. The step must match the size used in tdt
+    /// and tcr.
+    /// </summary>
+    internal static unsafe void tci(CustomVarLineBackout* backout, jpCustomVarFormatLine* value)
+    {
+        tdt((CustomVarLineAllocator*)(*(int*)((nint)backout + 8)), syl(*(int*)((nint)backout + 4)), tds(value));
+        *(int*)((nint)backout + 4) = *(int*)((nint)backout + 4) + 140;
+    }
+
+    internal static unsafe int* tck(int* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe JpString* tcm(JpString* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Over-aligned allocation: it asks for 35 extra bytes so a 32-byte aligned block always fits,
+    /// then keeps the raw address just below the returned pointer so the block can be found again
+    /// when it is released.
+    /// </summary>
+    internal static unsafe void* tcn(uint _Bytes)
+    {
+        var value = _Bytes + 35U;
+        // Unsigned wraparound check: if adding 35 overflowed, the sum is not larger than the
+        // request, so it goes to the length error instead of allocating too little.
+        if (value <= _Bytes)
+        {
+            qqs();
+        }
+
+        var value2 = qqt(value);
+        if (value2 != 0u)
+        {
+        }
+        else
+        {
+            _invalid_parameter_noinfo_noreturn();
+        }
+
+        // Rounding up to a multiple of 32 by adding 31 plus 4 and masking the low five bits. This
+        // leaves at least 4 bytes before the result for the raw pointer. For example, raw 1000
+        // gives 1035, which masks down to 1024, and 1020 holds 1000.
+        var result = (void*)(value2 + 35u & 4294967264u);
+        *(int*)((nint)result - 4) = (int)value2;
+        return result;
+    }
+
+    internal static unsafe double* tco(double* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe CustomVarLinePair* tcp(CustomVarLinePair* pair, std._One_then_variadic_args_t tag, CustomVarLineAllocator* _Val1)
+    {
+        tdu(_Val1);
+        tdb((CustomVarLineVectorVal*)pair);
+        return pair;
+    }
+
+    /// <summary>
+    /// Byte size for a count of 140-byte custom variable lines. The cap keeps the product inside 32
+    /// bits: 30678337 * 140 = 4294967180, and one more would overflow.
+    /// </summary>
+    internal static uint tcr(uint _Count)
+    {
+        if (_Count > 30678337u)
+        {
+            qqs();
+        }
+
+        var result = (uint)((ulong)_Count * 140uL);
+        return result;
+    }
+
+    internal static uint tcs(uint _Count)
+    {
+        var result = _Count;
+        return result;
+    }
+
+    /// <summary>
+    /// Releases the held object only when the guard still holds one, that is, a non-zero pointer.
+    /// </summary>
+    internal static unsafe void tcz(CleanupGuard* guard)
+    {
+        if (*(int*)guard != 0)
+        {
+            ses(*(int*)guard);
+        }
+    }
+
+    internal static unsafe CustomVarLineVectorVal* tdb(CustomVarLineVectorVal* _Arg)
+    {
+        *(int*)_Arg = 0;
+        *(int*)((nint)_Arg + 4) = 0;
+        *(int*)((nint)_Arg + 8) = 0;
+        return _Arg;
+    }
+
+    /// <summary>
+    /// The new capacity must not exceed the maximum size. If it does, it reports a length error
+    /// before any reallocation is tried.
+    /// </summary>
+    internal static unsafe void tdc(ReservableVector* vector, uint _Newcapacity)
+    {
+        if (_Newcapacity > sum(vector))
+        {
+            suk();
+        }
+
+        sul(vector, _Newcapacity);
+    }
+
+    internal static unsafe void tdd(FormatRangeVector* vector)
+    {
+        tdh(vector);
+    }
+
+    internal static unsafe IntAllocator* tdf(IntAllocator* allocator, IntAllocator* _Al)
+    {
+        var result = allocator;
+        return result;
+    }
+
+    internal static unsafe FormatRangeAllocator* tdg(FormatRangeVector* vector)
+    {
+        var result = tdl((FormatRangePair*)vector);
+        return result;
+    }
+
+    /// <summary>
+    /// Releases a format range vector. The three words are first, last and end of storage. Elements
+    /// in [first, last) are destroyed, then the whole capacity (end - first) / 96 is freed, not
+    /// just the used part. The pointers are zeroed after that, so a second call does nothing.
+    /// </summary>
+    internal static unsafe void tdh(FormatRangeVector* vector)
+    {
+        var allocator = xzw(vector);
+        var val = (FormatRangeVectorVal*)vector;
+        var first = (JpFormatRange**)val;
+        var last = (JpFormatRange**)((nint)val + 4);
+        var end = (JpFormatRange**)((nint)val + 8);
+        qqv((std._Container_base0*)val);
+        // A null first pointer means nothing was ever allocated. Freeing is skipped so an empty
+        // vector can be tidied safely.
+        if (*(int*)first != 0)
+        {
+            teb((JpFormatRange*)(*(int*)first), (JpFormatRange*)(*(int*)last), allocator);
+            tdm(allocator, (JpFormatRange*)(*(int*)first), (uint)((*(int*)end - *(int*)first) / 96));
+            *(int*)first = 0;
+            *(int*)last = 0;
+            *(int*)end = 0;
+        }
+    }
+
+    internal static unsafe FormatRangeAllocator* tdi(FormatRangeAllocator* allocator, FormatRangeAllocator* _Al)
+    {
+        var result = allocator;
+        return result;
+    }
+
+    [SpecialName]
+    internal static unsafe IntAllocator* tdj(IntAllocator* allocator, IntAllocator* other)
+    {
+        return allocator;
+    }
+
+    [SpecialName]
+    internal static unsafe FormatRangeAllocator* tdk(FormatRangeAllocator* allocator, FormatRangeAllocator* other)
+    {
+        return allocator;
+    }
+
+    internal static unsafe FormatRangeAllocator* tdl(FormatRangePair* pair)
+    {
+        var result = (FormatRangeAllocator*)pair;
+        return result;
+    }
+
+    internal static unsafe FormatRangeAllocator* xzw(FormatRangeVector* vector)
+    {
+        var result = xzx((FormatRangePair*)vector);
+        return result;
+    }
+
+    internal static unsafe void tdm(FormatRangeAllocator* allocator, JpFormatRange* _Ptr, uint _Count)
+    {
+        rxm((void*)_Ptr, _Count * 96u);
+    }
+
+    internal static unsafe FormatRangeAllocator* xzx(FormatRangePair* pair)
+    {
+        var result = (FormatRangeAllocator*)pair;
+        return result;
+    }
+
+    internal static unsafe jpRange* tdn(jpRange* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void tdo(JpRangeAllocator* allocator, jpRange* _Ptr, jpRange* value)
+    {
+        rbz((jpRange*)@new(16u, (void*)_Ptr), tdn(value));
+    }
+
+    /// <summary>
+    /// Same pattern for 16-byte ranges, matching the 16-byte placement in tdo.
+    /// </summary>
+    internal static unsafe void tdp(JpRangeBackout* backout, jpRange* value)
+    {
+        sxr(*(int*)((nint)backout + 8), suw(*(int*)((nint)backout + 4)), tcc(value));
+        *(int*)((nint)backout + 4) = *(int*)((nint)backout + 4) + 16;
+    }
+
+    internal static unsafe int* tdq(int* _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Copies the int into storage that is already reserved at _Ptr.
+    /// </summary>
+    internal static unsafe void tdr(IntAllocator* allocator, int* _Ptr, int* value)
+    {
+        *(int*)@new(4u, (void*)_Ptr) = *tdq(value);
+    }
+
+    internal static unsafe jpCustomVarFormatLine* tds(jpCustomVarFormatLine* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void tdt(CustomVarLineAllocator* allocator, jpCustomVarFormatLine* _Ptr, jpCustomVarFormatLine* value)
+    {
+        tec((jpCustomVarFormatLine*)@new(140u, (void*)_Ptr), tds(value));
+    }
+
+    internal static unsafe CustomVarLineAllocator* tdu(CustomVarLineAllocator* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe jpCustomVarFormatLine** tdv(jpCustomVarFormatLine** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe IntVectorPair* tdx(IntVectorPair* pair, std._One_then_variadic_args_t tag, IntAllocator* _Val1)
+    {
+        ten(_Val1);
+        tef((IntVectorVal*)pair);
+        return pair;
+    }
+
+    internal static unsafe FormatRangePair* tdz(FormatRangePair* pair, std._One_then_variadic_args_t tag, FormatRangeAllocator* _Val1)
+    {
+        teq(_Val1);
+        teh((FormatRangeVectorVal*)pair);
+        return pair;
+    }
+
+    /// <summary>
+    /// Destroys each 96-byte range in [_First, _Last) without freeing the memory.
+    /// </summary>
+    internal static unsafe void teb(JpFormatRange* _First, JpFormatRange* _Last, FormatRangeAllocator* _Al)
+    {
+        while (_First != _Last)
+        {
+            tev(_Al, teu(_First));
+            _First = (JpFormatRange*)((nint)_First + 96);
+        }
+    }
+
+    /// <summary>
+    /// Runs the full vector teardown only when the guard is still armed with a vector pointer.
+    /// </summary>
+    internal static unsafe void ted(FormatRangeTidyGuard* guard)
+    {
+        if (*(int*)guard != 0)
+        {
+            tdh((FormatRangeVector*)(*(int*)guard));
+        }
+    }
+
+    internal static unsafe void tee(ReleaseGuard* guard)
+    {
+        if (*(int*)guard != 0)
+        {
+            scp(*(int*)guard);
+        }
+    }
+
+    internal static unsafe IntVectorVal* tef(IntVectorVal* _Arg)
+    {
+        *(int*)_Arg = 0;
+        *(int*)((nint)_Arg + 4) = 0;
+        *(int*)((nint)_Arg + 8) = 0;
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Same limit check before reserving on an int vector.
+    /// </summary>
+    internal static unsafe void teg(IntVector* vector, uint _Newcapacity)
+    {
+        if (_Newcapacity > suj(vector))
+        {
+            suh();
+        }
+
+        sui(vector, _Newcapacity);
+    }
+
+    internal static unsafe FormatRangeVectorVal* teh(FormatRangeVectorVal* _Arg)
+    {
+        *(int*)_Arg = 0;
+        *(int*)((nint)_Arg + 4) = 0;
+        *(int*)((nint)_Arg + 8) = 0;
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Same limit check for format range vectors. The limit comes from tel.
+    /// </summary>
+    internal static unsafe void tei(FormatRangeVector* vector, uint _Newcapacity)
+    {
+        if (_Newcapacity > tel(vector))
+        {
+            tej();
+        }
+
+        tek(vector, _Newcapacity);
+    }
+
+    /// <summary>
+    /// Largest count of 96-byte format ranges whose byte size fits in 32 bits. It must stay equal
+    /// to the cap in tfe.
+    /// </summary>
+    internal static unsafe uint tem(FormatRangeAllocator* other)
+    {
+        var result = 44739242u;
+        return result;
+    }
+
+    internal static unsafe IntAllocator* ten(IntAllocator* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe int** teo(int** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe FormatRangeAllocator* teq(FormatRangeAllocator* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe JpFormatRange** ter(JpFormatRange** _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe JpFormatRange* tet(JpFormatRange** _It)
+    {
+        return *_It;
+    }
+
+    internal static unsafe JpFormatRange* teu(JpFormatRange* _Ptr)
+    {
+        return _Ptr;
+    }
+
+    internal static unsafe JpFormatRange* tew(FormatRangeAllocator* _Al, uint* _Count)
+    {
+        var result = tfa(_Al, (uint)(*(int*)_Count));
+        return result;
+    }
+
+    /// <summary>
+    /// Commits the backout by moving its start up to its current end, so a later rollback destroys
+    /// nothing. It returns the end of the built range.
+    /// </summary>
+    internal static unsafe JpFormatRange* tex(FormatRangeBackout* backout)
+    {
+        *(int*)backout = *(int*)((nint)backout + 4);
+        var result = (JpFormatRange*)(*(int*)((nint)backout + 4));
+        return result;
+    }
+
+    /// <summary>
+    /// Rollback of a partly built format range run: it destroys everything from the start (+0) up
+    /// to the current end (+4) with the stored allocator.
+    /// </summary>
+    internal static unsafe void tey(FormatRangeBackout* backout)
+    {
+        teb((JpFormatRange*)(*(int*)backout), (JpFormatRange*)(*(int*)((nint)backout + 4)), (FormatRangeAllocator*)(*(int*)((nint)backout + 8)));
+    }
+
+    /// <summary>
+    /// Start and current end both begin at the destination, so an empty run rolls back to nothing.
+    /// </summary>
+    internal static unsafe FormatRangeBackout* tez(FormatRangeBackout* backout, JpFormatRange* _Dest, FormatRangeAllocator* _Al_)
+    {
+        *(int*)backout = (int)_Dest;
+        *(int*)((nint)backout + 4) = (int)_Dest;
+        *(int*)((nint)backout + 8) = (int)_Al_;
+        return backout;
+    }
+
+    internal static unsafe JpFormatRange* tfa(FormatRangeAllocator* allocator, uint _Count)
+    {
+        var result = (JpFormatRange*)syr(tfe(_Count));
+        return result;
+    }
+
+    internal static unsafe JpFormatRange** tfc(JpFormatRange** _Arg)
+    {
+        return _Arg;
+    }
+
+    /// <summary>
+    /// Copy-constructs one 96-byte range at the current end, and only then advances the end. If
+    /// construction throws, the half-built element is kept out of the rollback span.
+    /// </summary>
+    internal static unsafe void tfd(FormatRangeBackout* backout, JpFormatRange* _Val)
+    {
+        tfg((FormatRangeAllocator*)(*(int*)((nint)backout + 8)), teu((JpFormatRange*)(*(int*)((nint)backout + 4))), tff(_Val));
+        *(int*)((nint)backout + 4) = *(int*)((nint)backout + 4) + 96;
+    }
+
+    /// <summary>
+    /// Byte size for a count of 96-byte format ranges. The cap matches tem: 44739242 * 96 =
+    /// 4294967232, the largest product that fits in a uint.
+    /// </summary>
+    internal static uint tfe(uint _Count)
+    {
+        if (_Count > 44739242u)
+        {
+            qqs();
+        }
+
+        var result = (uint)((ulong)_Count * 96uL);
+        return result;
+    }
+
+    internal static unsafe JpFormatRange* tff(JpFormatRange* _Arg)
+    {
+        return _Arg;
+    }
+
+    internal static unsafe void tfg(FormatRangeAllocator* allocator, JpFormatRange* _Ptr, JpFormatRange* value)
+    {
+        xgf((JpFormatRange*)@new(96u, (void*)_Ptr), tff(value));
+    }
+
+    /// <summary>
+    /// Placement form: it returns the given address unchanged and allocates nothing, so the caller
+    /// owns the memory.
+    /// </summary>
+    internal static unsafe void* @new(uint size, void* _Where, PlacementNewTagA tag)
+    {
+        return _Where;
+    }
+
+    /// <summary>
+    /// Does nothing, because placement construction never allocated anything.
+    /// </summary>
+    internal static unsafe void delete(void* block, void* _Where, PlacementNewTagA tag)
+    {
+    }
+
+    internal static unsafe void* @new(uint size, void* _Where, PlacementNewTagB tag)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void delete(void* block, void* _Where, PlacementNewTagB tag)
+    {
+    }
+
+    /// <summary>
+    /// Destroys only the file name string at +16. The other fields are plain values that need no
+    /// cleanup.
+    /// </summary>
+    internal static unsafe void tgi(jpPrintOptions* options)
+    {
+        xdv((JpString*)((nint)options + 16));
+    }
+
+    /// <summary>
+    /// The cancel flag is the first byte of the options.
+    /// </summary>
+    internal static unsafe void tgk(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bCancelPrinting)
+    {
+        *(bool*)options = bCancelPrinting;
+    }
+
+    internal static unsafe void tgl(jpPrintOptions* options, jpPrintOptions.CohortSelection eCohortSelection)
+    {
+        *(int*)((nint)options + 4) = (int)eCohortSelection;
+    }
+
+    /// <summary>
+    /// Whether standard errors are present is kept at byte 1, next to the cancel flag.
+    /// </summary>
+    internal static unsafe void tgm(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bIsSEPresent)
+    {
+        *(bool*)((nint)options + 1) = bIsSEPresent;
+    }
+
+    internal static unsafe void tgn(jpPrintOptions* options, jpPrintOptions.Models eModelSelection)
+    {
+        *(int*)((nint)options + 8) = (int)eModelSelection;
+    }
+
+    /// <summary>
+    /// The file name is copied into the string member at +16. tgi later destroys that member.
+    /// </summary>
+    internal static unsafe void tgo(jpPrintOptions* options, sbyte* sFileName)
+    {
+        qxt((JpString*)((nint)options + 16), sFileName);
+    }
+
+    /// <summary>
+    /// The print content flags are single bytes at 44 to 50, one for each of graph, data,
+    /// estimates, jump model, trends, permutation tests and comparisons.
+    /// </summary>
+    internal static unsafe void tgp(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bGraph)
+    {
+        *(bool*)((nint)options + 44) = bGraph;
+    }
+
+    internal static unsafe void tgq(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bData)
+    {
+        *(bool*)((nint)options + 45) = bData;
+    }
+
+    internal static unsafe void tgr(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bModelEstimates)
+    {
+        *(bool*)((nint)options + 46) = bModelEstimates;
+    }
+
+    internal static unsafe void tgs(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bJumpModel)
+    {
+        *(bool*)((nint)options + 47) = bJumpModel;
+    }
+
+    internal static unsafe void tgt(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bPrintSessionInfo)
+    {
+        *(bool*)((nint)options + 2) = bPrintSessionInfo;
+    }
+
+    internal static unsafe void tgu(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bTrends)
+    {
+        *(bool*)((nint)options + 48) = bTrends;
+    }
+
+    internal static unsafe void tgv(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool gbPermutationTests)
+    {
+        *(bool*)((nint)options + 49) = gbPermutationTests;
+    }
+
+    internal static unsafe void tgw(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool gbComparisons)
+    {
+        *(bool*)((nint)options + 50) = gbComparisons;
+    }
+
+    internal static unsafe void tgx(jpPrintOptions* options, jpPrintOptions.Location gePrintLocation)
+    {
+        *(int*)((nint)options + 12) = (int)gePrintLocation;
+    }
+
+    /// <summary>
+    /// Setting a size also sets the flag at +51, which marks the width and height at +52 and +56 as
+    /// given. Without it the sizes are not marked as set.
+    /// </summary>
+    internal static unsafe void tgy(jpPrintOptions* options, int iGraphWidth, int iGraphHeight)
+    {
+        *(sbyte*)((nint)options + 51) = 1;
+        *(int*)((nint)options + 52) = iGraphWidth;
+        *(int*)((nint)options + 56) = iGraphHeight;
+    }
+
+    internal static unsafe void* @new(uint size, void* _Where, PlacementNewTagC tag)
+    {
+        return _Where;
+    }
+
+    internal static unsafe void delete(void* block, void* _Where, PlacementNewTagC tag)
+    {
+    }
+
+    internal static unsafe int tgz(GeneralMatrix* matrix)
+    {
+        var result = *(int*)((nint)matrix + 12);
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool thx(jpCalcData* calcData)
+    {
+        var result = *(byte*)((nint)calcData + 64) != 0;
+        return result;
+    }
+
+    /// <summary>
+    /// Sum of the sizes of two int vectors at handler offsets 792 and 808. The uint sum is cast to
+    /// int, so totals above int.MaxValue come out negative.
+    /// </summary>
+    internal static unsafe int thy(jpCalcHandler* handler)
+    {
+        var result = (int)(tiz((IntVector*)((nint)handler + 788 + 4)) + tiz((IntVector*)((nint)handler + 804 + 4)));
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool thz(DataExportOptions* options)
+    {
+        var result = *(byte*)((nint)options + 5) != 0;
+        return result;
+    }
+
+    /// <summary>
+    /// The writer is stored at +8 and the flag at +12 is set before tif runs, so tif sees Excel
+    /// output as selected.
+    /// </summary>
+    internal static unsafe void tie(Joinpoint_MS_ExcelFuncs.jpTextData* textData, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
+    {
+        *(int*)((nint)textData + 8) = (int)pWriteExcel;
+        *(sbyte*)((nint)textData + 12) = 1;
+        tif(textData, sFileName, ExportOptions);
+    }
+
+    internal static unsafe DoubleListConstIterator* tii(DoubleListConstIterator* iterator)
+    {
+        tip((DoubleListIteratorBase*)iterator);
+        return iterator;
+    }
+
+    internal static unsafe int* tik(IntVectorBIterator* iterator)
+    {
+        var result = tjj((IntVectorBConstIterator*)iterator);
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool til(IntVectorBConstIterator* iterator, IntVectorBConstIterator* _Right)
+    {
+        return !tjh(iterator, _Right);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool tim(DoubleListConstIterator* iterator, DoubleListConstIterator* _Right)
+    {
+        return !tjk(iterator, _Right);
+    }
+
+    /// <summary>
+    /// The value sits 8 bytes into the node, after the two link pointers.
+    /// </summary>
+    internal static unsafe double* tio(DoubleListConstIterator* iterator)
+    {
+        var result = (double*)(*(int*)iterator + 8);
+        return result;
+    }
+
+    internal static unsafe DoubleListIteratorBase* tip(DoubleListIteratorBase* _Arg)
+    {
+        *(int*)_Arg = 0;
+        return _Arg;
+    }
+
+    /// <summary>
+    /// The element count is kept at +4 of the list, so reading it takes constant time.
+    /// </summary>
+    internal static unsafe uint tit(DoubleList* list)
+    {
+        var result = (uint)(*(int*)((nint)list + 4));
+        return result;
+    }
+
+    internal static unsafe DoubleListIterator* tiu(DoubleList* list, DoubleListIterator* iterator)
+    {
+        tjg(iterator, (DoubleListNode*)(*(int*)list), tjz((DoubleListVal*)list));
+        var result = iterator;
+        return result;
+    }
+
+    internal static unsafe void tiw(DoubleList* list)
+    {
+        tjo(list);
+    }
+
+    /// <summary>
+    /// Inserts before the head sentinel, that is, at the end of the circular list.
+    /// </summary>
+    internal static unsafe void tix(DoubleList* list, double* _Val)
+    {
+        tka(list, *(int*)list, rvf(_Val));
+    }
+
+    /// <summary>
+    /// A new list holds an allocator and a zeroed head and size. tjn must then set up the sentinel
+    /// before the list can be used.
+    /// </summary>
+    internal static unsafe DoubleList* tiy(DoubleList* list)
+    {
+        std._Zero_then_variadic_args_t tag = default;
+        tkb((DoubleListPair*)list, tag);
+        tjn(list);
+        return list;
+    }
+
+    /// <summary>
+    /// Element count of an int vector: the byte span between first and last, shifted right by 2 (4
+    /// bytes per int).
+    /// </summary>
+    internal static unsafe uint tiz(IntVector* vector)
+    {
+        var val = (IntVectorVal*)vector;
+        var result = (uint)(*(int*)((nint)val + 4) - *(int*)val >> 2);
+        return result;
+    }
+
+    /// <summary>
+    /// No bounds check. _Pos must be below the size, since the stride is 16 bytes.
+    /// </summary>
+    internal static unsafe EntryRecord* tja(EntryVector* vector, uint _Pos)
+    {
+        var val = (EntryVectorVal*)vector;
+        var result = (EntryRecord*)(*(int*)val + (int)(_Pos * 16u));
+        return result;
+    }
+
+    internal static unsafe void tjb(EntryVector* vector, EntryRecord* _Val)
+    {
+        tkc(vector, _Val);
+    }
+
+    /// <summary>
+    /// No bounds check. The stride is 84 bytes per excluded point.
+    /// </summary>
+    internal static unsafe ExcludedDataPointValue* tjc(ExcludedPointVector* vector, uint _Pos)
+    {
+        var val = (ExcludedPointVectorVal*)vector;
+        var result = (ExcludedDataPointValue*)(*(int*)val + (int)(_Pos * 84u));
+        return result;
+    }
+
+    /// <summary>
+    /// Count of excluded points: byte span divided by the record size of 84, the same stride tjc
+    /// uses.
+    /// </summary>
+    internal static unsafe uint tjd(ExcludedPointVector* vector)
+    {
+        var val = (ExcludedPointVectorVal*)vector;
+        var result = (uint)((*(int*)((nint)val + 4) - *(int*)val) / 84);
+        return result;
+    }
+
+    /// <summary>
+    /// No bounds check. The stride is 16 bytes per score record.
+    /// </summary>
+    internal static unsafe ScoreRecord* tje(ScoreVector* vector, uint _Pos)
+    {
+        var val = (ScoreVectorVal*)vector;
+        var result = (ScoreRecord*)(*(int*)val + (int)(_Pos * 16u));
+        return result;
+    }
+
+    /// <summary>
+    /// No bounds check. The stride is 4 bytes per int.
+    /// </summary>
+    internal static unsafe int* xxn(IntVectorB* vector, uint _Pos)
+    {
+        var val = (IntVectorBVal*)vector;
+        var result = (int*)(*(int*)val + (int)(_Pos * 4u));
+        return result;
+    }
+
+    internal static unsafe IntVectorBIterator* tjf(IntVectorB* vector, IntVectorBIterator* iterator)
+    {
+        var val = (IntVectorBVal*)vector;
+        scg(iterator, *(int*)val, (std._Container_base0*)snz(val));
+        var result = iterator;
+        return result;
+    }
+
+    internal static unsafe DoubleListIterator* tjg(DoubleListIterator* iterator, DoubleListNode* node, DoubleListVal* listVal)
+    {
+        tii((DoubleListConstIterator*)iterator, node, listVal);
+        return iterator;
+    }
+
+    internal static unsafe DoubleListConstIterator* tii(DoubleListConstIterator* iterator, DoubleListNode* node, DoubleListVal* listVal)
+    {
+        tip((DoubleListIteratorBase*)iterator, node, listVal);
+        return iterator;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool tjh(IntVectorBConstIterator* iterator, IntVectorBConstIterator* _Right)
+    {
+        tjp(iterator, _Right);
+        return *(int*)iterator == *(int*)_Right;
+    }
+
+    /// <summary>
+    /// Advances by one 4-byte int. There is no end check, so the caller must compare against end
+    /// first.
+    /// </summary>
+    internal static unsafe IntVectorBConstIterator* tji(IntVectorBConstIterator* iterator)
+    {
+        *(int*)iterator = *(int*)iterator + 4;
+        var result = iterator;
+        return result;
+    }
+
+    internal static unsafe int* tjj(IntVectorBConstIterator* iterator)
+    {
+        var result = (int*)(*(int*)iterator);
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool tjk(DoubleListConstIterator* iterator, DoubleListConstIterator* _Right)
+    {
+        return *(int*)iterator == *(int*)_Right;
+    }
+
+    internal static unsafe DoubleListIteratorBase* tip(DoubleListIteratorBase* iterator, DoubleListNode* _Pnode, DoubleListVal* _Plist)
+    {
+        *(int*)iterator = (int)_Pnode;
+        qqy((std._Iterator_base0*)iterator, (void*)_Plist);
+        return iterator;
+    }
+
+    internal static unsafe void tjl(DoubleListVal* listVal)
+    {
+    }
+
+    internal static unsafe DoubleListNodeAllocator* tjm(DoubleList* list)
+    {
+        var result = tjq((DoubleListPair*)list);
+        return result;
+    }
+
+    /// <summary>
+    /// Destroys a list. All element nodes are freed through tjy starting from the head sentinel,
+    /// then the sentinel itself is freed through tke. The sentinel has to go last because tjy walks
+    /// from it.
+    /// </summary>
+    internal static unsafe void tjo(DoubleList* list)
+    {
+        var allocator = tjm(list);
+        var val = (DoubleListVal*)list;
+        qqv((std._Container_base0*)val);
+        tjy(allocator, *(int*)val);
+        tke(allocator, (DoubleListNode*)(*(int*)val));
+    }
+
+    internal static unsafe void tjp(IntVectorBConstIterator* iterator, IntVectorBConstIterator* _Right)
+    {
+    }
+
+    internal static unsafe DoubleListNodeAllocator* tjq(DoubleListPair* pair)
+    {
+        var result = (DoubleListNodeAllocator*)pair;
+        return result;
+    }
+
+    internal static unsafe DoubleListNode* tjr(DoubleListNodeAllocator* allocator, uint _Count)
+    {
+        var result = (DoubleListNode*)syr(syt(_Count));
+        return result;
+    }
+
+    internal static unsafe DoubleListVal* tjz(DoubleListVal* _Val)
+    {
+        var result = _Val;
+        return result;
+    }
+
+    internal static unsafe DoubleListPair* tkb(DoubleListPair* pair, std._Zero_then_variadic_args_t tag)
+    {
+        tko((DoubleListNodeAllocator*)pair);
+        tkl((DoubleListVal*)pair);
+        return pair;
+    }
+
+    /// <summary>
+    /// Push-back of one entry record. It is built in place when last has not reached end. Otherwise
+    /// it goes to tlf, which must grow the storage first.
+    /// </summary>
+    internal static unsafe EntryRecord* tkc(EntryVector* vector, EntryRecord* value)
+    {
+        var val = (EntryVectorVal*)vector;
+        var last = (EntryRecord**)((nint)val + 4);
+        if (*(int*)last != *(int*)((nint)val + 8))
+        {
+            return tle(vector, tld(value));
+        }
+
+        return tlf(vector, *(int*)last, tld(value));
+    }
+
+    /// <summary>
+    /// Copies a node pointer into a slot in place. Only the 4-byte pointer is copied, not the node
+    /// it points to.
+    /// </summary>
+    internal static unsafe void tkd(DoubleListNode** _Obj, DoubleListNode** source)
+    {
+        *(int*)@new(4u, (void*)tlg(_Obj)) = *(int*)tlh(source);
+    }
+
+    /// <summary>
+    /// Frees one list node of 16 bytes. Bytes 0 and 4 hold the two links and the value begins at 8,
+    /// as tio and tlb read it.
+    /// </summary>
+    internal static unsafe void tke(DoubleListNodeAllocator* _Al, DoubleListNode* _Ptr)
+    {
+        tli((DoubleListNode**)_Ptr);
+        tli((DoubleListNode**)((nint)_Ptr + 4));
+        tkn(_Al, _Ptr, 1u);
+    }
+
+    /// <summary>
+    /// Frees a detached chain of list nodes. The next link is read before the node is released,
+    /// because the node's memory is gone after tku. The loop stops at a null link, so the chain
+    /// must end in null.
+    /// </summary>
+    internal static unsafe void tki(DoubleListNodeRemover* remover)
+    {
+        var allocator = tjm((DoubleList*)(*(int*)remover));
+        var node = (DoubleListNode*)(*(int*)((nint)remover + 4));
+        while (node != null)
+        {
+            var next = (DoubleListNode*)(*(int*)node);
+            tks((DoubleListVal*)(*(int*)remover), node);
+            tll(allocator, tlg((DoubleListNode**)node));
+            tll(allocator, tlg((DoubleListNode**)((nint)node + 4)));
+            tlk(allocator, sya((double*)((nint)node + 8)));
+            tku(allocator, node, 1u);
+            node = next;
+        }
+    }
+
+    /// <summary>
+    /// The remover starts with an empty chain. Its tail pointer (+8) points at its own head slot
+    /// (+4), so the first appended node lands in the head.
+    /// </summary>
+    internal static unsafe DoubleListNodeRemover* tkk(DoubleListNodeRemover* remover, DoubleList* _List_)
+    {
+        *(int*)remover = (int)_List_;
+        *(int*)((nint)remover + 4) = 0;
+        *(int*)((nint)remover + 8) = (int)tlg((DoubleListNode**)((nint)remover + 4));
+        return remover;
+    }
+
+    internal static unsafe DoubleListVal* tkl(DoubleListVal* _Arg)
+    {
+        *(int*)_Arg = 0;
+        *(int*)((nint)_Arg + 4) = 0;
+        return _Arg;
+    }
+
+    internal static unsafe void tkn(DoubleListNodeAllocator* _Al, DoubleListNode* _Ptr, uint _Count)
+    {
+        rxm((void*)_Ptr, _Count * 16u);
+    }
+
+    internal static unsafe DoubleListNodeAllocator* tko(DoubleListNodeAllocator* allocator)
+    {
+        return allocator;
+    }
+
+    internal static unsafe void tkp(EntryVector* vector)
+    {
+        tkv(vector);
+    }
+
+    /// <summary>
+    /// Sets up an empty vector with the given allocator, then fills it with _Count copies of *_Val.
+    /// </summary>
+    internal static unsafe IntVectorB* ril(IntVectorB* vector, uint _Count, int* _Val, IntVectorBAllocator* _Al)
+    {
+        std._One_then_variadic_args_t tag = default;
+        tlo((IntVectorBPair*)vector, tag, _Al);
+        tlp(vector, _Count, _Val);
+        return vector;
+    }
+
+    /// <summary>
+    /// Frees the held node only when one was allocated and not yet taken.
+    /// </summary>
+    internal static unsafe void tkr(DoubleListNodeHolder* holder)
+    {
+        if (*(int*)((nint)holder + 4) != 0)
+        {
+            tku((DoubleListNodeAllocator*)(*(int*)holder), (DoubleListNode*)(*(int*)((nint)holder + 4)), 1u);
+        }
+    }
+
+    internal static unsafe void tks(DoubleListVal* listVal, DoubleListNode* _Ptr)
+    {
+    }
+
+    internal static unsafe DoubleListNodeAllocator* xzy(DoubleList* list)
+    {
+        var result = xzz((DoubleListPair*)list);
+        return result;
+    }
+
+    /// <summary>
+    /// Largest count of 16-byte list nodes, 2^28 - 1. 268435455 * 16 = 4294967280 still fits in a
+    /// uint.
+    /// </summary>
+    internal static unsafe uint tkt(DoubleListNodeAllocator* other)
+    {
+        var result = 268435455u;
+        return result;
+    }
+
+    internal static unsafe void tku(DoubleListNodeAllocator* _Al, DoubleListNode* _Ptr, uint _Count)
+    {
+        rxm((void*)_Ptr, _Count * 16u);
+    }
+
+    /// <summary>
+    /// Same teardown as tdh for 16-byte entry records. The shift by 4 divides the byte span by 16
+    /// to get the capacity in elements.
+    /// </summary>
+    internal static unsafe void tkv(EntryVector* vector)
+    {
+        var allocator = tkw(vector);
+        var val = (EntryVectorVal*)vector;
+        var first = (EntryRecord**)val;
+        var last = (EntryRecord**)((nint)val + 4);
+        var end = (EntryRecord**)((nint)val + 8);
+        qqv((std._Container_base0*)val);
+        if (*(int*)first != 0)
+        {
+            tlq((EntryRecord*)(*(int*)first), (EntryRecord*)(*(int*)last), allocator);
+            tkx(allocator, (EntryRecord*)(*(int*)first), (uint)(*(int*)end - *(int*)first >> 4));
+            *(int*)first = 0;
+            *(int*)last = 0;
+            *(int*)end = 0;
+        }
+    }
+
+    internal static unsafe DoubleListNodeAllocator* xzz(DoubleListPair* pair)
+    {
+        var result = (DoubleListNodeAllocator*)pair;
+        return result;
+    }
+
+    internal static unsafe EntryAllocator* tkw(EntryVector* vector)
+    {
+        var result = tky((EntryPair*)vector);
+        return result;
+    }
+
+    internal static unsafe void tkx(EntryAllocator* allocator, EntryRecord* _Ptr, uint _Count)
+    {
+        rxm((void*)_Ptr, _Count * 16u);
+    }
+
+    internal static unsafe EntryAllocator* tky(EntryPair* pair)
+    {
+        var result = (EntryAllocator*)pair;
+        return result;
+    }
+
+    /// <summary>
+    /// Exact equality, so values that differ only by rounding are treated as different, and NaN
+    /// never equals itself.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool tla(DoubleComparer* comparer, double* _Left, double* _Right)
+    {
+        return *_Left == *_Right;
+    }
+
+    /// <summary>
+    /// Destroys the stored double at offset 8 before the node memory is released.
+    /// </summary>
+    internal static unsafe void tlb(DoubleListNodeAllocator* _Al, DoubleListNode* _Ptr)
+    {
+        tlk(_Al, sya((double*)((nint)_Ptr + 8)));
+        tke(_Al, _Ptr);
+    }
+
+    internal static unsafe EntryRecord* tld(EntryRecord* _Arg)
+    {
+        var result = _Arg;
+        return result;
+    }
+
+    /// <summary>
+    /// In-place append. The record is constructed at last before last moves by 16, so the returned
+    /// pointer is the new element's address.
+    /// </summary>
+    internal static unsafe EntryRecord* tle(EntryVector* vector, EntryRecord* value)
+    {
+        var val = (EntryVectorVal*)vector;
+        var last = (EntryRecord**)((nint)val + 4);
+        tmg(tkw(vector), tmf((EntryRecord*)(*(int*)last)), tld(value));
+        tlv(vector, *(int*)last, *(int*)last);
+        var result = (EntryRecord*)(*(int*)last);
+        *(int*)last = *(int*)last + 16;
+        return result;
+    }
+
+    internal static unsafe DoubleListNode** tlg(DoubleListNode** _Val)
+    {
+        var result = _Val;
+        return result;
+    }
+
+    internal static unsafe DoubleListNode** tlh(DoubleListNode** _Arg)
+    {
+        var result = _Arg;
+        return result;
+    }
+
+    internal static unsafe void tli(DoubleListNode** _Obj)
+    {
+    }
+
+    internal static unsafe void tlj(DoubleListNode** _Obj, DoubleListNode** source)
+    {
+        *(int*)@new(4u, (void*)tlg(_Obj)) = *(int*)tmm(source);
+    }
+
+    internal static unsafe void tlk(DoubleListNodeAllocator* allocator, double* _Ptr)
+    {
+    }
+
+    internal static unsafe void tll(DoubleListNodeAllocator* allocator, DoubleListNode** _Ptr)
+    {
+    }
+
+    /// <summary>
+    /// Exchange: stores the new node pointer and returns the old one.
+    /// </summary>
+    internal static unsafe DoubleListNode* tlm(DoubleListNode** _Val, void** _New_val)
+    {
+        var result = (DoubleListNode*)(*(int*)_Val);
+        *(int*)_Val = *(int*)_New_val;
+        return result;
+    }
+
+    internal static unsafe EntryPair* tln(EntryPair* pair, std._Zero_then_variadic_args_t tag)
+    {
+        tma((EntryAllocator*)pair);
+        tlu((EntryVectorVal*)pair);
+        return pair;
+    }
+
+    internal static unsafe IntVectorBPair* tlo(IntVectorBPair* pair, std._One_then_variadic_args_t tag, IntVectorBAllocator* _Val1)
+    {
+        tmn(_Val1);
+        sbm((IntVectorBVal*)pair);
+        return pair;
+    }
+
+    /// <summary>
+    /// Destroys each 16-byte record in [_First, _Last). The memory itself is freed elsewhere.
+    /// </summary>
+    internal static unsafe void tlq(EntryRecord* _First, EntryRecord* _Last, EntryAllocator* _Al)
+    {
+        while (_First != _Last)
+        {
+            tmp(_Al, tmf(_First));
+            _First = (EntryRecord*)((nint)_First + 16);
+        }
+    }
+
+    /// <summary>
+    /// Rollback guard for reallocation of entries. A non-zero new block at +4 means the move did
+    /// not finish. Records built in [+12, +16) are destroyed and the block of +8 elements is freed.
+    /// Clearing +4 disarms it.
+    /// </summary>
+    internal static unsafe void tlr(EntryReallocationGuard* guard)
+    {
+        if (*(int*)((nint)guard + 4) != 0)
+        {
+            tlq((EntryRecord*)(*(int*)((nint)guard + 12)), (EntryRecord*)(*(int*)((nint)guard + 16)), (EntryAllocator*)(*(int*)guard));
+            tkx((EntryAllocator*)(*(int*)guard), (EntryRecord*)(*(int*)((nint)guard + 4)), (uint)(*(int*)((nint)guard + 8)));
+        }
+    }
+
+    /// <summary>
+    /// Clears the held pointer before allocating. If the allocation throws, the guard then frees
+    /// nothing.
+    /// </summary>
+    internal static unsafe void tls(DoubleListNodeHolder* holder)
+    {
+        *(int*)((nint)holder + 4) = 0;
+        *(int*)((nint)holder + 4) = (int)tjr((DoubleListNodeAllocator*)(*(int*)holder), 1u);
+    }
+
+    internal static unsafe DoubleListNodeHolder* tlt(DoubleListNodeHolder* holder, DoubleListNodeAllocator* _Al_)
+    {
+        *(int*)holder = (int)_Al_;
+        *(int*)((nint)holder + 4) = 0;
+        return holder;
+    }
+
+    internal static unsafe EntryVectorVal* tlu(EntryVectorVal* _Arg)
+    {
+        *(int*)_Arg = 0;
+        *(int*)((nint)_Arg + 4) = 0;
+        *(int*)((nint)_Arg + 8) = 0;
+        return _Arg;
+    }
+}

@@ -1,0 +1,898 @@
+using System;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+using System.Drawing;
+using System.IO;
+using System.Net.NetworkInformation;
+using Microsoft.Office.Interop.Excel;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Copies _Count records of 144 bytes each, one at a time through tvr, and returns the
+    /// destination pointer just past the last record written. A count of zero copies nothing and
+    /// returns _Dest unchanged.
+    /// </summary>
+    internal unsafe static jpLineSegment* CopyLineSegments(jpLineSegment* _First, uint _Count, jpLineSegment* _Dest)
+    {
+        while (_Count != 0)
+        {
+            tvr(_Dest, _First);
+            // The 144-byte stride is the record size this copy assumes; if jpLineSegment changes
+            // size, this step and the source step must change together, or later records land at
+            // the wrong offsets.
+            _Dest = (jpLineSegment*)((byte*)_Dest + 144);
+            _First = (jpLineSegment*)((byte*)_First + 144);
+            _Count--;
+        }
+        return _Dest;
+    }
+    internal unsafe static jpEstValue* DerefEstValue(jpEstValue** _Val)
+    {
+        return *_Val;
+    }
+    internal unsafe static jpEstValue* CopyEstValues(jpEstValue* _First, uint _Count, jpEstValue* _Dest)
+    {
+        return txe(_First, _Count, _Dest);
+    }
+    internal unsafe static jpBetaCoefficient* DerefBetaCoefficient(jpBetaCoefficient** _Val)
+    {
+        return *_Val;
+    }
+    internal unsafe static jpBetaCoefficient* CopyBetaCoefficients(jpBetaCoefficient* _First, uint _Count, jpBetaCoefficient* _Dest)
+    {
+        return txi(_First, _Count, _Dest);
+    }
+    internal unsafe static short* CopyShorts(short* _First, uint _Count, short* _Dest)
+    {
+        return txm(_First, _Count, _Dest);
+    }
+    /// <summary>
+    /// Returns the byte size for _Count records of 88 bytes. The limit 48806446 is the largest
+    /// count whose product still fits in a 32-bit unsigned value, since 48806446 * 88 = 4294967248;
+    /// a larger count would wrap to a small size, so qqs is called first.
+    /// </summary>
+    internal static uint GetFTestAllocSize(uint _Count)
+    {
+        uint num;
+        if (_Count > 48806446u)
+        {
+            qqs();
+        }
+        // For example, 10 records give 10 * 88 = 880 bytes.
+        num = _Count * 88;
+        return num;
+    }
+    /// <summary>
+    /// Same rule as GetFTestAllocSize with 536-byte records: 8012998 * 536 = 4294966928 is the last
+    /// product under 2^32, so larger counts go to qqs before the multiply can wrap.
+    /// </summary>
+    internal static uint GetTableAllocSize(uint _Count)
+    {
+        uint num;
+        if (_Count > 8012998u)
+        {
+            qqs();
+        }
+        num = _Count * 536;
+        return num;
+    }
+    /// <summary>
+    /// Runs the teardown in toh and frees the 88-byte block only when bit 0 of flags is set. With
+    /// that bit clear, the storage stays with the caller, so this pattern also serves objects held
+    /// in arrays or inside other objects.
+    /// </summary>
+    internal unsafe static void* DestroyFTest(jpFTest* test, uint flags)
+    {
+        toh(test);
+        if ((flags & 1) != 0)
+        {
+            delete(test, 88u);
+        }
+        return test;
+    }
+    /// <summary>
+    /// Same teardown rule as DestroyFTest, for 536-byte table records.
+    /// </summary>
+    internal unsafe static void* DestroyTable(jpTable* table, uint flags)
+    {
+        rcn(table);
+        if ((flags & 1) != 0)
+        {
+            delete(table, 536u);
+        }
+        return table;
+    }
+    internal unsafe static jpFTest* ForwardFTest(jpFTest* _Arg)
+    {
+        return _Arg;
+    }
+    internal unsafe static jpTable* ForwardTable(jpTable* _Arg)
+    {
+        return _Arg;
+    }
+    /// <summary>
+    /// Builds a table in place at _Ptr by handing the existing storage to red; the allocator
+    /// argument is not used here.
+    /// </summary>
+    internal unsafe static void ConstructTable(std.ti* allocator, jpTable* _Ptr, jpTable* table)
+    {
+        red((jpTable*)@new(536u, _Ptr), ForwardTable(table));
+    }
+    /// <summary>
+    /// This placement form only returns _Where. It allocates nothing, and size is ignored.
+    /// </summary>
+    internal unsafe static void* @new(uint size, void* _Where, cu.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    /// <summary>
+    /// The matching placement delete frees nothing, because the memory belongs to whoever supplied
+    /// _Where.
+    /// </summary>
+    internal unsafe static void delete(void* memory, void* place, cu.__clr_placement_new_t tag)
+    {
+    }
+    internal unsafe static void SetTokenizerDelimiter(JpStringTokenizer* tokenizer, sbyte* sDelimiter)
+    {
+        xkf(tokenizer, sDelimiter);
+    }
+    /// <summary>
+    /// Writes zero at offset 4 of the matrix and leaves everything else in place.
+    /// </summary>
+    internal unsafe static void ResetGeneralMatrix(GeneralMatrix* matrix)
+    {
+        *(int*)((byte*)matrix + 4) = 0;
+    }
+    /// <summary>
+    /// The estimate is read from offset 8, the statistic from offset 24, and the flag from the byte
+    /// at offset 32. These reads depend on the jpBetaCoefficient layout and must follow it if it
+    /// moves.
+    /// </summary>
+    internal unsafe static double GetBetaEstimate(jpBetaCoefficient* coefficient)
+    {
+        return *(double*)((byte*)coefficient + 8);
+    }
+    internal unsafe static double GetBetaStatistic(jpBetaCoefficient* coefficient)
+    {
+        return *(double*)((byte*)coefficient + 24);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool GetBetaFlag(jpBetaCoefficient* coefficient)
+    {
+        return *(byte*)((byte*)coefficient + 32) != 0;
+    }
+    /// <summary>
+    /// This reinterprets the pointer without converting the data, so the beta accessors read a line
+    /// segment's bytes at the same offsets.
+    /// </summary>
+    internal unsafe static jpBetaCoefficient* SegmentAsBetaCoefficient(jpLineSegment* segment)
+    {
+        return (jpBetaCoefficient*)segment;
+    }
+    internal unsafe static double GetCalcDataValue(jpCalcData* data)
+    {
+        return *(double*)((byte*)data + 176);
+    }
+    /// <summary>
+    /// Stores the handler in the first slot, then zeroes the writer slot at offset 8 and the byte
+    /// flag at offset 12.
+    /// </summary>
+    internal unsafe static Joinpoint_MS_ExcelFuncs.jpTextReport* InitTextReport(Joinpoint_MS_ExcelFuncs.jpTextReport* report, jpCalcHandler* Handler)
+    {
+        *(jpCalcHandler**)report = Handler;
+        *(int*)((byte*)report + 8) = 0;
+        *(sbyte*)((byte*)report + 12) = 0;
+        return report;
+    }
+    /// <summary>
+    /// The writer pointer and the flag byte at offset 12 are set before tzg runs, so the export
+    /// sees a report that is already bound to pWriteExcel. The same two steps come before tzl and
+    /// tzs in the other exports.
+    /// </summary>
+    internal unsafe static void ExportToExcel(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
+    {
+        *(jpWriteExcel**)((byte*)report + 8) = pWriteExcel;
+        *(sbyte*)((byte*)report + 12) = 1;
+        tzg(report, sFileName, ExportOptions, true);
+    }
+    internal unsafe static void ClearString(JpString* text)
+    {
+        qsh(text, 0);
+    }
+    internal unsafe static void ExportTableToExcel(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
+    {
+        *(jpWriteExcel**)((byte*)report + 8) = pWriteExcel;
+        *(sbyte*)((byte*)report + 12) = 1;
+        tzl(report, sFileName, ExportOptions);
+    }
+    /// <summary>
+    /// Only the string at offset 8 is torn down here; the 76-byte block itself is released by
+    /// DeleteDataExportOptions.
+    /// </summary>
+    internal unsafe static void DestroyDataExportOptions(DataExportOptions* options)
+    {
+        xdv((JpString*)((byte*)options + 8));
+    }
+    internal unsafe static void ExportModelAndApcToExcel(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, [MarshalAs(UnmanagedType.U1)] bool bCombineModelAndAPC, jpWriteExcel* pWriteExcel)
+    {
+        *(jpWriteExcel**)((byte*)report + 8) = pWriteExcel;
+        *(sbyte*)((byte*)report + 12) = 1;
+        tzs(report, sFileName, ExportOptions, bCombineModelAndAPC);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsInfinite(double _X)
+    {
+        // fpclassify returning 1 is taken to mean infinite; NaN and finite values give false.
+        return fpclassify(_X) == 1;
+    }
+    internal unsafe static void* @new(uint size, void* _Where, bu.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal static void GoogleTestDebugLogActivate([MarshalAs(UnmanagedType.U1)] bool bDebugLogOn)
+    {
+        fal = bDebugLogOn;
+    }
+    internal static Color GetColor(ColorType colorType)
+    {
+        Color result = default(Color);
+        if (colorType == ColorType.BackGround)
+        {
+            result = Color.Teal;
+        }
+        else
+        {
+            result = Color.DarkSlateGray;
+        }
+        return result;
+    }
+    internal static void SetMultiSessionExecuteInProgress([MarshalAs(UnmanagedType.U1)] bool bIsMulti)
+    {
+        fan = bIsMulti;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsMultiSessionExecuteInProgress()
+    {
+        return fan;
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool DirectoryExists(sbyte* sNewDirectory)
+    {
+        // The path is read as a null-terminated 8-bit string and converted to a managed string
+        // before the check.
+        return Directory.Exists(new string(sNewDirectory));
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool DirectoryWriteOk(sbyte* sNewUserDir)
+    {
+        bool result = default(bool);
+        result = true;
+        return result;
+    }
+    /// <summary>
+    /// Online help is tried first whenever any network interface reports as available. Without a
+    /// network, the local PDF beside the executable is opened; if that is not found either, a
+    /// message shows the path that was searched.
+    /// </summary>
+    internal unsafe static void LoadHelpPage(HelpPages eHelpPage)
+    {
+        string text = null;
+        string pdfPath = null;
+        // CodeBase is a file URI, so the folder name still carries the scheme prefix. Substring(6)
+        // strips the first six characters before the path is used as a file path.
+        pdfPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\";
+        pdfPath = pdfPath + new string(HELP_PDF);
+        pdfPath = pdfPath.Substring(6);
+        if (NetworkInterface.GetIsNetworkAvailable())
+        {
+            switch (eHelpPage)
+            {
+            case HelpPages.Aapc:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/average-annual-percent-change-aapc";
+                break;
+            case HelpPages.ApcAapcTauConfidenceIntervals:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals";
+                break;
+            case HelpPages.MethodAndParameters:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab";
+                break;
+            case HelpPages.AdvancedAnalysisTools:
+                text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab";
+                break;
+            case HelpPages.DependentVariable:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/dependent-variable";
+                break;
+            case HelpPages.OutputOptions:
+                text = "https://help.example/help/joinpoint/viewing-results/output-options";
+                break;
+            case HelpPages.ByVariablesEditFormat:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/edit-format";
+                break;
+            case HelpPages.RegressionCoefficients:
+            case HelpPages.BetaCoefficients:
+                text = "https://help.example/help/joinpoint/statistical-notes/statistics-related-to-the-k-joinpoint-model/estimated-regression-coefficients-beta";
+                break;
+            case HelpPages.ExportResults:
+                text = "https://help.example/help/joinpoint/viewing-results/exporting-results-from-joinpoint-output-item";
+                break;
+            case HelpPages.ExportToExcel:
+                text = "https://help.example/help/joinpoint/viewing-results/exporting-results-to-excel-item";
+                break;
+            case HelpPages.HeteroscedasticErrors:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/heteroscedastic-errors-option";
+                break;
+            case HelpPages.Contents:
+                text = "https://help.example/help/joinpoint/";
+                break;
+            case HelpPages.IndependentVariable:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/independent-variable";
+                break;
+            case HelpPages.InputFile:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab";
+                break;
+            case HelpPages.GraphTab:
+                text = "https://help.example/help/joinpoint/viewing-results/graph-tab";
+                break;
+            case HelpPages.DataTab:
+                text = "https://help.example/help/joinpoint/viewing-results/data-tab";
+                break;
+            case HelpPages.ModelEstimatesTab:
+                text = "https://help.example/help/joinpoint/viewing-results/model-estimates-tab";
+                break;
+            case HelpPages.TrendsTab:
+                text = "https://help.example/help/joinpoint/viewing-results/trends-tab";
+                break;
+            case HelpPages.ModelSelectionTab:
+                text = "https://help.example/help/joinpoint/viewing-results/model-selection-tab";
+                break;
+            case HelpPages.ComparisonTab:
+                text = "https://help.example/help/joinpoint/viewing-results/comparison-tab";
+                break;
+            case HelpPages.OutputProperties:
+                text = "https://help.example/help/joinpoint/viewing-results/output-properties-item";
+                break;
+            case HelpPages.Preferences:
+            case HelpPages.UserPreferences:
+                text = "https://help.example/help/joinpoint/setting-parameters/preferences";
+                break;
+            case HelpPages.Printing:
+                text = "https://help.example/help/joinpoint/viewing-results/printing-session-parameters-or-results";
+                break;
+            case HelpPages.PermutationTests:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/permutation-tests";
+                break;
+            case HelpPages.NumberOfJoinpoints:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/number-of-joinpoints";
+                break;
+            case HelpPages.AapcRanges:
+                text = "https://help.example/help/joinpoint/viewing-results/specify-aapc-ranges";
+                break;
+            case HelpPages.DataWarnings:
+                text = "https://help.example/help/joinpoint/executing-joinpoint/input-data-2013-errors-and-warnings/data-warnings-displayed-by-joinpoint";
+                break;
+            case HelpPages.SelectCohorts:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/include-exclude-select-cohorts";
+                break;
+            case HelpPages.JumpModel:
+                text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab/jump-model-comparability-ratio";
+                break;
+            case HelpPages.EditFormat:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/edit-format";
+                break;
+            case HelpPages.PairwiseComparison:
+                text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab/pairwise-comparison";
+                break;
+            case HelpPages.UnequalObservations:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/data-files-containing-cohorts-with-an-unequal-number-of-observations";
+                break;
+            case HelpPages.DefineFormat:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/define-format";
+                break;
+            case HelpPages.Index:
+                text = "https://help.example/help/joinpoint/";
+                break;
+            case HelpPages.GridSearchOrHudson:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/method-grid-search-or-hudsons";
+                break;
+            case HelpPages.HudsonDetails:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/hudsons-method-2013-details";
+                break;
+            case HelpPages.MinimumObservations:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/minimum-number-of-observations-required";
+                break;
+            case HelpPages.PermutationTestDetails:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/permutation-tests/permutation-test-details";
+                break;
+            case HelpPages.EmpiricalQuantile:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile";
+                break;
+            case HelpPages.SessionTemplate:
+                text = "https://help.example/help/joinpoint/setting-parameters/joinpoint-session-template";
+                break;
+            case HelpPages.CohortTree:
+                text = "https://help.example/help/joinpoint/viewing-results/cohort-tree";
+                break;
+            case HelpPages.DataDependentSelection:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/data-dependent-selection";
+                break;
+            case HelpPages.ApcConfidenceInterval:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/estimate-average-percent-change-apc-and-confidence-interval";
+                break;
+            case HelpPages.ModelSelectionMethod:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method";
+                break;
+            // Reserved leaves text null, so Process.Start below receives a null value for this
+            // case, as it does for any value not listed here.
+            case HelpPages.Reserved:
+                break;
+            case HelpPages.AgeAdjustedRates:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/how-to-compute-age-adjusted-rates-in-joinpoint";
+                break;
+            case HelpPages.CohortTreeFilter:
+                text = "https://help.example/help/joinpoint/viewing-results/cohort-tree#Filter";
+                break;
+            case HelpPages.Madwd:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/madwd";
+                break;
+            case HelpPages.AlphaBetaVersions:
+                text = "https://help.example/help/joinpoint/tech-help/alpha-and-beta-versions";
+                break;
+            case HelpPages.ExampleData:
+                text = "https://help.example/joinpoint/example.html";
+                break;
+            case HelpPages.UserDataFile:
+                text = "https://help.example/joinpoint/userdatafile.html";
+                break;
+            case HelpPages.AgeExample:
+                text = "https://help.example/joinpoint/age.html";
+                break;
+            case HelpPages.CrudeExample:
+                text = "https://help.example/joinpoint/crude.html";
+                break;
+            case HelpPages.JumpExample:
+                text = "https://help.example/joinpoint/sample-jump.html";
+                break;
+            case HelpPages.VarianceCovarianceMatrix:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/heteroscedastic-errors-option/variance-covariance-matrix";
+                break;
+            case HelpPages.ExcludeLastDataPoint:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/exclude-last-data-point-covid-outlier";
+                break;
+            case HelpPages.DefaultSettingsChanges:
+                text = "https://help.example/help/joinpoint/joinpoint-5-0-default-settings-changes";
+                break;
+            case HelpPages.ShiftDataPoints:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/shift-data-points-by";
+                break;
+            case HelpPages.Download:
+                text = "https://help.example/joinpoint/download";
+                break;
+            case HelpPages.WbicGridSearch:
+                text = "https://help.example/help/joinpoint/tech-help/frequently-asked-questions/wbic-and-grid-search-parameters";
+                break;
+            case HelpPages.NumberOfResamples:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile#NumberOfResamples";
+                break;
+            case HelpPages.EmpiricalQuantilePValues:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile#EmpQPValues";
+                break;
+            }
+            Process.Start(text);
+        }
+        else if (JpIO_FileExists(StringToChars(pdfPath)))
+        {
+            Process.Start(pdfPath);
+        }
+        else
+        {
+            MessageBox.Show("Could not load help.  No network detected for online help.  Joinpoint could not find the help PDF file: " + pdfPath, "Unable to Load Help!", MessageBoxButtons.OK);
+        }
+    }
+    /// <summary>
+    /// Converts the text to ANSI in memory from the global heap. The caller owns the pointer, and
+    /// it must be released with Marshal.FreeHGlobal.
+    /// </summary>
+    internal unsafe static sbyte* StringToChars(string sString)
+    {
+        IntPtr intPtr = Marshal.StringToHGlobalAnsi(sString);
+        return (sbyte*)intPtr.ToPointer();
+    }
+    internal unsafe static void* @new(uint size, void* _Where, aw.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal unsafe static void delete(void* memory, void* place, aw.__clr_placement_new_t tag)
+    {
+    }
+    internal unsafe static void SetVariableName(jpVariable* variable, sbyte* sName)
+    {
+        qxt((JpString*)variable, sName);
+    }
+    internal unsafe static int GetSessionItemCount(jpSession* session)
+    {
+        return (int)GetElementCount((std.kk*)((byte*)session + 76 + 4));
+    }
+    /// <summary>
+    /// The element count is (end - begin) / 36, taken from the begin pointer at offset 0 and the
+    /// end pointer at offset 4. For example, a span of 180 bytes gives 5 elements.
+    /// </summary>
+    internal unsafe static uint GetElementCount(std.kk* vector)
+    {
+        std.aal* ptr = (std.aal*)vector;
+        return (uint)(*(int*)((byte*)ptr + 4) - *(int*)ptr) / 36u;
+    }
+    internal unsafe static void* @new(uint size, void* _Where, an.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal unsafe static void delete(void* memory, void* place, an.__clr_placement_new_t tag)
+    {
+    }
+    internal unsafe static void SetHasLabels(jpAdjGroupLabels* labels, [MarshalAs(UnmanagedType.U1)] bool bHasLabels)
+    {
+        *(byte*)((byte*)labels + 60) = (bHasLabels ? ((byte)1) : ((byte)0));
+    }
+    internal unsafe static void* @new(uint size, void* _Where, al.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal unsafe static void* @new(uint size, void* _Where, ce.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal unsafe static void delete(void* memory, void* place, ce.__clr_placement_new_t tag)
+    {
+    }
+    internal unsafe static void* @new(uint size, void* _Where, am.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal unsafe static void* @new(uint size, void* _Where, u.__clr_placement_new_t tag)
+    {
+        return _Where;
+    }
+    internal unsafe static void delete(void* memory, void* place, u.__clr_placement_new_t tag)
+    {
+    }
+    internal unsafe static std._Container_base0* GetIteratorContainer(std._Iterator_base0* iterator)
+    {
+        // Always returns null, so no iterator reports an owning container.
+        return null;
+    }
+    internal unsafe static void ClearClusterVarFormats(jpClusterFormat* format)
+    {
+        ClearAdjustVarFormats((std.ko*)((byte*)format + 4 + 4));
+    }
+    internal unsafe static int GetClusterVarFormatCount(jpClusterFormat* format)
+    {
+        return (int)AdjustVarFormatCount((std.ko*)((byte*)format + 4 + 4));
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool HasLabels(jpAdjGroupLabels* labels)
+    {
+        return *(byte*)((byte*)labels + 60) != 0;
+    }
+    internal unsafe static void ClearSessionFirstList(jpSession* session)
+    {
+        uiy((ia*)((byte*)session + 156));
+    }
+    internal unsafe static void ClearSessionSecondList(jpSession* session)
+    {
+        uiy((ia*)((byte*)session + 172));
+    }
+    internal unsafe static int GetSessionValue(jpSession* session)
+    {
+        return (int)(*rhy((std.hy*)session, 32u));
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool IsExceptionThrown(jpProgressTracker* tracker)
+    {
+        return *(byte*)((byte*)tracker + 61) != 0;
+    }
+    internal unsafe static void SetExceptionThrown(jpProgressTracker* tracker, [MarshalAs(UnmanagedType.U1)] bool bExceptionThrown)
+    {
+        *(byte*)((byte*)tracker + 61) = (bExceptionThrown ? ((byte)1) : ((byte)0));
+    }
+    internal unsafe static std.js* GetClusterList(jpClusterCompression* compression)
+    {
+        return (std.js*)((byte*)compression + 100);
+    }
+    internal unsafe static void ClearClusterFormats(jpClusterCompression* compression)
+    {
+        ClearAdjustVarFormats((std.ko*)((byte*)compression + 64));
+    }
+    internal unsafe static void* DestroyClusterFormatVector(std.kh* vector, uint flags)
+    {
+        DestroyClusterFormatVectorData(vector);
+        if ((flags & 1) != 0)
+        {
+            delete(vector, 12u);
+        }
+        return vector;
+    }
+    internal unsafe static void* DestroyBitVector(std.kf* vector, uint flags)
+    {
+        DestroyBitVectorData(vector);
+        if ((flags & 1) != 0)
+        {
+            delete(vector, 16u);
+        }
+        return vector;
+    }
+    internal unsafe static void* DeleteDataExportOptions(DataExportOptions* options, uint flags)
+    {
+        DestroyDataExportOptions(options);
+        if ((flags & 1) != 0)
+        {
+            delete(options, 76u);
+        }
+        return options;
+    }
+    internal unsafe static void* DestroyClusterCompression(jpClusterCompression* compression, uint flags)
+    {
+        xkt(compression);
+        if ((flags & 1) != 0)
+        {
+            delete(compression, 136u);
+        }
+        return compression;
+    }
+    /// <summary>
+    /// Copies the fields one by one: the first int, the format list at offset 4, the string at
+    /// offset 20, and the int at offset 44. Any field added to jpClusterFormat needs a matching
+    /// step here.
+    /// </summary>
+    internal unsafe static jpClusterFormat* AssignClusterFormat(jpClusterFormat* target, jpClusterFormat* source)
+    {
+        *(int*)target = *(int*)source;
+        AssignAdjustFormatList((ia*)((byte*)target + 4), (ia*)((byte*)source + 4));
+        riv((std.hd*)((byte*)target + 20), (std.hd*)((byte*)source + 20));
+        *(int*)((byte*)target + 44) = *(int*)((byte*)source + 44);
+        return target;
+    }
+    internal unsafe static ia* AssignAdjustFormatList(ia* target, ia* source)
+    {
+        tqh((std.ko*)((byte*)target + 4), (std.ko*)((byte*)source + 4));
+        return target;
+    }
+    internal unsafe static std.qh* InitContainer(std.qh* container)
+    {
+        ClearContainer((std.fx*)container);
+        return container;
+    }
+    internal unsafe static std.fx* ClearContainer(std.fx* container)
+    {
+        *(int*)container = 0;
+        return container;
+    }
+    /// <summary>
+    /// Checks the bounds against (end - begin) / 12 before indexing, and calls uhb when _Pos equals
+    /// or exceeds the count. A position equal to the count counts as out of range.
+    /// </summary>
+    internal unsafe static std.jt* ItemAt(std.js* vector, uint _Pos)
+    {
+        std.sm* ptr = (std.sm*)vector;
+        if ((uint)(*(int*)((byte*)ptr + 4) - *(int*)ptr) / 12u <= _Pos)
+        {
+            uhb();
+        }
+        return (std.jt*)(*(byte**)ptr + _Pos * 12);
+    }
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool GetBit(std.kd* reference)
+    {
+        return (*(uint*)GetBitWord(reference) & GetBitMask(reference)) != 0;
+    }
+    /// <summary>
+    /// Sets or clears a single bit inside the shared 32-bit word, and leaves the other bits
+    /// unchanged.
+    /// </summary>
+    internal unsafe static std.kd* SetBit(std.kd* reference, [MarshalAs(UnmanagedType.U1)] bool _Val)
+    {
+        if (_Val)
+        {
+            uint* ptr = GetBitWord(reference);
+            *(int*)ptr |= (int)GetBitMask(reference);
+        }
+        else
+        {
+            uint* ptr2 = GetBitWord(reference);
+            *(int*)ptr2 &= (int)(~GetBitMask(reference));
+        }
+        return reference;
+    }
+    /// <summary>
+    /// Offsets equal to or beyond the stored bit count, read at offset 12, go to uhh before the
+    /// reference is built.
+    /// </summary>
+    internal unsafe static std.kd* BitAt(std.kf* vector, std.kd* result, uint _Off)
+    {
+        if (BitCount(vector) <= _Off)
+        {
+            uhh();
+        }
+        ugd(vector, result, _Off);
+        return result;
+    }
+    internal unsafe static uint BitCount(std.kf* vector)
+    {
+        return (uint)(*(int*)((byte*)vector + 12));
+    }
+    internal unsafe static void DestroyBitVectorData(std.kf* vector)
+    {
+        uhl((std.qd*)vector);
+    }
+    /// <summary>
+    /// Bounds-checked access to elements of 48 bytes each; the unchecked variant below skips the
+    /// check, so the caller must already know _Pos is below ClusterFormatCount.
+    /// </summary>
+    internal unsafe static jpClusterFormat* ClusterFormatAt(std.kh* vector, uint _Pos)
+    {
+        std.sq* ptr = (std.sq*)vector;
+        if ((uint)(*(int*)((byte*)ptr + 4) - *(int*)ptr) / 48u <= _Pos)
+        {
+            uho();
+        }
+        return (jpClusterFormat*)(*(byte**)ptr + _Pos * 48);
+    }
+    internal unsafe static jpClusterFormat* ClusterFormatAtUnchecked(std.kh* vector, uint _Pos)
+    {
+        std.sq* ptr = (std.sq*)vector;
+        return (jpClusterFormat*)(*(byte**)ptr + _Pos * 48);
+    }
+    internal unsafe static uint ClusterFormatCount(std.kh* vector)
+    {
+        std.sq* ptr = (std.sq*)vector;
+        return (uint)(*(int*)((byte*)ptr + 4) - *(int*)ptr) / 48u;
+    }
+    /// <summary>
+    /// The elements are destroyed first, and then the end pointer is reset to begin, so the storage
+    /// is kept for reuse. An empty vector is left alone.
+    /// </summary>
+    internal unsafe static void ClearClusterFormatVector(std.kh* vector)
+    {
+        std.sq* ptr = (std.sq*)vector;
+        jpClusterFormat** ptr2 = (jpClusterFormat**)ptr;
+        jpClusterFormat** ptr3 = (jpClusterFormat**)((byte*)ptr + 4);
+        if (*(int*)ptr2 != *(int*)ptr3)
+        {
+            qqv((std._Container_base0*)ptr);
+            ruw(*ptr2, *ptr3, xyf(vector));
+            *ptr3 = *ptr2;
+        }
+    }
+    internal unsafe static void AddClusterFormat(std.kh* vector, jpClusterFormat* _Val)
+    {
+        ujf(vector, _Val);
+    }
+    internal unsafe static void DestroyClusterFormatVectorData(std.kh* vector)
+    {
+        rlk(vector);
+    }
+    /// <summary>
+    /// No bounds check is done here; _Pos must be below AdjustVarFormatCount, which divides the
+    /// byte span by 160.
+    /// </summary>
+    internal unsafe static jpAdjustVarFormat* AdjustVarFormatAt(std.ko* vector, uint _Pos)
+    {
+        std.rb* ptr = (std.rb*)vector;
+        return (jpAdjustVarFormat*)(*(byte**)ptr + _Pos * 160);
+    }
+    internal unsafe static uint AdjustVarFormatCount(std.ko* vector)
+    {
+        std.rb* ptr = (std.rb*)vector;
+        return (uint)(*(int*)((byte*)ptr + 4) - *(int*)ptr) / 160u;
+    }
+    internal unsafe static std.kn* AdjustVarFormatBegin(std.ko* vector, std.kn* result)
+    {
+        std.rb* ptr = (std.rb*)vector;
+        InitAdjustVarIterator(result, *(jpAdjustVarFormat**)ptr, (std._Container_base0*)ujh(ptr));
+        return result;
+    }
+    /// <summary>
+    /// Works the same way as ClearClusterFormatVector: destroy the elements, then set end equal to
+    /// begin, keeping the capacity.
+    /// </summary>
+    internal unsafe static void ClearAdjustVarFormats(std.ko* vector)
+    {
+        std.rb* ptr = (std.rb*)vector;
+        jpAdjustVarFormat** ptr2 = (jpAdjustVarFormat**)ptr;
+        jpAdjustVarFormat** ptr3 = (jpAdjustVarFormat**)((byte*)ptr + 4);
+        if (*(int*)ptr2 != *(int*)ptr3)
+        {
+            qqv((std._Container_base0*)ptr);
+            rvm(*ptr2, *ptr3, xyj(vector));
+            *ptr3 = *ptr2;
+        }
+    }
+    internal unsafe static void AddAdjustVarFormat(std.ko* vector, jpAdjustVarFormat* _Val)
+    {
+        ujj(vector, _Val);
+    }
+    /// <summary>
+    /// Capacity is (capEnd - begin) / 4, because each element is a 4-byte int. Growing past
+    /// capacity goes to sbp and then fills the vector from the start. Growing within capacity
+    /// overwrites the existing elements with _Val and appends the rest. Shrinking overwrites the
+    /// first _Newsize elements, destroys the tail, and moves end back. In every case, all kept
+    /// elements end up equal to _Val.
+    /// </summary>
+    internal unsafe static void ResizeIntVector(std.hx* vector, uint _Newsize, int* _Val)
+    {
+        std.oc* ptr = (std.oc*)vector;
+        int** ptr2 = (int**)ptr;
+        int** ptr3 = (int**)((byte*)ptr + 4);
+        std.od* al = xyk(vector);
+        qqv((std._Container_base0*)ptr);
+        uint num = (uint)(*(int*)((byte*)ptr + 8) - *(int*)ptr2) >> 2;
+        if (_Newsize > num)
+        {
+            sbp(vector, _Newsize);
+            *ptr3 = tmo(*ptr2, _Newsize, _Val, al);
+            return;
+        }
+        uint num2 = (uint)(*(int*)ptr3 - *(int*)ptr2) >> 2;
+        if (_Newsize > num2)
+        {
+            ujk(*ptr2, *ptr3, _Val);
+            *ptr3 = tmo(*ptr3, _Newsize - num2, _Val, al);
+        }
+        else
+        {
+            int* ptr4 = *ptr2 + _Newsize;
+            ujk(*ptr2, ptr4, _Val);
+            rvr(ptr4, *ptr3, al);
+            *ptr3 = ptr4;
+        }
+    }
+    internal unsafe static void AddInt(std.hx* vector, int* _Val)
+    {
+        ujl(vector, shb(_Val));
+    }
+    internal unsafe static void AddIntRef(std.hx* vector, int* _Val)
+    {
+        ujm(vector, _Val);
+    }
+    internal unsafe static uint GetStringLength(std.hd* text)
+    {
+        return (uint)(*(int*)((byte*)text + 16));
+    }
+    internal unsafe static sbyte* GetStringChars(std.hd* text)
+    {
+        return rmv((std.mm*)text);
+    }
+    internal unsafe static std.kn* InitAdjustVarIterator(std.kn* iterator, jpAdjustVarFormat* pointer, std._Container_base0* container)
+    {
+        uhq((std.eu*)iterator, pointer, container);
+        return iterator;
+    }
+    internal unsafe static std.kd* GetBitReference(std.fs* iterator, std.kd* result)
+    {
+        riy(result, (std.nl*)iterator);
+        return result;
+    }
+    internal unsafe static std.pj* GetAllocator(std.jz* container)
+    {
+        return xzo((std.qb*)container);
+    }
+    internal unsafe static std.pj* CopyAllocator(std.pj* allocator, std.pj* _Al)
+    {
+        return allocator;
+    }
+    /// <summary>
+    /// Builds the bit mask from the bit index stored at offset 4; for index 3 the mask is 1
+    /// &lt;&lt; 3 = 8.
+    /// </summary>
+    internal unsafe static uint GetBitMask(std.kd* reference)
+    {
+        return 1u << *(int*)((byte*)reference + 4);
+    }
+    internal unsafe static uint* GetBitWord(std.kd* reference)
+    {
+        return *(uint**)reference;
+    }
+}

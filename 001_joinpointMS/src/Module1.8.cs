@@ -1,0 +1,1350 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using std;
+
+internal partial class Module1
+{
+    /// <summary>
+    /// Allocates raw storage for _Count 4-byte elements. The returned block is not constructed, so
+    /// callers write each element before reading it.
+    /// </summary>
+    internal static unsafe uint* unp(pl* a, uint _Count)
+    {
+        // The byte count is computed by the helper. Its result goes straight to the allocator, so
+        // an oversized count must be caught in that helper.
+        uint* result = (uint*) syr(syq(_Count));
+        return result;
+    }
+
+    internal static unsafe hd* unq(hd* _Arg)
+    {
+        hd* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void unr(pj* __unnamed000, hd* _Ptr, hd* a)
+    {
+        // Builds a 24-byte element in place at _Ptr from a. _Ptr must point at reserved but
+        // unconstructed storage.
+        rix((hd*) @new(24u, (void*) _Ptr), unq(a));
+    }
+
+    internal static unsafe jpClusterFormat* uns(jpClusterFormat* _Arg)
+    {
+        jpClusterFormat* arg = _Arg;
+        return arg;
+    }
+
+    /// <summary>
+    /// Appends b at the current end of the buffer. The offset +4 holds the end pointer and +8 holds
+    /// the allocator.
+    /// </summary>
+    internal static unsafe void unt(vb* a, jpClusterFormat* b)
+    {
+        // The element is constructed before the end pointer moves. If construction fails, the end
+        // still marks only fully built elements.
+        uoc((nq*) *(int*)((nint)a + 8), sjx(*(int*)((nint)a + 4)), uob(b));
+        *(int*)((nint)a + 4) = *(int*)((nint)a + 4) + 48;
+    }
+
+    /// <summary>
+    /// Same append pattern as the 48-byte case, but each element is 160 bytes.
+    /// </summary>
+    internal static unsafe void unu(ux* a, jpAdjustVarFormat* b)
+    {
+        unm(*(int*)((nint)a + 8), rvn(*(int*)((nint)a + 4)), uoa(b));
+        *(int*)((nint)a + 4) = *(int*)((nint)a + 4) + 160;
+    }
+
+    internal static unsafe uint* unv(uint* _Arg)
+    {
+        uint* arg = _Arg;
+        return arg;
+    }
+
+    /// <summary>
+    /// Appends one 4-byte value at the end pointer, then advances the end by 4.
+    /// </summary>
+    internal static unsafe void unx(ut* a, uint* b)
+    {
+        uog((pl*) *(int*)((nint)a + 8), ung(*(int*)((nint)a + 4)), uof(b));
+        *(int*)((nint)a + 4) = *(int*)((nint)a + 4) + 4;
+    }
+
+    internal static unsafe uint* uny(uint* _Arg)
+    {
+        uint* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void unz(pl* __unnamed000, uint* _Ptr, uint* a)
+    {
+        *(int*)@new(4u, (void*) _Ptr) = *(int*)uny(a);
+    }
+
+    internal static unsafe jpAdjustVarFormat* uoa(jpAdjustVarFormat* _Arg)
+    {
+        jpAdjustVarFormat* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe jpClusterFormat* uob(jpClusterFormat* _Arg)
+    {
+        jpClusterFormat* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void uoc(nq* __unnamed000, jpClusterFormat* _Ptr, jpClusterFormat* a)
+    {
+        szh((jpClusterFormat*) @new(48u, (void*) _Ptr), uob(a));
+    }
+
+    internal static unsafe uint** uod(uint** _Arg)
+    {
+        uint** arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe uint* uof(uint* _Arg)
+    {
+        uint* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void uog(pl* __unnamed000, uint* _Ptr, uint* a)
+    {
+        *(int*)@new(4u, (void*) _Ptr) = *(int*)uof(a);
+    }
+
+    /// <summary>
+    /// This placement form only returns _Where. No memory is allocated, so the storage must already
+    /// exist.
+    /// </summary>
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, j.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    /// <summary>
+    /// The empty delete pairs with the placement new above. It never frees anything, because
+    /// placement storage belongs to the caller.
+    /// </summary>
+    internal static unsafe void delete(void* A_0, void* A_1, j.__clr_placement_new_t A_2)
+    {
+    }
+
+    /// <summary>
+    /// Reads the element count of the container embedded at offset 124 within a cohort.
+    /// </summary>
+    internal static unsafe int upe(jpCohort* a)
+    {
+        int result = (int)rip((lf*)((nint)a + 120 + 4));
+        return result;
+    }
+
+    /// <summary>
+    /// Returns the address of element _Pos, each 136 bytes from the start. There is no bounds
+    /// check, so _Pos must be below the count given by upi.
+    /// </summary>
+    internal static unsafe jpCohort* uph(aky* a, uint _Pos)
+    {
+        jpCohort* result;
+        ald* data = (ald*) a;
+        // For example, _Pos 2 gives start + 272 bytes.
+        result = (jpCohort*)(*(int*)data + (int)(_Pos * 136u));
+        return result;
+    }
+
+    /// <summary>
+    /// Count equals (end - begin) / 136. A 272-byte span gives 2, and an empty vector gives 0.
+    /// </summary>
+    internal static unsafe uint upi(aky* a)
+    {
+        ald* data = (ald*) a;
+        uint result = (uint)((*(int*)((nint)data + 4) - *(int*)data) / 136);
+        return result;
+    }
+
+    internal static unsafe void upj(aky* a)
+    {
+        upm(a);
+    }
+
+    internal static unsafe akz* upl(aky* a)
+    {
+        akz* result = upp((alb*) a);
+        return result;
+    }
+
+    /// <summary>
+    /// Releases the whole cohort vector. The words at offsets 0, 4 and 8 are begin, end and
+    /// capacity end.
+    /// </summary>
+    internal static unsafe void upm(aky* a)
+    {
+        jpCohort** _First;
+        ald* data;
+        jpCohort** _Last;
+        jpCohort** asFirst;
+        akz* _Al = yam(a);
+        data = (ald*) a;
+        _First = (jpCohort**) data;
+        asFirst = (jpCohort**)((nint)data + 4);
+        _Last = (jpCohort**)((nint)data + 8);
+        // Iterator bookkeeping is handled before the storage goes away.
+        qqv((_Container_base0*) data);
+        // A null begin means nothing was ever allocated. In that case both the destroy pass and
+        // the free are skipped.
+        if (*(int*)_First != 0)
+        {
+            // Every live element in [begin, end) is destroyed before its memory is freed. Freeing
+            // first would run the element cleanup on released memory.
+            upv((jpCohort*) *(int*)_First, (jpCohort*) *(int*)asFirst, _Al);
+            // The free size uses capacity (capacity end - begin), not the live count. This matches
+            // the size the block was allocated with.
+            upq(_Al, (jpCohort*) *(int*)_First, (uint)((*(int*)_Last - *(int*)_First) / 136));
+            *(int*)_First = 0;
+            *(int*)asFirst = 0;
+            *(int*)_Last = 0;
+        }
+    }
+
+    internal static unsafe akz* upn(akz* a, akz* _Al)
+    {
+        akz* result = a;
+        return result;
+    }
+
+    [SpecialName]
+    internal static unsafe akz* upo(akz* a, akz* A_0)
+    {
+        return a;
+    }
+
+    internal static unsafe akz* upp(alb* a)
+    {
+        akz* result = (akz*) a;
+        return result;
+    }
+
+    internal static unsafe akz* yam(aky* a)
+    {
+        akz* result = yan((alb*) a);
+        return result;
+    }
+
+    /// <summary>
+    /// Frees _Count * 136 bytes. _Count must equal the capacity originally allocated.
+    /// </summary>
+    internal static unsafe void upq(akz* a, jpCohort* _Ptr, uint _Count)
+    {
+        rxm((void*) _Ptr, _Count * 136u);
+    }
+
+    internal static unsafe akz* yan(alb* a)
+    {
+        akz* result = (akz*) a;
+        return result;
+    }
+
+    /// <summary>
+    /// Leaves begin, end and capacity all null, which is the empty state that upm checks for.
+    /// </summary>
+    internal static unsafe alb* upt(alb* a, _One_then_variadic_args_t __unnamed000, akz* _Val1)
+    {
+        uqd(_Val1);
+        upx((ald*) a);
+        return a;
+    }
+
+    /// <summary>
+    /// Destroys each 136-byte element in [_First, _Last). An empty range does nothing.
+    /// </summary>
+    internal static unsafe void upv(jpCohort* _First, jpCohort* _Last, akz* _Al)
+    {
+        while ((nint)_First != (nint)_Last)
+        {
+            uqi(_Al, uqh(_First));
+            _First = (jpCohort*)((nint)_First + 136);
+        }
+    }
+
+    /// <summary>
+    /// Only a non-null vector pointer is released, so a null owner is a no-op.
+    /// </summary>
+    internal static unsafe void upw(alc* a)
+    {
+        if (*(int*)a != 0)
+        {
+            upm((aky*) *(int*)a);
+        }
+    }
+
+    internal static unsafe ald* upx(ald* a)
+    {
+        *(int*)a = 0;
+        *(int*)((nint)a + 4) = 0;
+        *(int*)((nint)a + 8) = 0;
+        return a;
+    }
+
+    /// <summary>
+    /// Growing past uqb's limit calls upz before any reallocation is attempted.
+    /// </summary>
+    internal static unsafe void upy(aky* a, uint _Newcapacity)
+    {
+        if (_Newcapacity > uqb(a))
+        {
+            upz();
+        }
+
+        uqa(a, _Newcapacity);
+    }
+
+    /// <summary>
+    /// The largest element count whose size times 136 still fits in 32 bits: 31580641 * 136 =
+    /// 4294967176.
+    /// </summary>
+    internal static unsafe uint uqc(akz* _Arg0)
+    {
+        return 31580641u;
+    }
+
+    internal static unsafe akz* uqd(akz* _Arg)
+    {
+        akz* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe jpCohort** uqe(jpCohort** _Arg)
+    {
+        jpCohort** arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe jpCohort* uqg(jpCohort** _It)
+    {
+        jpCohort* result = (jpCohort*) *(int*)_It;
+        return result;
+    }
+
+    internal static unsafe jpCohort* uqh(jpCohort* _Ptr)
+    {
+        jpCohort* arg = _Ptr;
+        return arg;
+    }
+
+    internal static unsafe void uqi(akz* _Arg0, jpCohort* _Ptr)
+    {
+        uqk(_Ptr, 0u);
+    }
+
+    internal static unsafe jpCohort* uqj(akz* _Al, uint* _Count)
+    {
+        jpCohort* result = uqo(_Al, (uint)(*(int*)_Count));
+        return result;
+    }
+
+    /// <summary>
+    /// Bit 1 of _Flags decides whether the 136-byte storage is also freed. With 0 only the element
+    /// is destroyed and the memory stays with its owner.
+    /// </summary>
+    internal static unsafe void* uqk(jpCohort* a, uint _Flags)
+    {
+        xln(a);
+        if ((_Flags & 1u) != 0u)
+        {
+            delete((void*) a, 136u);
+        }
+
+        void* result = (void*) a;
+        return result;
+    }
+
+    /// <summary>
+    /// Sets the start of the guarded range to the current position. This marks everything built so
+    /// far as committed, so uqm will not destroy it.
+    /// </summary>
+    internal static unsafe jpCohort* uql(ali* a)
+    {
+        *(int*)a = *(int*)((nint)a + 4);
+        jpCohort* result = (jpCohort*) *(int*)((nint)a + 4);
+        return result;
+    }
+
+    /// <summary>
+    /// Destroys the elements built between start and current. This undoes a partially completed
+    /// copy.
+    /// </summary>
+    internal static unsafe void uqm(ali* a)
+    {
+        upv((jpCohort*) *(int*)a, (jpCohort*) *(int*)((nint)a + 4), (akz*) *(int*)((nint)a + 8));
+    }
+
+    /// <summary>
+    /// Start and current both begin at _Dest, so an immediate undo destroys nothing.
+    /// </summary>
+    internal static unsafe ali* uqn(ali* a, jpCohort* _Dest, akz* _Al_)
+    {
+        *(int*)a = (int)_Dest;
+        *(int*)((nint)a + 4) = (int)_Dest;
+        *(int*)((nint)a + 8) = (int)_Al_;
+        return a;
+    }
+
+    internal static unsafe jpCohort* uqo(akz* a, uint _Count)
+    {
+        jpCohort* result = (jpCohort*) syr(uqr(_Count));
+        return result;
+    }
+
+    internal static unsafe jpCohort** uqp(jpCohort** _Arg)
+    {
+        jpCohort** arg = _Arg;
+        return arg;
+    }
+
+    /// <summary>
+    /// Constructs b at the current slot, then advances by 136. The undo range therefore never
+    /// covers an unbuilt slot.
+    /// </summary>
+    internal static unsafe void uqq(ali* a, jpCohort* b)
+    {
+        uqt((akz*) *(int*)((nint)a + 8), uqh((jpCohort*) *(int*)((nint)a + 4)), uqs(b));
+        *(int*)((nint)a + 4) = *(int*)((nint)a + 4) + 136;
+    }
+
+    /// <summary>
+    /// Rejects counts above 31580641 before multiplying. A larger count would wrap the 32-bit byte
+    /// size, and the allocation would come out too small.
+    /// </summary>
+    internal static uint uqr(uint _Count)
+    {
+        if (_Count > 31580641u)
+        {
+            qqs();
+        }
+
+        // For example, 10 cohorts need 1360 bytes.
+        return _Count * 136u;
+    }
+
+    internal static unsafe jpCohort* uqs(jpCohort* _Arg)
+    {
+        jpCohort* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void uqt(akz* __unnamed000, jpCohort* _Ptr, jpCohort* a)
+    {
+        uqu((jpCohort*) @new(136u, (void*) _Ptr), uqs(a));
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, at.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, at.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void uqw(alv* a)
+    {
+        uqz((alw*) a);
+    }
+
+    internal static unsafe void uqz(alw* a)
+    {
+        alx* list = ura(a);
+        urj(list, urb(a));
+    }
+
+    internal static unsafe alx* ura(alw* a)
+    {
+        alx* result = urn((alx*) a);
+        return result;
+    }
+
+    internal static unsafe aly* urb(alw* a)
+    {
+        aly* result = urd((ama*) a);
+        return result;
+    }
+
+    internal static unsafe aly* urd(ama* a)
+    {
+        aly* result = (aly*) a;
+        return result;
+    }
+
+    /// <summary>
+    /// A nonzero byte at offset 13 marks the bound as a non-data node. Otherwise the keys match
+    /// when _Keyval is not ordered before the node's key at offset 16.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool uri(alw* a, amd* _Bound, hd* _Keyval)
+    {
+        bool result = *(sbyte*)((nint)_Bound + 13) == 0 && !urt(uru(a), _Keyval, urw((hd*)((nint)_Bound + 16)));
+        return result;
+    }
+
+    internal static unsafe hd* urk(hd* _Arg)
+    {
+        hd* arg = _Arg;
+        return arg;
+    }
+
+    internal static uint url(uint _Len)
+    {
+        uint arg = _Len;
+        return arg;
+    }
+
+    internal static unsafe alx* urn(alx* _Val)
+    {
+        alx* arg = _Val;
+        return arg;
+    }
+
+    internal static unsafe ame* uro(ame* a, _One_then_variadic_args_t __unnamed000, alz* _Val1, _Zero_then_variadic_args_t* b)
+    {
+        usg(_Val1);
+        usa((ama*) a, *ush(b));
+        return a;
+    }
+
+    internal static unsafe hd* urq(hd* _Val)
+    {
+        hd* arg = _Val;
+        return arg;
+    }
+
+    internal static unsafe amf* urr(amf* a, amd* __unnamed000, alx* _Plist)
+    {
+        urs((amg*) a, __unnamed000, _Plist);
+        return a;
+    }
+
+    internal static unsafe amg* urs(amg* a, amd* _Pnode, alx* _Plist)
+    {
+        *(int*)a = (int)_Pnode;
+        qqy((_Iterator_base0*) a, (void*) _Plist);
+        return a;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool urt(alz* a, hd* _Left, hd* _Right)
+    {
+        bool result = usd(_Left, _Right);
+        return result;
+    }
+
+    internal static unsafe alx* yao(alw* a)
+    {
+        alx* result = usj((alx*) a);
+        return result;
+    }
+
+    internal static unsafe alz* uru(alw* a)
+    {
+        alz* result = urz((ame*) a);
+        return result;
+    }
+
+    internal static unsafe amd* urv(aly* a, uint _Count)
+    {
+        amd* result = (amd*) syr(syx(_Count));
+        return result;
+    }
+
+    internal static unsafe hd* urw(hd* _Val)
+    {
+        hd* arg = _Val;
+        return arg;
+    }
+
+    /// <summary>
+    /// Element _Pos of a vector with 16-byte elements. There is no bounds check.
+    /// </summary>
+    internal static unsafe hw* urx(ke* a, uint _Pos)
+    {
+        hw* result;
+        ue* data = (ue*) a;
+        result = (hw*)(*(int*)data + (int)(_Pos * 16u));
+        return result;
+    }
+
+    /// <summary>
+    /// Count equals byte span &gt;&gt; 4, so a 48-byte span gives 3.
+    /// </summary>
+    internal static unsafe uint ury(ke* a)
+    {
+        ue* data = (ue*) a;
+        uint count = (uint)(*(int*)((nint)data + 4) - *(int*)data >> 4);
+        return count;
+    }
+
+    internal static unsafe alz* urz(ame* a)
+    {
+        alz* result = (alz*) a;
+        return result;
+    }
+
+    internal static unsafe ama* usa(ama* a, _Zero_then_variadic_args_t __unnamed000)
+    {
+        usr((aly*) a);
+        uso((alx*) a);
+        return a;
+    }
+
+    /// <summary>
+    /// True only when the three-way comparison is negative, giving a strict less-than.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool usd(hd* _Left, hd* _Right)
+    {
+        return uss(_Left, _Right) < 0;
+    }
+
+    /// <summary>
+    /// Releases a 40-byte node after its three link fields are processed.
+    /// </summary>
+    internal static unsafe void usf(aly* _Al, amd* _Ptr)
+    {
+        uti((amd**) _Ptr);
+        uti((amd**)((nint)_Ptr + 4));
+        uti((amd**)((nint)_Ptr + 8));
+        usq(_Al, _Ptr, 1u);
+    }
+
+    internal static unsafe alz* usg(alz* _Arg)
+    {
+        alz* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe _Zero_then_variadic_args_t* ush(_Zero_then_variadic_args_t* _Arg)
+    {
+        _Zero_then_variadic_args_t* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void usi(amd** _Obj, amd** _Val)
+    {
+        *(int*)@new(4u, (void*) utj(_Obj)) = *(int*)utk(_Val);
+    }
+
+    internal static unsafe alx* usj(alx* _Val)
+    {
+        alx* arg = _Val;
+        return arg;
+    }
+
+    internal static unsafe hd* usm(hd* _Val)
+    {
+        hd* arg = _Val;
+        return arg;
+    }
+
+    internal static unsafe alx* uso(alx* a)
+    {
+        *(int*)a = 0;
+        *(int*)((nint)a + 4) = 0;
+        return a;
+    }
+
+    /// <summary>
+    /// Reaching the head position is treated as an error, and uqv is called.
+    /// </summary>
+    internal static unsafe void usp(alw* a)
+    {
+        if ((int)usx(a) == *(int*)((nint)ura(a) + 4))
+        {
+            uqv();
+        }
+    }
+
+    internal static unsafe void usq(aly* _Al, amd* _Ptr, uint _Count)
+    {
+        rxm((void*) _Ptr, _Count * 40u);
+    }
+
+    internal static unsafe aly* usr(aly* a)
+    {
+        return a;
+    }
+
+    /// <summary>
+    /// The comparison uses both data and the lengths stored at offset 16, so prefix-equal keys of
+    /// different lengths still order.
+    /// </summary>
+    internal static unsafe int uss(hd* a, hd* _Right)
+    {
+        return utn(rmv((mm*) a), (uint)(*(int*)((nint)a + 16)), rmv((mm*) _Right), (uint)(*(int*)((nint)_Right + 16)));
+    }
+
+    internal static unsafe void ust(amn* a)
+    {
+        usu((amk*) a);
+    }
+
+    internal static unsafe void usu(amk* a)
+    {
+        if (*(int*)((nint)a + 4) != 0)
+        {
+            usz((aly*) *(int*)a, (amd*) *(int*)((nint)a + 4), 1u);
+        }
+    }
+
+    internal static unsafe aly* yap(alw* a)
+    {
+        aly* result = yaq((ama*) a);
+        return result;
+    }
+
+    /// <summary>
+    /// The largest node count whose size times 40 still fits in 32 bits: 107374182 * 40 =
+    /// 4294967280.
+    /// </summary>
+    internal static unsafe uint usy(aly* _Arg0)
+    {
+        return 107374182u;
+    }
+
+    internal static unsafe void usz(aly* a, amd* _Ptr, uint _Count)
+    {
+        rxm((void*) _Ptr, _Count * 40u);
+    }
+
+    internal static unsafe aly* yaq(ama* a)
+    {
+        aly* result = (aly*) a;
+        return result;
+    }
+
+    internal static unsafe ami* uta(ami* a, amd** _Val1, bool* _Val2)
+    {
+        *(int*)a = *(int*)uts(_Val1);
+        *(byte*)((nint)a + 4) = *(byte*)utt(_Val2);
+        return a;
+    }
+
+    internal static unsafe hd* utb(hd* _Arg)
+    {
+        hd* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe ami* utd(ami* a, amd** _Val1, bool* _Val2)
+    {
+        *(int*)a = *(int*)utw(_Val1);
+        *(byte*)((nint)a + 4) = *(byte*)utt(_Val2);
+        return a;
+    }
+
+    internal static unsafe amf* ute(amf* _Arg)
+    {
+        amf* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe bool* utf(bool* _Arg)
+    {
+        bool* arg = _Arg;
+        return arg;
+    }
+
+    /// <summary>
+    /// Stores the new value and returns the old one. Callers that own the old pointer must release
+    /// it.
+    /// </summary>
+    internal static unsafe amd* utg(amd** _Val, amd** _New_val)
+    {
+        amd* result;
+        amd* asFirst = (amd*) *(int*)_Val;
+        *(int*)_Val = *(int*)_New_val;
+        result = asFirst;
+        return result;
+    }
+
+    internal static unsafe void uth(aly* _Al, amd* _Ptr)
+    {
+        utl(_Al, urq((hd*)((nint)_Ptr + 16)));
+        usf(_Al, _Ptr);
+    }
+
+    internal static unsafe void uti(amd** _Obj)
+    {
+    }
+
+    internal static unsafe amd** utj(amd** _Val)
+    {
+        amd** arg = _Val;
+        return arg;
+    }
+
+    internal static unsafe amd** utk(amd** _Arg)
+    {
+        amd** arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void utl(aly* _Arg0, hd* _Ptr)
+    {
+        spm(_Ptr, 0u);
+    }
+
+    internal static unsafe amd* utm(amd** _Val, void** _New_val)
+    {
+        amd* result;
+        amd* asFirst = (amd*) *(int*)_Val;
+        *(int*)_Val = *(int*)_New_val;
+        result = asFirst;
+        return result;
+    }
+
+    /// <summary>
+    /// Compares exactly _Count bytes. A terminator does not stop the comparison, so _Count must not
+    /// exceed either buffer.
+    /// </summary>
+    internal static unsafe int utp(sbyte* _First1, sbyte* _First2, uint _Count)
+    {
+        int result = memcmp((void*) _First1, (void*) _First2, _Count);
+        return result;
+    }
+
+    /// <summary>
+    /// The slot is cleared first, so it holds null rather than a stale value if the allocation
+    /// fails.
+    /// </summary>
+    internal static unsafe void utq(amk* a)
+    {
+        *(int*)((nint)a + 4) = 0;
+        *(int*)((nint)a + 4) = (int)urv((aly*) *(int*)a, 1u);
+    }
+
+    internal static unsafe amk* utr(amk* a, aly* _Al_)
+    {
+        *(int*)a = (int)_Al_;
+        *(int*)((nint)a + 4) = 0;
+        return a;
+    }
+
+    internal static unsafe amd** uts(amd** _Arg)
+    {
+        amd** arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe bool* utt(bool* _Arg)
+    {
+        bool* arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void utu(aly* __unnamed000, hd* _Ptr, hd* a)
+    {
+        xxr((hd*) @new(24u, (void*) _Ptr), utb(a));
+    }
+
+    internal static unsafe void utv(amd** _Obj, amd** a)
+    {
+        *(int*)@new(4u, (void*) utj(_Obj)) = *(int*)uts(a);
+    }
+
+    internal static unsafe amd** utw(amd** _Arg)
+    {
+        amd** arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, bg.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, bg.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void uut(jpAAPCRanges* a, [MarshalAs(UnmanagedType.U1)] bool bUseFullRange)
+    {
+        *(bool*)a = bUseFullRange;
+    }
+
+    internal static unsafe double* uux(double** _Val, void** _New_val)
+    {
+        double* result;
+        double* asFirst = (double*) *(int*)_Val;
+        *(int*)_Val = *(int*)_New_val;
+        result = asFirst;
+        return result;
+    }
+
+    internal static unsafe pr* uuy(pr* a, _One_then_variadic_args_t __unnamed000, ny* _Val1, double** _Val2, double** _Val3, double** _Val4)
+    {
+        slb(_Val1);
+        sbf((nx*) a, (double*) *(int*)uuz(_Val2), (double*) *(int*)uuz(_Val3), (double*) *(int*)uuz(_Val4));
+        return a;
+    }
+
+    /// <summary>
+    /// Begin, end and capacity end are stored in that order at offsets 0, 4 and 8.
+    /// </summary>
+    internal static unsafe nx* sbf(nx* a, double* _First, double* _Last, double* _End)
+    {
+        *(int*)a = (int)_First;
+        *(int*)((nint)a + 4) = (int)_Last;
+        *(int*)((nint)a + 8) = (int)_End;
+        return a;
+    }
+
+    internal static unsafe double** uuz(double** _Arg)
+    {
+        double** arg = _Arg;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, aq.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, aq.__clr_placement_new_t A_2)
+    {
+    }
+
+    /// <summary>
+    /// The local names are swapped: the word at offset 0 is begin and the word at offset 4 is end.
+    /// A non-empty vector is emptied by destroying its elements and setting end back to begin.
+    /// Capacity is kept.
+    /// </summary>
+    internal static unsafe void uvw(hy* a)
+    {
+        nx* data = (nx*) a;
+        double** _Last = (double**) data;
+        double** _First = (double**)((nint)data + 4);
+        if (*(int*)_Last != *(int*)_First)
+        {
+            qqv((_Container_base0*) data);
+            rxc((double*) *(int*)_Last, (double*) *(int*)_First, xyi(a));
+            *(int*)_First = *(int*)_Last;
+        }
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, bd.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, bw.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, bw.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cs.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, cs.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, ck.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cg.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, cg.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cq.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, cq.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe pk* uyn(pk* a, _Zero_then_variadic_args_t __unnamed000)
+    {
+        uyp((nm*) a);
+        uyo((ue*) a);
+        return a;
+    }
+
+    internal static unsafe ue* uyo(ue* a)
+    {
+        *(int*)a = 0;
+        *(int*)((nint)a + 4) = 0;
+        *(int*)((nint)a + 8) = 0;
+        return a;
+    }
+
+    internal static unsafe nm* uyp(nm* a)
+    {
+        return a;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, ah.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, ah.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cd.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, az.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, be.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, be.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cn.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, cn.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, bv.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, bv.__clr_placement_new_t A_2)
+    {
+    }
+
+    /// <summary>
+    /// Reads one double from the vector at offset 692 by enum position. eIndex must be below that
+    /// vector's count.
+    /// </summary>
+    internal static unsafe double vcb(jpCalcHandler* a, jpCalcHandler.NumericData eIndex)
+    {
+        double result = *xxj((hy*)((nint)a + 688 + 4), (uint)(int)eIndex);
+        return result;
+    }
+
+    internal static unsafe jpCalcHandler.State vcc(jpCalcHandler* a)
+    {
+        jpCalcHandler.State result = (jpCalcHandler.State)(*(int*)((nint)a + 4));
+        return result;
+    }
+
+    /// <summary>
+    /// Element _Pos of a vector of 8-byte doubles, with no bounds check.
+    /// </summary>
+    internal static unsafe double* xxj(hy* a, uint _Pos)
+    {
+        double* result;
+        nx* data = (nx*) a;
+        result = (double*)(*(int*)data + (int)(_Pos * 8u));
+        return result;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, bj.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, bj.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cj.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, cj.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cf.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, cf.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe sbyte* ves(jpSession* a, int i)
+    {
+        sbyte* result = xdz(rio((lf*)((nint)a + 472 + 4), (uint)i));
+        return result;
+    }
+
+    internal static unsafe int vet(jpSession* a)
+    {
+        int result = (int)ugf((kf*)((nint)a + 248 + 4));
+        return result;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, ai.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, ai.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, v.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, v.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, o.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, ax.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, ax.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe short vhi(jpVariable* a)
+    {
+        short result = *(short*)((nint)a + 28);
+        return result;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cr.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, cr.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, ch.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, q.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, cm.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe void delete(void* A_0, void* A_1, cm.__clr_placement_new_t A_2)
+    {
+    }
+
+    internal static unsafe int vje(jpCalcData* a)
+    {
+        int result = *(int*)((nint)a + 616);
+        return result;
+    }
+
+    /// <summary>
+    /// Count equals byte span &gt;&gt; 2, one per 4-byte element.
+    /// </summary>
+    internal static unsafe uint vjf(iv* a)
+    {
+        sd* data = (sd*) a;
+        uint count = (uint)(*(int*)((nint)data + 4) - *(int*)data >> 2);
+        return count;
+    }
+
+    internal static unsafe void* @new(uint __unnamed000, void* _Where, bn.__clr_placement_new_t __unnamed002)
+    {
+        void* arg = _Where;
+        return arg;
+    }
+
+    internal static unsafe ays* vkc(ays* a)
+    {
+        vkg((ayt*) a);
+        return a;
+    }
+
+    internal static unsafe ays* vkd(ays* a)
+    {
+        vkm((ayt*) a);
+        ays* result = a;
+        return result;
+    }
+
+    internal static unsafe lf* vke(ays* a)
+    {
+        lf* result = vkn((ayt*) a);
+        return result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vkf(ayt* a, ayt* _Right)
+    {
+        bool result = !vkl(a, _Right);
+        return result;
+    }
+
+    internal static unsafe ayt* vkg(ayt* a)
+    {
+        *(int*)a = 0;
+        return a;
+    }
+
+    /// <summary>
+    /// Count equals byte span / 12, so 36 bytes gives 3.
+    /// </summary>
+    internal static unsafe uint vkh(iu* a)
+    {
+        sc* data = (sc*) a;
+        uint count = (uint)((*(int*)((nint)data + 4) - *(int*)data) / 12);
+        return count;
+    }
+
+    /// <summary>
+    /// Builds an iterator at the end pointer, at offset 4.
+    /// </summary>
+    internal static unsafe ays* vki(iu* a, ays* _Ans)
+    {
+        sc* data = (sc*) a;
+        vkc(_Ans, (lf*) *(int*)((nint)data + 4), (_Container_base0*) vkp(data));
+        ays* result = _Ans;
+        return result;
+    }
+
+    /// <summary>
+    /// Builds an iterator at the begin pointer, at offset 0.
+    /// </summary>
+    internal static unsafe ays* vkj(iu* a, ays* _Ans)
+    {
+        sc* data = (sc*) a;
+        vkc(_Ans, (lf*) *(int*)data, (_Container_base0*) vkp(data));
+        ays* result = _Ans;
+        return result;
+    }
+
+    internal static unsafe void vkk(iu* a)
+    {
+        rjf(a);
+    }
+
+    internal static unsafe ays* vkc(ays* a, lf* _Parg, _Container_base0* _Pvector)
+    {
+        vkg((ayt*) a, _Parg, _Pvector);
+        return a;
+    }
+
+    /// <summary>
+    /// Equal when both iterators hold the same address.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool vkl(ayt* a, ayt* _Right)
+    {
+        vko(a, _Right);
+        int result;
+        if (*(int*)a == *(int*)_Right)
+        {
+            result = 1;
+        }
+        else
+        {
+            result = 0;
+        }
+
+        return result != 0;
+    }
+
+    /// <summary>
+    /// Advances by one 12-byte element. Stepping beyond the end iterator is not checked.
+    /// </summary>
+    internal static unsafe ayt* vkm(ayt* a)
+    {
+        *(int*)a = *(int*)a + 12;
+        ayt* result = a;
+        return result;
+    }
+
+    internal static unsafe lf* vkn(ayt* a)
+    {
+        lf* result = (lf*) *(int*)a;
+        return result;
+    }
+
+    internal static unsafe ayt* vkg(ayt* a, lf* _Parg, _Container_base0* _Pvector)
+    {
+        *(int*)a = (int)_Parg;
+        qqy((_Iterator_base0*) a, (void*) _Pvector);
+        return a;
+    }
+
+    internal static unsafe void vko(ayt* a, ayt* _Right)
+    {
+    }
+}

@@ -1,0 +1,1380 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// Placement form: no memory is allocated, and the given address is returned unchanged.
+	/// </summary>
+	internal unsafe static void* @new(uint __unnamed000, void* _Where, bx.__clr_placement_new_t __unnamed002)
+	{
+		void* ptr = _Where;
+		return ptr;
+	}
+
+	internal unsafe static void delete(void* A_0, void* A_1, bx.__clr_placement_new_t A_2)
+	{
+	}
+
+	internal unsafe static void* @new(uint _Size, void* _Where)
+	{
+		void* ptr = _Where;
+		return ptr;
+	}
+
+	internal unsafe static char* wmemcpy(char* _S1, char* _S2, uint _N)
+	{
+		// The count is in 2-byte characters, so it is doubled for memcpy. For example, 5
+		// characters copy 10 bytes.
+		char* ptr = (char*)memcpy(_S1, _S2, _N * 2);
+		return ptr;
+	}
+
+	internal unsafe static void qqi(std.bad_alloc* a)
+	{
+		qqd((std.exception*)a);
+	}
+
+	internal unsafe static void qql(std.bad_array_new_length* a)
+	{
+		qqi((std.bad_alloc*)a);
+	}
+
+	internal unsafe static void qqm(std.exception_ptr* a)
+	{
+		__ExceptionPtrDestroy(a);
+	}
+
+	[SpecialName]
+	internal unsafe static std.exception_ptr* qqn(std.exception_ptr* a, std.exception_ptr* rhs)
+	{
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		__ExceptionPtrCopy(a, rhs);
+		return a;
+	}
+
+	internal unsafe static void qqp(std.bad_variant_access* a)
+	{
+		qqd((std.exception*)a);
+	}
+
+	internal unsafe static void* qqt(uint _Bytes)
+	{
+		void* ptr = @new(_Bytes);
+		return ptr;
+	}
+
+	/// <summary>
+	/// The byte count grows by 35 and the pointer is moved back to the address stored just before
+	/// it. The caller must pass the same pointer and size it got from the matching allocation.
+	/// </summary>
+	internal unsafe static void qqu(void** _Ptr, uint* _Bytes)
+	{
+		*_Bytes += 35u;
+		uint* ptr = *(uint**)_Ptr;
+		// The word just before the user pointer holds the start of the raw block. This only holds
+		// if the block was allocated with that header in front.
+		uint num = *(ptr - 1);
+		uint num3 = *(uint*)_Ptr - num;
+		// The gap between the user pointer and the raw start must be 4 to 35 bytes, inside the 35
+		// bytes added above. Any other gap means the header is corrupt or the pointer came from
+		// elsewhere, so the process stops through the invalid-parameter handler instead of freeing
+		// a wrong address.
+		if (num3 < 4 || num3 > 35)
+		{
+			_invalid_parameter_noinfo_noreturn();
+		}
+		*(uint*)_Ptr = num;
+	}
+
+	internal unsafe static void qqv(std._Container_base0* a)
+	{
+	}
+
+	internal unsafe static void qqw(std._Container_base0* a, std._Container_base0* rhs)
+	{
+	}
+
+	internal unsafe static void qqx(std._Container_base0* a, std._Fake_allocator* A_0)
+	{
+	}
+
+	internal unsafe static void qqy(std._Iterator_base0* a, void* A_0)
+	{
+	}
+
+	[SpecialName]
+	internal unsafe static std._Iterator_base12* qqz(std._Iterator_base12* a, std._Iterator_base12* _Right)
+	{
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+		qra(a, _Right);
+		return a;
+	}
+
+	internal unsafe static std._Iterator_base12* qra(std._Iterator_base12* a, std._Iterator_base12* _Right)
+	{
+		*(int*)a = *(int*)_Right;
+		std._Iterator_base12* result = a;
+		return result;
+	}
+
+	internal unsafe static std._Fake_proxy_ptr_impl* qrb(std._Fake_proxy_ptr_impl* __unnamed000, std._Fake_allocator* A_1, std._Container_base0* A_2)
+	{
+		std._Fake_proxy_ptr_impl* result = __unnamed000;
+		return result;
+	}
+
+	internal unsafe static void qrc(std._Fake_proxy_ptr_impl* a)
+	{
+	}
+
+	[SpecialName]
+	internal unsafe static std.hc* qrd(std.hc* a, std.hc* A_1)
+	{
+		std.hc* result = a;
+		return result;
+	}
+
+	internal unsafe static void qrf(std.bad_cast* a)
+	{
+		qqd((std.exception*)a);
+	}
+
+	internal unsafe static void qrj(std.runtime_error* a)
+	{
+		qqd((std.exception*)a);
+	}
+
+	internal unsafe static void qrl(std.range_error* a)
+	{
+		qrj((std.runtime_error*)a);
+	}
+
+	internal unsafe static void qrp(std._System_error* a)
+	{
+		qrj((std.runtime_error*)a);
+	}
+
+	internal unsafe static void qrr(std.system_error* a)
+	{
+		qrp((std._System_error*)a);
+	}
+
+	internal unsafe static void qrw(std.bad_weak_ptr* a)
+	{
+		qqd((std.exception*)a);
+	}
+
+	internal unsafe static void qsa(std.ios_base.failure* a)
+	{
+		qrr((std.system_error*)a);
+	}
+
+	internal unsafe static char* qsc(char* _Ptr)
+	{
+		// One is added for the terminator, so the copy stays null-terminated. An empty string
+		// still allocates and copies one zeroed character.
+		uint num = wcslen(_Ptr) + 1;
+		char* value = (char*)calloc(num, 2u);
+		// When calloc fails, xgj is called before any copy is made, so wmemcpy never gets a null
+		// destination from this path.
+		if (value == null)
+		{
+			xgj();
+		}
+		wmemcpy(value, _Ptr, num);
+		char* result = value;
+		return result;
+	}
+
+	[SpecialName]
+	internal unsafe static JpMutex* qsd(JpMutex* a, JpMutex* rhs)
+	{
+		// The source lock is not copied. Every copy gets its own new critical section, because a
+		// critical section cannot be shared by copying its bytes.
+		InitializeCriticalSection((_RTL_CRITICAL_SECTION*)a);
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static JpLock* qse(JpLock* a, JpLock* rhs)
+	{
+		*(int*)a = *(int*)rhs;
+		return a;
+	}
+
+	internal unsafe static void qsk(Janitor* a)
+	{
+	}
+
+	[SpecialName]
+	internal unsafe static MatrixType* qso(MatrixType* a, MatrixType* mt)
+	{
+		*(int*)a = *(int*)mt;
+		*((byte*)a + 4) = *((byte*)mt + 4);
+		return a;
+	}
+
+	internal unsafe static void qsp(BaseMatrix* a)
+	{
+	}
+
+	internal unsafe static short qsq(GeneralMatrix* a, GeneralMatrix* gm)
+	{
+		return 0;
+	}
+
+	internal unsafe static int qsr(GeneralMatrix* a)
+	{
+		int result = *(int*)((byte*)a + 8);
+		return result;
+	}
+
+	internal unsafe static void qss(GeneralMatrix* a, MatrixColX* A_1, MatrixColX* A_2)
+	{
+	}
+
+	internal unsafe static void qst(GeneralMatrix* a, MatrixRowCol* A_1)
+	{
+	}
+
+	internal unsafe static void qsu(GeneralMatrix* a, MatrixRowCol* A_1)
+	{
+	}
+
+	internal unsafe static void qsu(GeneralMatrix* a, MatrixColX* A_1)
+	{
+	}
+
+	internal unsafe static void qsv(GeneralMatrix* a, GeneralMatrix* A_1)
+	{
+	}
+
+	internal unsafe static void qsy(Matrix* a, double f)
+	{
+		xgu((GeneralMatrix*)a, f);
+	}
+
+	internal unsafe static void qsy(Matrix* a, Matrix* m)
+	{
+		qsy(a, (BaseMatrix*)m);
+	}
+
+	internal unsafe static void qtb(nricMatrix* a, int m, int n)
+	{
+		xhm(a);
+		xep((Matrix*)a, m, n);
+		xhl(a);
+	}
+
+	internal unsafe static void qtg(SymmetricMatrix* a, MatrixRowCol* A_1)
+	{
+	}
+
+	internal unsafe static GeneralMatrix* qtk(UpperTriangularMatrix* a)
+	{
+		GeneralMatrix* result = (GeneralMatrix*)a;
+		return result;
+	}
+
+	internal unsafe static GeneralMatrix* qtp(LowerTriangularMatrix* a)
+	{
+		GeneralMatrix* result = (GeneralMatrix*)a;
+		return result;
+	}
+
+	internal unsafe static GeneralMatrix* qtu(DiagonalMatrix* a)
+	{
+		GeneralMatrix* result = (GeneralMatrix*)a;
+		return result;
+	}
+
+	internal unsafe static void qty(RowVector* a, MatrixRowCol* A_1)
+	{
+	}
+
+	internal unsafe static void quc(ColumnVector* a, double f)
+	{
+		xgu((GeneralMatrix*)a, f);
+	}
+
+	internal unsafe static void quc(ColumnVector* a, ColumnVector* m)
+	{
+		quc(a, (BaseMatrix*)m);
+	}
+
+	internal unsafe static double qug(BandMatrix* a)
+	{
+		xdr(a);
+		double result = xgx((GeneralMatrix*)a);
+		return result;
+	}
+
+	internal unsafe static double quh(BandMatrix* a)
+	{
+		xdr(a);
+		double result = xgy((GeneralMatrix*)a);
+		return result;
+	}
+
+	internal unsafe static double qui(BandMatrix* a)
+	{
+		xdr(a);
+		double result = xgz((GeneralMatrix*)a);
+		return result;
+	}
+
+	internal unsafe static double quj(BandMatrix* a)
+	{
+		xdr(a);
+		double result = xha((GeneralMatrix*)a);
+		return result;
+	}
+
+	internal unsafe static GeneralMatrix* qur(UpperBandMatrix* a)
+	{
+		GeneralMatrix* result = (GeneralMatrix*)a;
+		return result;
+	}
+
+	internal unsafe static void qus(UpperBandMatrix* a, GeneralMatrix* A_1)
+	{
+		xds((BandMatrix*)a, A_1);
+	}
+
+	internal unsafe static GeneralMatrix* quw(LowerBandMatrix* a)
+	{
+		GeneralMatrix* result = (GeneralMatrix*)a;
+		return result;
+	}
+
+	internal unsafe static void qux(LowerBandMatrix* a, GeneralMatrix* A_1)
+	{
+		xds((BandMatrix*)a, A_1);
+	}
+
+	internal unsafe static double qvb(SymmetricBandMatrix* a)
+	{
+		xga(a);
+		double result = xha((GeneralMatrix*)a);
+		return result;
+	}
+
+	internal unsafe static void qvf(SymmetricBandMatrix* a, MatrixRowCol* A_1)
+	{
+	}
+
+	internal unsafe static GeneralMatrix* qvk(IdentityMatrix* a)
+	{
+		GeneralMatrix* result = (GeneralMatrix*)a;
+		return result;
+	}
+
+	internal unsafe static void qvr(BaseMatrix* a)
+	{
+		qsm((Janitor*)a);
+	}
+
+	internal unsafe static void qwh(GetSubMatrix* a, GetSubMatrix* m)
+	{
+		qwh(a, (BaseMatrix*)m);
+	}
+
+	[SpecialName]
+	internal unsafe static MatrixInput* qwj(MatrixInput* a, MatrixInput* mi)
+	{
+		*(int*)a = *(int*)mi;
+		*(int*)((byte*)a + 4) = *(int*)((byte*)mi + 4);
+		return a;
+	}
+
+	internal unsafe static void qwk(OneDimensionSize* a)
+	{
+		*(int*)a = 0;
+	}
+
+	/// <summary>
+	/// The size is zeroed and the same pointer is returned, so calls can be chained in
+	/// constructors.
+	/// </summary>
+	internal unsafe static OneDimensionSize* qwl(OneDimensionSize* a)
+	{
+		qwk(a);
+		return a;
+	}
+
+	internal unsafe static OneDimensionSize* qwm(OneDimensionSize* a, OneDimensionSize* rhs)
+	{
+		*(int*)a = *(int*)rhs;
+		OneDimensionSize* result = a;
+		return result;
+	}
+
+	internal unsafe static void qwn(TwoDimensionSize* a)
+	{
+		*(int*)a = 0;
+		*(int*)((byte*)a + 4) = 0;
+	}
+
+	internal unsafe static TwoDimensionSize* qwo(TwoDimensionSize* a)
+	{
+		qwn(a);
+		return a;
+	}
+
+	internal unsafe static JpString* qxt(JpString* a, JpString* A_1)
+	{
+		riv((std.hd*)((byte*)a + 4), (std.hd*)((byte*)A_1 + 4));
+		JpString* result = a;
+		return result;
+	}
+
+	internal unsafe static sbyte* qxu(jpVariable* a, int wValue, JpString* sLabel)
+	{
+		sbyte* result = qxu(a, wValue, sLabel, false);
+		return result;
+	}
+
+	internal unsafe static sbyte* qxv(jpVariable* a)
+	{
+		sbyte* result = xdw((JpString*)a);
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool qxw(jpVariable* a)
+	{
+		int num;
+		// True when the 32-bit field at offset 32 is not zero. Any nonzero value counts, including
+		// negative ones.
+		if ((uint)(*(int*)((byte*)a + 32)) > 0u)
+		{
+			num = 1;
+		}
+		else
+		{
+			num = 0;
+		}
+		bool result = (byte)num != 0;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool qxy(jpAAPCRanges* a)
+	{
+		bool result = (*(byte*)a != 0) ? true : false;
+		return result;
+	}
+
+	internal unsafe static int qyc(jpSession* a)
+	{
+		int value = (int)rih((std.hx*)((byte*)a + 96));
+		return value;
+	}
+
+	internal unsafe static void qyo(ClassesRandomFuns.RandomZeroToOne* a)
+	{
+		xcy(a);
+	}
+
+	internal unsafe static ClassesRandomFuns.RandomZeroToOne* qyp(ClassesRandomFuns.RandomZeroToOne* a)
+	{
+		xcx(a);
+		return a;
+	}
+
+	internal unsafe static void qyq(ClassesRandomFuns.RandomZeroToOne* a)
+	{
+		qyo(a);
+	}
+
+	[SpecialName]
+	internal unsafe static ClassesRandomFuns.RandomZeroToOne* qyp(ClassesRandomFuns.RandomZeroToOne* a, ClassesRandomFuns.RandomZeroToOne* b)
+	{
+		xcz(a, b);
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static GeneralCombination* qyr(GeneralCombination* a, GeneralCombination* b)
+	{
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static CommonMath* qys(CommonMath* a, CommonMath* b)
+	{
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static MatrixOperation* qyt(MatrixOperation* a, MatrixOperation* b)
+	{
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static RandomRelated* qyu(RandomRelated* a, RandomRelated* b)
+	{
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static stringrelated* qyv(stringrelated* a, stringrelated* b)
+	{
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static SortingFuns* qyw(SortingFuns* a, SortingFuns* b)
+	{
+		return a;
+	}
+
+	[SpecialName]
+	internal unsafe static OutputOperation* qyx(OutputOperation* a, OutputOperation* b)
+	{
+		return a;
+	}
+
+	internal unsafe static void qyy(JoinPTActionData* a)
+	{
+		xcp(a);
+	}
+
+	internal unsafe static void qzb(JoinPTActionOptions* a)
+	{
+		xgd(a);
+	}
+
+	internal unsafe static void qze(JPMParameterResults* a)
+	{
+		xem(a);
+	}
+
+	internal unsafe static void qzh(PermutationResults* a)
+	{
+		xhp(a);
+	}
+
+	[SpecialName]
+	internal unsafe static PermutationResults* qzi(PermutationResults* a, PermutationResults* b)
+	{
+		toe(a, b);
+		return a;
+	}
+
+	internal unsafe static void qzj(PermutationResults* a)
+	{
+		qzh(a);
+	}
+
+	[SpecialName]
+	internal unsafe static BaseRegModel* qzo(BaseRegModel* a, BaseRegModel* rhs)
+	{
+		xgg(a, rhs);
+		return a;
+	}
+
+	internal unsafe static void qzp(BaseJPRegModel_FittingData* a)
+	{
+		xgr(a);
+	}
+
+	internal unsafe static void qzs(BaseJPRegModel_ModelInfo* a)
+	{
+		xcj(a);
+	}
+
+	internal unsafe static void qzv(BaseJPRegModel_ModelOutput* a)
+	{
+		xdg(a);
+	}
+
+	[SpecialName]
+	internal unsafe static JPRegModelPreparation* qzz(JPRegModelPreparation* a, JPRegModelPreparation* b)
+	{
+		return a;
+	}
+
+	internal unsafe static void raa(BestJPRegModel_ModelInfo* a)
+	{
+		xdj(a);
+	}
+
+	internal unsafe static void rad(BestJPRegModel_ModelOutput* a)
+	{
+		xfc(a);
+	}
+
+	internal unsafe static void rah(ComparabilityTestResults* a)
+	{
+		xhr(a);
+	}
+
+	internal unsafe static void rak(MultipleGroupJPResults* a)
+	{
+		xgo(a);
+	}
+
+	internal unsafe static void raq(PartitionInfo* a)
+	{
+		xhe(a);
+	}
+
+	internal unsafe static void rau(MDWDInfo* a)
+	{
+		xfo(a);
+	}
+
+	internal unsafe static void rba(ComparisonAAPC* a)
+	{
+		xhv(a);
+	}
+
+	internal unsafe static void rbd(BasicJoinPTResults* a)
+	{
+		xes(a);
+	}
+
+	internal unsafe static void rbg(MultipleKJoinPTResults* a)
+	{
+		xdm(a);
+	}
+
+	internal unsafe static jpEstValue* rbl(jpEstValue* a)
+	{
+		xib(a);
+		return a;
+	}
+
+	internal unsafe static void rbm(jpEstValue* a)
+	{
+	}
+
+	internal unsafe static double rbn(jpEstValue* a)
+	{
+		double result = *(double*)a;
+		return result;
+	}
+
+	internal unsafe static double rbo(jpEstValue* a)
+	{
+		double result = *(double*)((byte*)a + 8);
+		return result;
+	}
+
+	internal unsafe static double rbp(jpEstValue* a)
+	{
+		double result = *(double*)((byte*)a + 16);
+		return result;
+	}
+
+	internal unsafe static double rbq(jpEstValue* a)
+	{
+		double result = *(double*)((byte*)a + 32);
+		return result;
+	}
+
+	internal unsafe static double rbr(jpEstValue* a)
+	{
+		double result = *(double*)((byte*)a + 40);
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rbs(jpEstValue* a)
+	{
+		bool result = (*((byte*)a + 24) != 0) ? true : false;
+		return result;
+	}
+
+	/// <summary>
+	/// The lower bound is stored at offset 0 and the upper bound at offset 8. rbn and rbo read the
+	/// same slots back.
+	/// </summary>
+	internal unsafe static void rbt(jpEstValue* a, double dNewLower)
+	{
+		*(double*)a = dNewLower;
+	}
+
+	internal unsafe static void rbu(jpEstValue* a, double dNewUpper)
+	{
+		*(double*)((byte*)a + 8) = dNewUpper;
+	}
+
+	internal unsafe static jpBetaCoefficient* rbv(jpBetaCoefficient* a)
+	{
+		xfk(a);
+		return a;
+	}
+
+	internal unsafe static void rbw(jpBetaCoefficient* a)
+	{
+	}
+
+	internal unsafe static double rbx(jpBetaCoefficient* a)
+	{
+		double result = *(double*)a;
+		return result;
+	}
+
+	internal unsafe static double rby(jpBetaCoefficient* a)
+	{
+		double result = *(double*)((byte*)a + 16);
+		return result;
+	}
+
+	internal unsafe static jpRange* rbz(jpRange* a)
+	{
+		xfh(a);
+		return a;
+	}
+
+	internal unsafe static void rca(jpRange* a)
+	{
+	}
+
+	/// <summary>
+	/// In this range the value at offset 8 is read here and the value at offset 0 by rcc. Swapping
+	/// the offsets would reverse the two ends.
+	/// </summary>
+	internal unsafe static double rcb(jpRange* a)
+	{
+		double result = *(double*)((byte*)a + 8);
+		return result;
+	}
+
+	internal unsafe static double rcc(jpRange* a)
+	{
+		double result = *(double*)a;
+		return result;
+	}
+
+	/// <summary>
+	/// The sub-objects sit at fixed offsets: the beta coefficient at 40, the estimate at 80 and the
+	/// range at 128. The returned pointers live inside the segment and are valid only while it
+	/// exists.
+	/// </summary>
+	internal unsafe static jpEstValue* rce(jpLineSegment* a)
+	{
+		jpEstValue* result = (jpEstValue*)((byte*)a + 80);
+		return result;
+	}
+
+	internal unsafe static jpRange* rcf(jpLineSegment* a)
+	{
+		jpRange* result = (jpRange*)((byte*)a + 128);
+		return result;
+	}
+
+	internal unsafe static jpBetaCoefficient* rcg(jpLineSegment* a)
+	{
+		jpBetaCoefficient* result = (jpBetaCoefficient*)((byte*)a + 40);
+		return result;
+	}
+
+	/// <summary>
+	/// The estimate sits at offset 0 of the AAPC value, so rci and rcj return the same address.
+	/// </summary>
+	internal unsafe static jpEstValue* rci(jpAAPCValue* a)
+	{
+		jpEstValue* result = (jpEstValue*)a;
+		return result;
+	}
+
+	internal unsafe static jpEstValue* rcj(jpAAPCValue* a)
+	{
+		jpEstValue* result = (jpEstValue*)a;
+		return result;
+	}
+
+	/// <summary>
+	/// The range inside the AAPC value starts at offset 48. rck and rcl read its two ends through
+	/// the range accessors.
+	/// </summary>
+	internal unsafe static double rck(jpAAPCValue* a)
+	{
+		double value = rcb((jpRange*)((byte*)a + 48));
+		return value;
+	}
+
+	internal unsafe static double rcl(jpAAPCValue* a)
+	{
+		double value = rcc((jpRange*)((byte*)a + 48));
+		return value;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rcm(jpAAPCValue* a)
+	{
+		bool result = (*((byte*)a + 65) != 0) ? true : false;
+		return result;
+	}
+
+	internal unsafe static int rcp(jpTable* a)
+	{
+		int value = (int)rfp((std.jc*)((byte*)a + 100));
+		return value;
+	}
+
+	internal unsafe static int rcq(jpTable* a)
+	{
+		int value = (int)rfm((std.jb*)((byte*)a + 116));
+		return value;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rcr(jpTable* a)
+	{
+		bool result = (*((byte*)a + 257) != 0) ? true : false;
+		return result;
+	}
+
+	internal unsafe static short rcu(jpCalcData* a)
+	{
+		short result = *(short*)((byte*)a + 28);
+		return result;
+	}
+
+	internal unsafe static int rcv(jpCalcData* a)
+	{
+		int value = (int)rfg((std.iz*)((byte*)a + 36));
+		return value;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rcw(jpCalcData* a)
+	{
+		bool result = (*((byte*)a + 67) != 0) ? true : false;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rcx(jpCalcData* a)
+	{
+		bool result = (*((byte*)a + 241) != 0) ? true : false;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rcy(jpCalcData* a)
+	{
+		bool result = (*((byte*)a + 65) != 0) ? true : false;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rcz(jpCalcData* a)
+	{
+		bool result = (*((byte*)a + 66) != 0) ? true : false;
+		return result;
+	}
+
+	internal unsafe static OutputDisplayOptions* rde(jpCalcHandler* a)
+	{
+		OutputDisplayOptions* result = (OutputDisplayOptions*)((byte*)a + 752);
+		return result;
+	}
+
+	/// <summary>
+	/// The session pointer is read from offset 672, not embedded like the display options at 752.
+	/// The returned session is not owned by the caller. xxg reads the same slot.
+	/// </summary>
+	internal unsafe static jpSession* rdf(jpCalcHandler* a)
+	{
+		jpSession* result = *(jpSession**)((byte*)a + 672);
+		return result;
+	}
+
+	internal unsafe static jpSession* xxg(jpCalcHandler* this0)
+	{
+		jpSession* ptr = *(jpSession**)((byte*)this0 + 672);
+		return ptr;
+	}
+
+	internal unsafe static DataExportOptions.ByVarFormat rdg(DataExportOptions* a)
+	{
+		DataExportOptions.ByVarFormat result = (DataExportOptions.ByVarFormat)(*(int*)((byte*)a + 56));
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rdh(DataExportOptions* a)
+	{
+		int num;
+		// True only when the field at offset 36 is exactly 1. Any other value, such as 2, gives
+		// false.
+		if (*(int*)((byte*)a + 36) == 1)
+		{
+			num = 1;
+		}
+		else
+		{
+			num = 0;
+		}
+		bool result = (byte)num != 0;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool rdi(Joinpoint_MS_ExcelFuncs.LT_AAPC* c, double a, double b)
+	{
+		return a < b;
+	}
+
+	/// <summary>
+	/// The Excel writer and the flag are stored in module state before rdu runs, because rdu reads
+	/// them there. They stay set after the call returns.
+	/// </summary>
+	internal unsafe static void rdr(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
+	{
+		coq = pWriteExcel;
+		cop = true;
+		rdu(pHandler, sFileName, ExportOptions);
+	}
+
+	/// <summary>
+	/// The flag is cleared so rdu writes to a file and does not reuse a writer left by an earlier
+	/// Excel export.
+	/// </summary>
+	internal unsafe static void rds(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
+	{
+		cop = false;
+		rdu(pHandler, sFileName, ExportOptions);
+	}
+
+	/// <summary>
+	/// The flag is cleared before rea for the same reason. A stale Excel writer must not be picked
+	/// up.
+	/// </summary>
+	internal unsafe static void rdt(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
+	{
+		cop = false;
+		rea(pHandler, sFileName, ExportOptions);
+	}
+
+	internal unsafe static ik* rdv(ik* a, ik* __that1)
+	{
+		rez((std.it*)((byte*)a + 4), (std.it*)((byte*)__that1 + 4));
+		ik* result = a;
+		return result;
+	}
+
+	internal unsafe static hv* rdw(hv* a, hv* __that1)
+	{
+		rij((std.hx*)((byte*)a + 4), (std.hx*)((byte*)__that1 + 4));
+		hv* result = a;
+		return result;
+	}
+
+	/// <summary>
+	/// The object is always torn down by xcv. Its 648 bytes are freed only when bit 0 of the flag
+	/// is set, so a caller that owns the storage can destroy it in place without a free.
+	/// </summary>
+	internal unsafe static void* rdx(jpCalcData* a, uint __that1)
+	{
+		xcv(a);
+		if ((__that1 & 1) != 0)
+		{
+			delete(a, 648u);
+		}
+		void* ptr = (void*)a;
+		return ptr;
+	}
+
+	/// <summary>
+	/// The joinpoint index is made relative by subtracting the session's numeric variable 3. A
+	/// negative input index or a negative result is clamped to 0. For example, 5 - 2 = 3, but 1 - 2
+	/// gives 0.
+	/// </summary>
+	internal unsafe static int rdy(int iJPIndex, jpCalcHandler* pHandler)
+	{
+		int num = iJPIndex - xhi(xxg(pHandler), (jpSession.NumericVar)3);
+		if (iJPIndex < 0 || num < 0)
+		{
+			num = 0;
+		}
+		int result = num;
+		return result;
+	}
+
+	internal unsafe static ie* rec(ie* a, ie* __that1)
+	{
+		rfj((std.ja*)((byte*)a + 4), (std.ja*)((byte*)__that1 + 4));
+		ie* result = a;
+		return result;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal unsafe static bool reo(jpCalcHandler* pHandler, jpCalcData* pCalcData, int iJoinpointIndex)
+	{
+		// Same offset as rdy, but only a negative difference is clamped. A negative
+		// iJoinpointIndex whose difference is still negative also ends up at 0 before it reaches
+		// ren.
+		int num = iJoinpointIndex - xhi(rdf(pHandler), (jpSession.NumericVar)3);
+		if (num < 0)
+		{
+			num = 0;
+		}
+		bool result = ren(pHandler, pCalcData, num);
+		return result;
+	}
+
+	/// <summary>
+	/// The element count is the byte span between the first two words shifted right by 4, so each
+	/// element is 16 bytes. For example, a 64-byte span gives 4.
+	/// </summary>
+	internal unsafe static uint rev(std.iq* a)
+	{
+		uint result = (uint)((*(int*)((byte*)a + 4) - *(int*)a) >> 4);
+		return result;
+	}
+
+	internal unsafe static jpCalcData** rex(std.it* a, uint _Pos)
+	{
+		jpCalcData** result = *(jpCalcData***)a + _Pos;
+		return result;
+	}
+
+	internal unsafe static jpCalcData** xxh(std.it* this0, uint _Pos)
+	{
+		jpCalcData** ptr = *(jpCalcData***)this0 + _Pos;
+		return ptr;
+	}
+
+	/// <summary>
+	/// This container holds 4-byte pointers, so the byte span is shifted right by 2. A 12-byte span
+	/// gives 3 entries.
+	/// </summary>
+	internal unsafe static uint rey(std.it* a)
+	{
+		uint result = (uint)((*(int*)((byte*)a + 4) - *(int*)a) >> 2);
+		return result;
+	}
+
+	internal unsafe static std.it* rez(std.it* a, std.it* __that1)
+	{
+		// Assigning a container to itself returns at once. Without this check the copy would read
+		// from storage that it has just replaced.
+		if (a == rto(__that1))
+		{
+			return a;
+		}
+		rtp(xxs(a), rjd(__that1));
+		std.vr* ptr = (std.vr*)__that1;
+		rtq(a, *(int*)ptr, (uint)((*(int*)((byte*)ptr + 4) - *(int*)ptr) >> 2));
+		return a;
+	}
+
+	internal unsafe static void rfb(std.iv* a)
+	{
+		rji(a);
+	}
+
+	internal unsafe static void rfe(std.ix* a)
+	{
+		rjo(a);
+	}
+
+	/// <summary>
+	/// Each element is 536 bytes. For example, a span of 1072 bytes gives 2. An empty container,
+	/// where both words are equal, gives 0.
+	/// </summary>
+	internal unsafe static uint rfg(std.iz* a)
+	{
+		uint result = (uint)((*(int*)((byte*)a + 4) - *(int*)a) / 536);
+		return result;
+	}
+
+	/// <summary>
+	/// Elements are 80 bytes each. This must match the divisor used in rfj below.
+	/// </summary>
+	internal unsafe static uint rfh(std.ja* a)
+	{
+		uint result = (uint)((*(int*)((byte*)a + 4) - *(int*)a) / 80);
+		return result;
+	}
+
+	internal unsafe static std.ja* rfj(std.ja* a, std.ja* __that1)
+	{
+		// Self-assignment returns early for the same reason as rez. The element count passed on
+		// uses the 80-byte stride.
+		if (a == rua(__that1))
+		{
+			return a;
+		}
+		rub(xxx(a), rjq(__that1));
+		std.sh* ptr = (std.sh*)__that1;
+		ruc(a, *(int*)ptr, (uint)((*(int*)((byte*)ptr + 4) - *(int*)ptr) / 80));
+		return a;
+	}
+
+	internal unsafe static void rfk(std.ja* a)
+	{
+		rjr(a);
+	}
+
+	/// <summary>
+	/// Elements are 144 bytes each.
+	/// </summary>
+	internal unsafe static uint rfm(std.jb* a)
+	{
+		uint result = (uint)((*(int*)((byte*)a + 4) - *(int*)a) / 144);
+		return result;
+	}
+
+	internal unsafe static void rfn(std.jb* a)
+	{
+		rju(a);
+	}
+
+	/// <summary>
+	/// Elements are 48 bytes each.
+	/// </summary>
+	internal unsafe static uint rfp(std.jc* a)
+	{
+		uint result = (uint)((*(int*)((byte*)a + 4) - *(int*)a) / 48);
+		return result;
+	}
+
+	internal unsafe static void rfq(std.jc* a)
+	{
+		rjx(a);
+	}
+
+	internal unsafe static void rfs(std.jd* a)
+	{
+		rka(a);
+	}
+
+	internal unsafe static void rfu(std.je* a)
+	{
+		rkd(a);
+	}
+
+	internal unsafe static void rfw(jf* a)
+	{
+		rkf(a);
+	}
+
+	/// <summary>
+	/// The size field at offset 4 is reset to zero before rsr runs. The other constructors below do
+	/// the same with a one-dimensional size.
+	/// </summary>
+	internal unsafe static jf* rfx(jf* a)
+	{
+		qwo((TwoDimensionSize*)((byte*)a + 4));
+		rsr(a);
+		return a;
+	}
+
+	internal unsafe static void rfy(jg* a)
+	{
+		rkg(a);
+	}
+
+	internal unsafe static jg* rfz(jg* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rsp(a);
+		return a;
+	}
+
+	internal unsafe static void rga(jh* a)
+	{
+		rkh(a);
+	}
+
+	internal unsafe static jh* rgb(jh* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rrk(a);
+		return a;
+	}
+
+	internal unsafe static void rgc(ji* a)
+	{
+		rki(a);
+	}
+
+	internal unsafe static ji* rgd(ji* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rsn(a);
+		return a;
+	}
+
+	internal unsafe static void rge(jj* a)
+	{
+		rkj(a);
+	}
+
+	internal unsafe static jj* rgf(jj* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rrm(a);
+		return a;
+	}
+
+	internal unsafe static void rgg(jk* a)
+	{
+		rkk(a);
+	}
+
+	internal unsafe static jk* rgh(jk* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rsl(a);
+		return a;
+	}
+
+	internal unsafe static void rgi(jl* a)
+	{
+		rkl(a);
+	}
+
+	internal unsafe static jl* rgj(jl* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rsj(a);
+		return a;
+	}
+
+	internal unsafe static void rgk(jm* a)
+	{
+		rkm(a);
+	}
+
+	internal unsafe static jm* rgl(jm* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rrq(a);
+		return a;
+	}
+
+	internal unsafe static void rgm(jn* a)
+	{
+		rkn(a);
+	}
+
+	internal unsafe static jn* rgn(jn* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rsh(a);
+		return a;
+	}
+
+	internal unsafe static void rgo(jo* a)
+	{
+		rko(a);
+	}
+
+	internal unsafe static jo* rgp(jo* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rsf(a);
+		return a;
+	}
+
+	internal unsafe static void rgq(jq* a)
+	{
+		rkp(a);
+	}
+
+	internal unsafe static jq* rgr(jq* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rsd(a);
+		return a;
+	}
+
+	internal unsafe static void rgs(jr* a)
+	{
+		rkq(a);
+	}
+
+	internal unsafe static jr* rgt(jr* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rro(a);
+		return a;
+	}
+
+	internal unsafe static void rgv(std.jt* a)
+	{
+		rkv(a);
+	}
+
+	internal unsafe static void rgx(ju* a)
+	{
+		rkx(a);
+	}
+
+	internal unsafe static ju* rgy(ju* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rsb(a);
+		return a;
+	}
+
+	internal unsafe static void rgz(jv* a)
+	{
+		rky(a);
+	}
+
+	internal unsafe static jv* rha(jv* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rrz(a);
+		return a;
+	}
+
+	internal unsafe static void rhb(jw* a)
+	{
+		rkz(a);
+	}
+
+	internal unsafe static jw* rhc(jw* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rrx(a);
+		return a;
+	}
+
+	internal unsafe static void rhd(jx* a)
+	{
+		rla(a);
+	}
+
+	internal unsafe static jx* rhe(jx* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rrv(a);
+		return a;
+	}
+
+	internal unsafe static void rhf(jy* a)
+	{
+		rlb(a);
+	}
+
+	internal unsafe static jy* rhg(jy* a)
+	{
+		qwl((OneDimensionSize*)((byte*)a + 4));
+		rqy(a);
+		return a;
+	}
+
+	internal unsafe static void rhh(std.jz* a)
+	{
+		rlc(a);
+	}
+
+	internal unsafe static void rhk(ka* a)
+	{
+		rld(a);
+	}
+}

@@ -1,0 +1,471 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace joinpoint_MS;
+
+public partial class dlgVarianceCovarianceMatrix : Form
+{
+	private Button btnOk;
+
+	private Button btnCancel;
+
+	private Container components;
+
+	private List<string> gvsIndependentValues;
+
+	private unsafe jpSession* gpSession;
+
+	private string gsFilename;
+
+	private sbyte gcDelimiter;
+
+	private int giNumObs;
+
+	private bool gbSkipPreview;
+
+	private GroupBox gbxDelimiters;
+
+	private RadioButton rdoSpace;
+
+	private RadioButton rdoSemiColon;
+
+	private RadioButton rdoComma;
+
+	private RadioButton rdoTab;
+
+	private DataGridView dgvPreviewMatrix;
+
+	private TextBox edtVarCovarMatrix;
+
+	private Label lblMatrixFile;
+
+	private Button btnBrowseGWM;
+
+	private OpenFileDialog dlgOpenFile;
+
+	private Button btnHelp;
+
+	private Label lblNumObsLabel;
+
+	private Label lblNumRowsLabel;
+
+	private Label lblNumColsLabel;
+
+	private Label lblNumRows;
+
+	private Label lblNumObs;
+
+	private Label lblNumCols;
+
+	private bool gbShown;
+
+	private CheckBox chkHasColumnHeaders;
+
+	private CheckBox chkHasRowHeaders;
+
+	private DataGridViewTextBoxColumn Column1;
+
+	private bool gbMatrixFileValid;
+
+	public unsafe dlgVarianceCovarianceMatrix(jpSession* pSession, string sFilename, List<string> vsIndependentValues)
+	{
+		gpSession = pSession;
+		// This flag stays false if anything below throws, so the finally block disposes the
+		// half-built form before the exception leaves the constructor.
+		bool bSucceeded = false;
+		try
+		{
+			InitializeComponent();
+			gsFilename = sFilename;
+			gvsIndependentValues = vsIndependentValues;
+			// A null list throws here, and that also takes the failure path above.
+			giNumObs = vsIndependentValues.Count;
+			Text = "" + new string(Module1.VARIANCE_COVARIANCE_MATRIX_NAME) + " Preview";
+			bSucceeded = true;
+		}
+		finally
+		{
+			if (!bSucceeded)
+			{
+				base.Dispose(true);
+			}
+		}
+	}
+
+	public string GetMatrixFilename()
+	{
+		string result = gsFilename;
+		return result;
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			try
+			{
+				DisposeComponents();
+			}
+			finally
+			{
+				// This runs even when disposing the components throws, so the base form is always
+				// released.
+				base.Dispose(true);
+			}
+		}
+		else
+		{
+			base.Dispose(false);
+		}
+	}
+
+	private void DisposeComponents()
+	{
+		if (components != null)
+		{
+			Container container = components;
+			if (container != null)
+			{
+				((IDisposable)container).Dispose();
+			}
+		}
+	}
+
+	private void AdjustColumnWidths()
+	{
+		// Every column is sized to fit its contents, then all are fixed to the widest one. For
+		// example, widths 40, 62 and 55 all become 62. With no columns, both loops are skipped.
+		int iMaxWidth = -1;
+		int iCol = 0;
+		while (iCol < dgvPreviewMatrix.ColumnCount)
+		{
+			dgvPreviewMatrix.Columns[iCol].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+			if (dgvPreviewMatrix.Columns[iCol].Width > iMaxWidth)
+			{
+				iMaxWidth = dgvPreviewMatrix.Columns[iCol].Width;
+			}
+			iCol++;
+		}
+		int iSetCol = 0;
+		while (iSetCol < dgvPreviewMatrix.ColumnCount)
+		{
+			// Auto-sizing must be switched off first, or the grid would override the width
+			// assigned on the next line.
+			dgvPreviewMatrix.Columns[iSetCol].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+			dgvPreviewMatrix.Columns[iSetCol].Width = iMaxWidth;
+			iSetCol++;
+		}
+	}
+
+	private void InitializeComponent()
+	{
+		DataGridViewCellStyle columnHeadersStyle = new DataGridViewCellStyle();
+		DataGridViewCellStyle rowHeadersStyle = new DataGridViewCellStyle();
+		DataGridViewCellStyle rowsStyle = new DataGridViewCellStyle();
+		btnOk = new Button();
+		btnCancel = new Button();
+		gbxDelimiters = new GroupBox();
+		rdoSpace = new RadioButton();
+		rdoSemiColon = new RadioButton();
+		rdoComma = new RadioButton();
+		rdoTab = new RadioButton();
+		dgvPreviewMatrix = new DataGridView();
+		Column1 = new DataGridViewTextBoxColumn();
+		edtVarCovarMatrix = new TextBox();
+		lblMatrixFile = new Label();
+		btnBrowseGWM = new Button();
+		dlgOpenFile = new OpenFileDialog();
+		btnHelp = new Button();
+		lblNumObsLabel = new Label();
+		lblNumRowsLabel = new Label();
+		lblNumColsLabel = new Label();
+		lblNumRows = new Label();
+		lblNumObs = new Label();
+		lblNumCols = new Label();
+		chkHasColumnHeaders = new CheckBox();
+		chkHasRowHeaders = new CheckBox();
+		gbxDelimiters.SuspendLayout();
+		((ISupportInitialize)dgvPreviewMatrix).BeginInit();
+		SuspendLayout();
+		btnOk.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		btnOk.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		btnOk.Location = new Point(517, 439);
+		btnOk.Name = "btnOk";
+		btnOk.Size = new Size(102, 24);
+		btnOk.TabIndex = 0;
+		btnOk.Text = "&OK";
+		btnOk.UseVisualStyleBackColor = true;
+		btnOk.Click += new EventHandler(btnOk_Click);
+		btnCancel.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		btnCancel.DialogResult = DialogResult.Cancel;
+		btnCancel.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		btnCancel.Location = new Point(625, 439);
+		btnCancel.Name = "btnCancel";
+		btnCancel.Size = new Size(102, 24);
+		btnCancel.TabIndex = 1;
+		btnCancel.Text = "&Cancel";
+		btnCancel.UseVisualStyleBackColor = true;
+		gbxDelimiters.Controls.Add(rdoSpace);
+		gbxDelimiters.Controls.Add(rdoSemiColon);
+		gbxDelimiters.Controls.Add(rdoComma);
+		gbxDelimiters.Controls.Add(rdoTab);
+		gbxDelimiters.Location = new Point(671, 35);
+		gbxDelimiters.Name = "gbxDelimiters";
+		gbxDelimiters.Size = new Size(164, 62);
+		gbxDelimiters.TabIndex = 23;
+		gbxDelimiters.TabStop = false;
+		gbxDelimiters.Text = "Delimiters";
+		rdoSpace.AutoSize = true;
+		rdoSpace.Location = new Point(80, 37);
+		rdoSpace.Name = "rdoSpace";
+		rdoSpace.Size = new Size(55, 17);
+		rdoSpace.TabIndex = 60;
+		rdoSpace.Text = "Space";
+		rdoSpace.UseVisualStyleBackColor = true;
+		rdoSpace.CheckedChanged += new EventHandler(rdoSpace_CheckedChanged);
+		rdoSemiColon.AutoSize = true;
+		rdoSemiColon.Location = new Point(80, 14);
+		rdoSemiColon.Name = "rdoSemiColon";
+		rdoSemiColon.Size = new Size(82, 17);
+		rdoSemiColon.TabIndex = 40;
+		rdoSemiColon.Text = "Semi-colon";
+		rdoSemiColon.UseVisualStyleBackColor = true;
+		rdoSemiColon.CheckedChanged += new EventHandler(rdoSemiColon_CheckedChanged);
+		rdoComma.AutoSize = true;
+		rdoComma.Location = new Point(11, 37);
+		rdoComma.Name = "rdoComma";
+		rdoComma.Size = new Size(63, 17);
+		rdoComma.TabIndex = 50;
+		rdoComma.Text = "Comma";
+		rdoComma.UseVisualStyleBackColor = true;
+		rdoComma.CheckedChanged += new EventHandler(rdoComma_CheckedChanged);
+		rdoTab.AutoSize = true;
+		rdoTab.Location = new Point(11, 15);
+		rdoTab.Name = "rdoTab";
+		rdoTab.Size = new Size(43, 17);
+		rdoTab.TabIndex = 30;
+		rdoTab.Text = "Tab";
+		rdoTab.UseVisualStyleBackColor = true;
+		rdoTab.CheckedChanged += new EventHandler(rdoTab_CheckedChanged);
+		dgvPreviewMatrix.AllowUserToAddRows = false;
+		dgvPreviewMatrix.AllowUserToDeleteRows = false;
+		dgvPreviewMatrix.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+		dgvPreviewMatrix.BackgroundColor = Color.White;
+		dgvPreviewMatrix.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Sunken;
+		columnHeadersStyle.Alignment = DataGridViewContentAlignment.BottomCenter;
+		columnHeadersStyle.BackColor = SystemColors.Control;
+		columnHeadersStyle.Font = new Font("Segoe UI", 9f, FontStyle.Bold, GraphicsUnit.Point, (byte)0);
+		columnHeadersStyle.ForeColor = SystemColors.WindowText;
+		columnHeadersStyle.SelectionBackColor = SystemColors.Highlight;
+		columnHeadersStyle.SelectionForeColor = SystemColors.HighlightText;
+		columnHeadersStyle.WrapMode = DataGridViewTriState.True;
+		dgvPreviewMatrix.ColumnHeadersDefaultCellStyle = columnHeadersStyle;
+		dgvPreviewMatrix.ColumnHeadersHeight = 34;
+		dgvPreviewMatrix.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+		dgvPreviewMatrix.Columns.AddRange(new DataGridViewColumn[1] { Column1 });
+		dgvPreviewMatrix.Location = new Point(12, 105);
+		dgvPreviewMatrix.Name = "dgvPreviewMatrix";
+		dgvPreviewMatrix.ReadOnly = true;
+		rowHeadersStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+		rowHeadersStyle.BackColor = SystemColors.InactiveCaption;
+		rowHeadersStyle.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		rowHeadersStyle.ForeColor = SystemColors.WindowText;
+		rowHeadersStyle.SelectionBackColor = SystemColors.Highlight;
+		rowHeadersStyle.SelectionForeColor = SystemColors.HighlightText;
+		rowHeadersStyle.WrapMode = DataGridViewTriState.True;
+		dgvPreviewMatrix.RowHeadersDefaultCellStyle = rowHeadersStyle;
+		dgvPreviewMatrix.RowHeadersWidth = 80;
+		dgvPreviewMatrix.RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
+		rowsStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+		dgvPreviewMatrix.RowsDefaultCellStyle = rowsStyle;
+		dgvPreviewMatrix.RowTemplate.Height = 16;
+		dgvPreviewMatrix.RowTemplate.Resizable = DataGridViewTriState.False;
+		dgvPreviewMatrix.SelectionMode = DataGridViewSelectionMode.CellSelect;
+		dgvPreviewMatrix.Size = new Size(823, 319);
+		dgvPreviewMatrix.TabIndex = 102;
+		Column1.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+		Column1.HeaderText = "Column1";
+		Column1.Name = "Column1";
+		Column1.ReadOnly = true;
+		Column1.SortMode = DataGridViewColumnSortMode.NotSortable;
+		Column1.Width = 62;
+		edtVarCovarMatrix.Location = new Point(79, 13);
+		edtVarCovarMatrix.Name = "edtVarCovarMatrix";
+		edtVarCovarMatrix.ReadOnly = true;
+		edtVarCovarMatrix.Size = new Size(646, 22);
+		edtVarCovarMatrix.TabIndex = 326;
+		lblMatrixFile.AutoSize = true;
+		lblMatrixFile.Location = new Point(12, 17);
+		lblMatrixFile.Name = "lblMatrixFile";
+		lblMatrixFile.Size = new Size(60, 13);
+		lblMatrixFile.TabIndex = 325;
+		lblMatrixFile.Text = "Matrix File";
+		btnBrowseGWM.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		btnBrowseGWM.Location = new Point(733, 12);
+		btnBrowseGWM.Name = "btnBrowseGWM";
+		btnBrowseGWM.Size = new Size(102, 24);
+		btnBrowseGWM.TabIndex = 324;
+		btnBrowseGWM.Text = "&Browse...";
+		btnBrowseGWM.UseVisualStyleBackColor = true;
+		btnBrowseGWM.Click += new EventHandler(btnBrowseGWM_Click);
+		dlgOpenFile.Filter = "Matrix Files (*.csv, *.gz, *.txt, *.xlsx, *.xls)|*.csv; *.gz; *.txt; *.xlsx; *.xls;";
+		dlgOpenFile.Title = "Open Variance-Covariance Matrix File";
+		btnHelp.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+		btnHelp.Font = new Font("Segoe UI", 9.75f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		btnHelp.Location = new Point(733, 439);
+		btnHelp.Name = "btnHelp";
+		btnHelp.Size = new Size(102, 24);
+		btnHelp.TabIndex = 327;
+		btnHelp.Text = "&Help";
+		btnHelp.UseVisualStyleBackColor = true;
+		btnHelp.Click += new EventHandler(btnHelp_Click);
+		lblNumObsLabel.AutoSize = true;
+		lblNumObsLabel.Location = new Point(12, 53);
+		lblNumObsLabel.Name = "lblNumObsLabel";
+		lblNumObsLabel.Size = new Size(136, 13);
+		lblNumObsLabel.TabIndex = 328;
+		lblNumObsLabel.Text = "Number of Observations:";
+		lblNumRowsLabel.AutoSize = true;
+		lblNumRowsLabel.Location = new Point(12, 71);
+		lblNumRowsLabel.Name = "lblNumRowsLabel";
+		lblNumRowsLabel.Size = new Size(96, 13);
+		lblNumRowsLabel.TabIndex = 329;
+		lblNumRowsLabel.Text = "Number of Rows:";
+		lblNumColsLabel.AutoSize = true;
+		lblNumColsLabel.Location = new Point(13, 89);
+		lblNumColsLabel.Name = "lblNumColsLabel";
+		lblNumColsLabel.Size = new Size(113, 13);
+		lblNumColsLabel.TabIndex = 330;
+		lblNumColsLabel.Text = "Number of Columns:";
+		lblNumRows.AutoSize = true;
+		lblNumRows.Location = new Point(142, 71);
+		lblNumRows.Name = "lblNumRows";
+		lblNumRows.Size = new Size(0, 13);
+		lblNumRows.TabIndex = 331;
+		lblNumObs.AutoSize = true;
+		lblNumObs.Location = new Point(142, 53);
+		lblNumObs.Name = "lblNumObs";
+		lblNumObs.Size = new Size(0, 13);
+		lblNumObs.TabIndex = 332;
+		lblNumCols.AutoSize = true;
+		lblNumCols.Location = new Point(142, 89);
+		lblNumCols.Name = "lblNumCols";
+		lblNumCols.Size = new Size(0, 13);
+		lblNumCols.TabIndex = 333;
+		chkHasColumnHeaders.AutoSize = true;
+		chkHasColumnHeaders.Location = new Point(490, 53);
+		chkHasColumnHeaders.Name = "chkHasColumnHeaders";
+		chkHasColumnHeaders.Size = new Size(176, 17);
+		chkHasColumnHeaders.TabIndex = 334;
+		chkHasColumnHeaders.Text = "File contains column headers";
+		chkHasColumnHeaders.UseVisualStyleBackColor = true;
+		chkHasColumnHeaders.Visible = false;
+		chkHasColumnHeaders.CheckedChanged += new EventHandler(chkHasColumnHeaders_CheckedChanged);
+		chkHasRowHeaders.AutoSize = true;
+		chkHasRowHeaders.Location = new Point(490, 73);
+		chkHasRowHeaders.Name = "chkHasRowHeaders";
+		chkHasRowHeaders.Size = new Size(158, 17);
+		chkHasRowHeaders.TabIndex = 335;
+		chkHasRowHeaders.Text = "File contains row headers";
+		chkHasRowHeaders.UseVisualStyleBackColor = true;
+		chkHasRowHeaders.Visible = false;
+		chkHasRowHeaders.CheckedChanged += new EventHandler(chkHasRowHeaders_CheckedChanged);
+		AutoScaleDimensions = new SizeF(6f, 13f);
+		AutoScaleMode = AutoScaleMode.Font;
+		ClientSize = new Size(847, 475);
+		Controls.Add(chkHasRowHeaders);
+		Controls.Add(chkHasColumnHeaders);
+		Controls.Add(lblNumCols);
+		Controls.Add(lblNumObs);
+		Controls.Add(lblNumRows);
+		Controls.Add(lblNumColsLabel);
+		Controls.Add(lblNumRowsLabel);
+		Controls.Add(lblNumObsLabel);
+		Controls.Add(btnHelp);
+		Controls.Add(edtVarCovarMatrix);
+		Controls.Add(lblMatrixFile);
+		Controls.Add(btnBrowseGWM);
+		Controls.Add(dgvPreviewMatrix);
+		Controls.Add(gbxDelimiters);
+		Controls.Add(btnCancel);
+		Controls.Add(btnOk);
+		Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+		MaximizeBox = false;
+		MinimizeBox = false;
+		Name = "dlgVarianceCovarianceMatrix";
+		ShowIcon = false;
+		ShowInTaskbar = false;
+		StartPosition = FormStartPosition.CenterParent;
+		Text = "Variance-Covariance Matrix Preview";
+		Shown += new EventHandler(dlgVarianceCovarianceMatrix_Shown);
+		gbxDelimiters.ResumeLayout(false);
+		gbxDelimiters.PerformLayout();
+		((ISupportInitialize)dgvPreviewMatrix).EndInit();
+		ResumeLayout(false);
+		PerformLayout();
+	}
+
+	private void btnOk_Click(object sender, EventArgs e)
+	{
+		OnOKClick();
+	}
+
+	private void dlgVarianceCovarianceMatrix_Shown(object sender, EventArgs e)
+	{
+		// This is false while Init runs and true only after it returns, so it marks whether the
+		// first load has finished.
+		gbShown = false;
+		Init();
+		gbShown = true;
+	}
+
+	/// <summary>
+	/// CheckedChanged fires for both the button being cleared and the one being set, so one
+	/// delimiter switch calls OnDelimiterChange twice.
+	/// </summary>
+	private void rdoTab_CheckedChanged(object sender, EventArgs e)
+	{
+		OnDelimiterChange();
+	}
+
+	private void rdoSemiColon_CheckedChanged(object sender, EventArgs e)
+	{
+		OnDelimiterChange();
+	}
+
+	private void rdoSpace_CheckedChanged(object sender, EventArgs e)
+	{
+		OnDelimiterChange();
+	}
+
+	private void rdoComma_CheckedChanged(object sender, EventArgs e)
+	{
+		OnDelimiterChange();
+	}
+
+	private void btnBrowseGWM_Click(object sender, EventArgs e)
+	{
+		OnBrowseClick();
+	}
+
+	private void btnHelp_Click(object sender, EventArgs e)
+	{
+		Module1.LoadHelpPage(HelpPages.VarianceCovarianceMatrix);
+	}
+
+	private void chkHasColumnHeaders_CheckedChanged(object sender, EventArgs e)
+	{
+		PreviewMatrix();
+	}
+
+	private void chkHasRowHeaders_CheckedChanged(object sender, EventArgs e)
+	{
+		PreviewMatrix();
+	}
+}

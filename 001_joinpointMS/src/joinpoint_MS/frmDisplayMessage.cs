@@ -1,0 +1,169 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using Joinpoint_UT;
+namespace joinpoint_MS;
+
+public partial class frmDisplayMessage : Form
+{
+    protected frmOutput gpOutputForm;
+
+    protected bool gbSaved;
+
+    protected bool gbReadFile;
+
+    protected bool gbCancel;
+
+    protected unsafe bool* gpbCancelSave;
+
+    protected unsafe JpString* gpsOldFileName;
+
+    protected unsafe JpString* gpsTempFileName;
+
+    protected unsafe JpString* gpsNewOutFileName;
+
+    protected bool gbNewFile;
+
+    private Timer timer1;
+
+    private ProgressBar progressBar;
+
+    private Button btnCancel;
+
+    private BackgroundWorker backgroundWorker1;
+
+    private Label lblProcessText;
+
+    private System.ComponentModel.IContainer components;
+
+    private unsafe JpString* gpsSessionFileName;
+
+    private unsafe JpString* gpsJPOutputFileName;
+
+    private bool gbJobEndedWithoutError;
+
+    private unsafe JpException* gpException;
+
+    private unsafe jpCalcHandler* gpHandler;
+
+    private Timer timer2;
+
+    private unsafe jpProgressTracker* gpProgressTracker;
+
+    public unsafe jpProgressTracker* GetProgressTracker()
+    {
+        return gpProgressTracker;
+    }
+
+    private void InitializeComponent()
+    {
+        components = new System.ComponentModel.Container();
+        timer1 = new System.Windows.Forms.Timer(components);
+        progressBar = new System.Windows.Forms.ProgressBar();
+        btnCancel = new System.Windows.Forms.Button();
+        backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
+        lblProcessText = new System.Windows.Forms.Label();
+        timer2 = new System.Windows.Forms.Timer(components);
+        SuspendLayout();
+        timer1.Interval = 1000;
+        timer1.Tick += new System.EventHandler(timer1_Tick);
+        progressBar.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+        progressBar.ForeColor = System.Drawing.Color.Teal;
+        progressBar.Location = new System.Drawing.Point(13, 51);
+        progressBar.Name = "progressBar";
+        progressBar.Size = new System.Drawing.Size(282, 23);
+        progressBar.TabIndex = 1;
+        btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+        btnCancel.Font = new System.Drawing.Font("Segoe UI", 9.75f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+        btnCancel.Location = new System.Drawing.Point(197, 92);
+        btnCancel.Name = "btnCancel";
+        btnCancel.Size = new System.Drawing.Size(102, 24);
+        btnCancel.TabIndex = 2;
+        btnCancel.Text = "&Cancel";
+        btnCancel.UseVisualStyleBackColor = true;
+        btnCancel.Click += new System.EventHandler(btnCancel_Click);
+        backgroundWorker1.DoWork += new System.ComponentModel.DoWorkEventHandler(backgroundWorker1_DoWork);
+        backgroundWorker1.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(backgroundWorker1_ProgressChanged);
+        backgroundWorker1.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
+        lblProcessText.AutoSize = true;
+        lblProcessText.Font = new System.Drawing.Font("Segoe UI", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+        lblProcessText.Location = new System.Drawing.Point(12, 25);
+        lblProcessText.Name = "lblProcessText";
+        lblProcessText.Size = new System.Drawing.Size(74, 13);
+        lblProcessText.TabIndex = 3;
+        lblProcessText.Text = "Opening File";
+        timer2.Tick += new System.EventHandler(timer2_Tick);
+        base.ClientSize = new System.Drawing.Size(311, 128);
+        base.Controls.Add(lblProcessText);
+        base.Controls.Add(btnCancel);
+        base.Controls.Add(progressBar);
+        base.Font = new System.Drawing.Font("Segoe UI", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
+        base.MaximizeBox = false;
+        base.MaximumSize = new System.Drawing.Size(327, 167);
+        base.MinimizeBox = false;
+        base.MinimumSize = new System.Drawing.Size(327, 167);
+        base.Name = "frmDisplayMessage";
+        base.ShowIcon = false;
+        base.ShowInTaskbar = false;
+        base.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+        base.Text = "Opening File";
+        base.FormClosing += new System.Windows.Forms.FormClosingEventHandler(frmDisplayMessage_FormClosing);
+        base.Load += new System.EventHandler(frmDisplayMessage_Load);
+        base.Shown += new System.EventHandler(frmDisplayMessage_Shown);
+        ResumeLayout(performLayout: false);
+        PerformLayout();
+    }
+
+    private void frmDisplayMessage_Load(object sender, EventArgs e)
+    {
+    }
+
+    private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+    {
+    }
+
+    /// <summary>
+    /// "Close" means the job has finished. A read closes the form, a save returns Cancel to the
+    /// caller. Before that, the button only flags the shared progress tracker, and the running job
+    /// must notice the flag.
+    /// </summary>
+    private unsafe void btnCancel_Click(object sender, EventArgs e)
+    {
+        if (btnCancel.Text == "Close")
+        {
+            if (gbReadFile)
+            {
+                Close();
+            }
+            else
+            {
+                base.DialogResult = DialogResult.Cancel;
+            }
+        }
+        else
+        {
+            Module1.SetProgressCancel(gpProgressTracker, bCancel: true);
+        }
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// Saving starts only once the form is shown. Reads are started elsewhere.
+    /// </summary>
+    private void frmDisplayMessage_Shown(object sender, EventArgs e)
+    {
+        if (!gbReadFile)
+        {
+            SaveFile();
+        }
+    }
+
+    /// <summary>
+    /// Raised on every tick so the progress window stays above the main window.
+    /// </summary>
+    private void timer2_Tick(object sender, EventArgs e)
+    {
+        BringToFront();
+    }
+}

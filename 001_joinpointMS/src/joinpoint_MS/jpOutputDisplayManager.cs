@@ -1,0 +1,1632 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Concurrent;
+using System.Globalization;
+using System.Linq;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace joinpoint_MS
+{
+    internal unsafe partial class jpOutputDisplayManager : IDisposable
+    {
+        public enum Sortable
+        {
+            /// <summary>
+            /// The sort choice is passed to SetGridColumnSort, which ignores it.
+            /// </summary>
+            NotSortable, Automatic, Programatic
+        }
+
+        public enum ScrollBar
+        {
+            Horizontal, Vertical
+        }
+
+
+        public enum PanelControlsInvolved
+        {
+          /// <summary>
+          /// enNumPanelControls is the count of panels, not a real panel, and sizes the per-panel
+          /// arrays.
+          /// </summary>
+          pnlBestFitFooter, pnlMEJumpModelFootnotes, pnlMECompRatioFootnotes, pnlCohortWarningFootnote, pnlComparisonFooter, pnlMECoeffsGenFooter, pnlSelectionResultsFooter, pnlDataTab, enNumPanelControls
+        }
+
+        public static int MAX_PANELS = 10; 
+
+
+        public enum LabelControlsInvolved
+        {
+          lblDataTabBadCohortFootnote, lblDataTabFootnote, lblGroup1Label, lblGroup2Label, lblGroup3Label, lblMEModelStatGridTitle, lblMEEstimatedJoinpointsTitle, lblMEJumpGridTitle, lblMECompRatioTitle, lblMECoeffsTitle, lblMECoeffsStdParamsTitle, lblMECoeffsGenParamsTitle, lblMECorrTitle, lblMECovarTitle, lblModelEstimatesNote, lblTrdAPCFootnote, lblTrdEstimatedJoinpointsTitle, lblTrdAPCTitle, lblTrdAAPCTitle, lblTrdAAPCFootnote, lblTrdAAPCCompFootnote, lblAAPCFootnoteHelp, lblTrdAAPCCompTitle, lblTrendsTabNote, lblBestFitFootnote1, lblBestFitFootnote2, lblPermTestTitle, lblBICTitle, lblPermTabFinalSelectedModel, lblPermutationTabNote, lblBestFitHelp, lblNoPerms, lblComparisonTestGrid, lblComparisonTestGridFootnote, lblComparisonTabNote, lblMeasurementLabel, lblMEJumpModelFootnote1, lblMECompRatioFootnote1, lblMECompRatioFootnote2, lblMECompRatioFootnote3, lblMECompRatioFootnote4, lblCohortWarningFootnote, lblMECoeffsGenFooter1, lblModelSelectionMethodTitle, lblSelectionResultsTitle, lblAPCFootnoteHelp, lblVarianceCovarianceMatrix, lblDataGrid, lblMADWDTitle, lblInitialCompressionTitle, lblFSMClusters, lblClusterMADWDTitle, lblBestClusters, lblClusterSummary, lblBestClusterFootnote, lblCovidExclusionFootnote, lblNumPermutationsFootnote, lblPairwiseNumPermutationsFootnote, enNumLabelControls
+        }
+
+
+        public static int MAX_LABELS = 60;
+
+        public enum GridControlsInvolved
+        {
+          dgvDataGrid, dgvPermTestGrid, dgvBICGrid, dgvComparisonTestGrid, dgvMEModelStatGrid, dgvMEEstimatedJoinpointsGrid, dgvMEJumpGrid, dgvMECompRatioGrid, dgvMECoeffsStdParamsGrid, dgvMECoeffsGenParamsGrid, dgvMECorrGrid, dgvMECovarGrid, dgvTrdEstimatedJoinpointsGrid, dgvTrdAPCGrid, dgvTrdAAPCGrid, dgvTrdAAPCCompGrid, dgvModelSelectedGrid, dgvSelectionResultsGrid, dgvVarianceCovarianceMatrix, dgvMADWDGrid, dgvInitialCompressionGrid, dgvClusters1, dgvClusters2, dgvClusterMADWD1, dgbBestClusters, dgvClusterMADWD2, dgvClusterSummary, enNumGridControls
+        }
+
+        public static int MAX_GRIDS = 25; 
+
+        public enum DataGridCols
+        {
+          /// <summary>
+          /// The value order is the column index in the data grid. Each group after the first
+          /// repeats the five value columns, and DGC_Cohort follows the third group.
+          /// </summary>
+          DGC_XValue, DGC_ObsYValue, DGC_StandardError, DGC_ModelYValue, DGC_JPLocations, DGC_APCValue, DGC_ObsYValue2Grp, DGC_StandardError2Grp, DGC_ModelYValue2Grp, DGC_JPLocations2Grp, DGC_APCValue2Grp, DGC_ObsYValue3Grp, DGC_StandardError3Grp, DGC_ModelYValue3Grp, DGC_JPLocations3Grp, DGC_APCValue3Grp, DGC_Cohort, DGC_Undefined, enNumDataColumns
+        }
+
+
+        public static int MAX_GRID_COLS = 30;
+
+        public static int MAX_GRID_ROWS = 100;
+
+
+        private const int MIN_COLUMN_HEADER_HEIGHT = 4;
+
+        private const int MIN_ROW_HEADER_WIDTH = 4;
+
+        private const int COHORT_COLUMN_WIDTH = 200;
+
+        private const int COHORT_COLUMN_WIDTH_SINGLE_VIEW = 100;
+
+
+        private enum DataTabIndex
+        {
+          enDataTab, enModelEstimatesTab, enTrendsTab, enBestFitTab
+        }
+
+
+        /// <summary>
+        /// One entry for each cohort row shown in multi-view, holding its names and its indexes.
+        /// The class only stores these values and does not validate them.
+        /// </summary>
+        private class MultiView_Cohort_Storage
+        {
+          public int iCohortNum;
+          public int iJoinpointIndex;
+          public string sCohortName;
+          public string sFullCohortName;
+          public string sItemName;
+          public string sNameWithoutJoinpoint;
+          public int iTrueCohortIndex;
+          public int iSubCohortOffset;
+
+
+          public MultiView_Cohort_Storage(int iCohortIndex, int iJPIndex, string name, string sFullName, string sItemName, string sNameWithoutJoinpoint, int iTrueCohortIndex, int iSubCohortOffset)
+          {
+            this.iCohortNum = iCohortIndex;
+            this.iJoinpointIndex = iJPIndex;
+            this.sCohortName = name;
+            this.sFullCohortName = sFullName;
+            this.sItemName = sItemName;
+            this.sNameWithoutJoinpoint = sNameWithoutJoinpoint;
+            this.iTrueCohortIndex = iTrueCohortIndex;
+            this.iSubCohortOffset = iSubCohortOffset;
+          }
+        }
+
+
+
+        private jpCalcHandler* gpHandler;
+
+
+        private jpOutputGraphManager gpOutputGraphManager;
+
+
+        private List<MultiView_Cohort_Storage> glstMultiViewCohorts;
+
+
+        private Color gcCohort1RowColor;
+
+
+        private Color gcCohort2RowColor;
+
+
+        private Color gcCohort3RowColor;
+
+
+        private bool gbWidthAdjustedByUser;
+
+
+        private double gdFontFactor;
+
+
+        private bool gbJCR;
+
+
+        private bool gbDelay;
+
+
+        private bool gbComparison;
+
+
+        private bool gbVCM;
+
+
+        private bool gbJPEstGridRowColorToggle;
+
+
+        private string gsEmpQMethod;
+
+
+        private string gsCustomAgeName;
+
+
+        private List<DataGridView> gvControlGrids;
+
+
+        private List<Label> gvControlLabels;
+
+
+        private List<Panel> gvControlPanels;
+
+
+        private List<bool> gvGridVisibilityStorage;
+
+
+        private Button gvClusterGraphButton;
+
+
+        public void ClearGridVisibilityStorage()
+        {
+          int i;
+
+
+          // Resets the recorded visibility for every grid in GridControlsInvolved. The storage
+          // list must already hold at least enNumGridControls entries.
+          for (i = (int)jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid; i < (int)jpOutputDisplayManager.GridControlsInvolved.enNumGridControls; i++)
+          {
+            this.gvGridVisibilityStorage[i] = false;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        public void SetOutputGraphManager(jpOutputGraphManager pOutputGraphManager)
+        {
+          this.gpOutputGraphManager = pOutputGraphManager;
+        }
+
+
+
+        public void SetFontFactor(double dFontFactor)
+        {
+          this.gdFontFactor = dFontFactor;
+          // Factors below 1 are raised to 1, so sizes are never shrunk by scaling.
+          if (this.gdFontFactor < 1)
+          {
+            this.gdFontFactor = 1;
+          }
+        }
+
+
+
+        public void AddGridControl(jpOutputDisplayManager.GridControlsInvolved ctrl, DataGridView thisGraph)
+        {
+          // The slot for this enum value must already exist in the list; this replaces it and does
+          // not add a new entry.
+          this.gvControlGrids[(int)ctrl] = thisGraph;
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        public void AddLabelControl(jpOutputDisplayManager.LabelControlsInvolved ctrl, Label thisLabel)
+        {
+          this.gvControlLabels[(int)ctrl] = thisLabel;
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        public void AddPanelControl(jpOutputDisplayManager.PanelControlsInvolved ctrl, Panel thisPanel)
+        {
+          this.gvControlPanels[(int)ctrl] = thisPanel;
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        public void SetClusterGraphButton(Button thisButton)
+        {
+          this.gvClusterGraphButton = thisButton;
+        }
+
+
+
+        public void SetWidthAdjustedByUser(bool bNewVal)
+        {
+          this.gbWidthAdjustedByUser = bNewVal;
+        }
+
+
+
+        public bool GetWidthAdjustedByUser()
+        {
+          return this.gbWidthAdjustedByUser;
+        }
+
+
+
+        public void SetCalcHandler(jpCalcHandler* pCalcHandler)
+        {
+          this.gpHandler = pCalcHandler;
+          // These flags are read once, when the handler is set. If the session values change
+          // later, they stay stale until SetCalcHandler is called again. gbJCR is set by any
+          // non-zero value, while the other flags need one exact value each.
+          this.gbJCR = jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvJumpCompRatio) != 0;
+          this.gbComparison = jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvComparison) == 1;
+          // Both conditions must hold: nvDelayAdjusted must be 1 and nvDelayModelType must be 2.
+          this.gbDelay = jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvDelayAdjusted) == 1 &&
+                         jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvDelayModelType) == 2;
+          this.gbVCM = jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvVarianceMethod) == 5;
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        public void ClearMultiViewCohorts()
+        {
+          this.glstMultiViewCohorts.Clear();
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        public void AddMultiViewCohort(int iCohortIndex, int iJoinpointIndex, string sCohortName, string sFullCohortName, string sItemName, string sNameWithoutJoinpoint, int iTrueCohortIndex, int iSubCohortOffset)
+        {
+          this.glstMultiViewCohorts.Add(new MultiView_Cohort_Storage(iCohortIndex, iJoinpointIndex, sCohortName, sFullCohortName, sItemName, sNameWithoutJoinpoint, iTrueCohortIndex, iSubCohortOffset));
+          GC.KeepAlive((object)this);
+        }
+
+
+        /// <summary>
+        /// Row capacity of the off-screen grid store. It starts at MAX_GRID_ROWS and is only
+        /// raised, by ResizeGridArray.
+        /// </summary>
+        private int giNumMaxRows = jpOutputDisplayManager.MAX_GRID_ROWS;
+
+
+        /// <summary>
+        /// Off-screen values, indexed as [grid, column, row].
+        /// </summary>
+        private string[,,] garrGridValues;
+
+
+        private string[,] garrGridColumnHeaderText;
+
+
+        private int[] garrGridRowCount;
+
+
+        private int[] garrGridColumnCount;
+
+
+        private bool[,] garrGridColVisibility;
+
+
+        private string[] garrLabelText;
+
+
+        private bool[] garrLabelVisible;
+
+
+        private bool[] garrPanelVisible;
+
+
+        /// <summary>
+        /// Replaces the off-screen value store with a larger one and keeps every value already
+        /// stored. It is only reached from SetGridValue when no control is attached.
+        /// </summary>
+        private void ResizeGridArray(int iNumRows)
+        {
+          int i, j, k;
+          string[,,] arrTempValues = null;
+          int iOldrows;
+
+          iOldrows = giNumMaxRows;
+          // The row capacity grows to the requested row count plus 50 spare rows, so a run of
+          // writes just past the end does not reallocate on every row. Example: writing row 100
+          // with capacity 100 calls this with 101, giving a capacity of 151.
+          giNumMaxRows = iNumRows + 50;
+          arrTempValues = new string[jpOutputDisplayManager.MAX_GRIDS, jpOutputDisplayManager.MAX_GRID_COLS, this.giNumMaxRows];
+          for (j = 0; (j <= (jpOutputDisplayManager.MAX_GRIDS - 1)); j++)
+          {
+            for (i = 0; (i <= (jpOutputDisplayManager.MAX_GRID_COLS - 1)); i++)
+            {
+              // Only the old row range is copied; rows from iOldrows up to the new capacity start
+              // as null. All grids and columns are copied, not only the one being written.
+              for (k = 0; (k <= (iOldrows - 1)); k++)
+              {
+                arrTempValues[j, i, k] = this.garrGridValues[j, i, k];
+              }
+            }
+          }
+          this.garrGridValues = arrTempValues;
+        }
+
+
+        private int GetModelIndexFromJoinpointIndex(int iJPIndex)
+        {
+          int returnVal = 0;
+          int iMinJP;
+          
+          iMinJP = jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvMinJP);
+          returnVal = iJPIndex - iMinJP;
+          // The result is zero-based from nvMinJP. Negative inputs, or indexes below the minimum,
+          // map to 0. Example: with a minimum of 1, joinpoint index 3 gives model index 2.
+          if (iJPIndex < 0 || returnVal < 0)
+          {
+             returnVal = 0;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private int GetCalcDataBestFitJoinpointIndex(jpCalcData* ptheCalcData)
+        {
+          int returnVal = 0;
+          returnVal = ptheCalcData->GetDataBestFitJoinpointIndex();
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        /// <summary>
+        /// When a control is attached, its live values are returned; otherwise the stored values
+        /// are used. The getters below follow this same rule.
+        /// </summary>
+        public int GetNumGridRows(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int retVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            retVal = this.gvControlGrids[(int)grid].RowCount;
+          }
+          else
+          {
+            retVal = this.garrGridRowCount[(int)grid];
+          }
+          return retVal;
+        }
+
+
+
+        public int GetNumGridColumns(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int retVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            retVal = this.gvControlGrids[(int)grid].ColumnCount;
+          }
+          else
+          {
+            retVal = this.garrGridColumnCount[(int)grid];
+          }
+          return retVal;
+        }
+
+
+
+        /// <summary>
+        /// The cell value is cast to string, so a non-string value in an attached grid would throw
+        /// an invalid-cast exception.
+        /// </summary>
+        public string GetGridText(jpOutputDisplayManager.GridControlsInvolved grid, int iCol, int iRow)
+        {
+          string retString = null;
+          retString = "";
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            retString = (string)this.gvControlGrids[(int)grid][iCol, iRow].Value;
+          }
+          else
+          {
+            retString = this.garrGridValues[(int)grid, iCol, iRow];
+          }
+          return retString;
+        }
+
+
+
+        public string GetLabelText(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          string retString = null;
+          retString = "";
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            retString = this.gvControlLabels[(int)label].Text;
+          }
+          else
+          {
+            retString = this.garrLabelText[(int)label];
+          }
+          return retString;
+        }
+
+
+
+        public bool IsLabelVisible(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          bool bIsVisible = false;
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            bIsVisible = this.gvControlLabels[(int)label].Visible;
+          }
+          else
+          {
+            bIsVisible = this.garrLabelVisible[(int)label];
+          }
+          return bIsVisible;
+        }
+
+
+
+        public bool IsGridColumnVisible(jpOutputDisplayManager.GridControlsInvolved grid, int iCol)
+        {
+          bool bIsGridColumnVisible = false;
+          bIsGridColumnVisible = GetGridColumnVisibility(grid, iCol);
+          return bIsGridColumnVisible;
+        }
+
+
+
+        public string GetGridColumnHeaderText(jpOutputDisplayManager.GridControlsInvolved grid, int iCol)
+        {
+          string retString = null;
+          retString = "";
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            retString = this.gvControlGrids[(int)grid].Columns[iCol].HeaderText;
+          }
+          else
+          {
+            retString = this.garrGridColumnHeaderText[(int)grid, iCol];
+          }
+          return retString;
+        }
+
+
+
+        public int GetGridRowCount(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int retVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            retVal = this.gvControlGrids[(int)grid].RowCount;
+          }
+          else
+          {
+            retVal = this.garrGridRowCount[(int)grid];
+          }
+          return retVal;
+        }
+
+
+
+        private CultureInfo GetCulture()
+        {
+          CultureInfo retVal = null;
+          retVal = null;
+          // Returns null for any regional setting other than the two handled below, so callers
+          // must allow for no culture.
+          switch (jpInterface.GetOutputOption(jpCalcHandler.GetOutputDisplayOptionsPtr(this.gpHandler), OutputDisplayOptions.OutputOption.outputRegionalSettings))
+          {
+            case (short)OutputDisplayOptions.RegionalSettingOption.rsUnitedStates:
+              {
+                retVal = CultureInfo.CreateSpecificCulture("en-US");
+                break;
+              }
+
+            case (short)OutputDisplayOptions.RegionalSettingOption.rsGermany:
+              {
+                retVal = CultureInfo.CreateSpecificCulture("de-DE");
+                break;
+              }
+          }
+          GC.KeepAlive((object)this);
+          return retVal;
+        }
+
+
+
+        /// <summary>
+        /// Swaps decimal separators in the text according to the regional setting. Any other
+        /// setting leaves the text unchanged. Only the separator character is replaced, so a value
+        /// holding both ',' and '.' ends up with a single kind. Example: in Germany mode, "1.5"
+        /// becomes "1,5".
+        /// </summary>
+        private void RegionFormatValue(ref string sValue)
+        {
+          switch (jpInterface.GetOutputOption(jpCalcHandler.GetOutputDisplayOptionsPtr(this.gpHandler), OutputDisplayOptions.OutputOption.outputRegionalSettings))
+          {
+            case (short)OutputDisplayOptions.RegionalSettingOption.rsUnitedStates:
+              {
+                sValue = sValue.Replace(',', '.');
+                break;
+              }
+
+            case (short)OutputDisplayOptions.RegionalSettingOption.rsGermany:
+              {
+                sValue = sValue.Replace('.', ',');
+                break;
+              }
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private bool IsScrollBarVisible(jpOutputDisplayManager.GridControlsInvolved grid, jpOutputDisplayManager.ScrollBar bar)
+        {
+          bool retVal = false;
+          int i;
+          int iColWidth, iRowHeight;
+
+          if (bar == jpOutputDisplayManager.ScrollBar.Horizontal)
+          {
+            iColWidth = 0;
+            // An index equal to Count gets past this check, and the list indexer would then throw.
+            if (((int)grid) > this.gvControlGrids.Count)
+            {
+              retVal = false;
+            }
+            else if (this.gvControlGrids[(int)grid] == null)
+            {
+              retVal = false;
+            }
+            else
+            {
+              for (i = 0; (i <= (this.gvControlGrids[(int)grid].ColumnCount - 1)); i++)
+              {
+                if (this.gvControlGrids[(int)grid].Columns[i].Visible)
+                {
+                  iColWidth += this.gvControlGrids[(int)grid].Columns[i].Width;
+                }
+              }
+              // The horizontal bar is judged against the data tab panel's width, whichever grid is
+              // passed in. Only visible columns are counted.
+              retVal = iColWidth > this.GetPanelWidth(jpOutputDisplayManager.PanelControlsInvolved.pnlDataTab);
+            }
+          }
+          else if (bar == jpOutputDisplayManager.ScrollBar.Vertical)
+          {
+            iRowHeight = 0;
+            if (((int)grid) > this.gvControlGrids.Count)
+            {
+              retVal = false;
+            }
+            else if (this.gvControlGrids[(int)grid] == null)
+            {
+              retVal = false;
+            }
+            else
+            {
+              for (i = 0; (i <= (this.gvControlGrids[(int)grid].RowCount - 1)); i++)
+              {
+                if (this.gvControlGrids[(int)grid].Rows[i].Visible)
+                {
+                  iRowHeight += this.gvControlGrids[(int)grid].Rows[i].Height;
+                }
+              }
+              // The vertical bar is judged against the grid's own height. Only visible rows are
+              // counted.
+              retVal = iRowHeight > this.GetGridHeight(grid);
+            }
+          }
+          return retVal;
+        }
+
+
+
+        /// <summary>
+        /// Setters write to the control when one is attached, or else to the off-screen store.
+        /// Values written to the store are not copied onto a control that is attached later.
+        /// </summary>
+        private void SetLabelVisibility(jpOutputDisplayManager.LabelControlsInvolved label, bool vis)
+        {
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            this.gvControlLabels[(int)label].Visible = vis;
+          }
+          else
+          {
+            this.garrLabelVisible[(int)label] = vis;
+          }
+        }
+
+
+
+        private void SetLabelText(jpOutputDisplayManager.LabelControlsInvolved label, string sText)
+        {
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            this.gvControlLabels[(int)label].Text = sText;
+          }
+          else
+          {
+            this.garrLabelText[(int)label] = sText;
+          }
+        }
+
+
+
+        /// <summary>
+        /// Layout-only setters like this one do nothing when no control is attached, and the
+        /// matching getters then return 0 or null.
+        /// </summary>
+        private void SetLabelTop(jpOutputDisplayManager.LabelControlsInvolved label, int iNewValue)
+        {
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            this.gvControlLabels[(int)label].Top = iNewValue;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetLabelLeft(jpOutputDisplayManager.LabelControlsInvolved label, int iNewValue)
+        {
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            this.gvControlLabels[(int)label].Left = iNewValue;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetLabelWidth(jpOutputDisplayManager.LabelControlsInvolved label, int iNewValue)
+        {
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            this.gvControlLabels[(int)label].Width = iNewValue;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetLabelAutoSize(jpOutputDisplayManager.LabelControlsInvolved label, bool bAuto)
+        {
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            this.gvControlLabels[(int)label].AutoSize = bAuto;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private bool GetLabelVisibility(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          bool returnVal = false;
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            returnVal = this.gvControlLabels[(int)label].Visible;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private int GetLabelHeight(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          int iReturnValue = 0;
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            iReturnValue = this.gvControlLabels[(int)label].Height;
+          }
+          GC.KeepAlive((object)this);
+          return iReturnValue;
+        }
+
+
+
+        private int GetLabelWidth(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          int iReturnValue = 0;
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            iReturnValue = this.gvControlLabels[(int)label].Width;
+          }
+          GC.KeepAlive((object)this);
+          return iReturnValue;
+        }
+
+
+
+        private int GetLabelTop(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          int iReturnValue = 0;
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            iReturnValue = this.gvControlLabels[(int)label].Top;
+          }
+          GC.KeepAlive((object)this);
+          return iReturnValue;
+        }
+
+
+
+        private int GetLabelLeft(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          int iReturnValue = 0;
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            iReturnValue = this.gvControlLabels[(int)label].Left;
+          }
+          GC.KeepAlive((object)this);
+          return iReturnValue;
+        }
+
+
+
+        private Font GetLabelFont(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          Font returnFont = null;
+          returnFont = null;
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            returnFont = this.gvControlLabels[(int)label].Font;
+          }
+          GC.KeepAlive((object)this);
+          return returnFont;
+        }
+
+
+
+        private void SetLabelFont(jpOutputDisplayManager.LabelControlsInvolved label, Font newFont)
+        {
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            this.gvControlLabels[(int)label].Font = newFont;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void ExecuteLabelRefresh(jpOutputDisplayManager.LabelControlsInvolved label)
+        {
+          if (this.gvControlLabels[(int)label] != null)
+          {
+            this.gvControlLabels[(int)label].Refresh();
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetPanelVisibility(jpOutputDisplayManager.PanelControlsInvolved panel, bool vis)
+        {
+          if (this.gvControlPanels[(int)panel] != null)
+          {
+            this.gvControlPanels[(int)panel].Visible = vis;
+          }
+          else
+          {
+            this.garrPanelVisible[(int)panel] = vis;
+          }
+        }
+
+
+
+        private void SetPanelTop(jpOutputDisplayManager.PanelControlsInvolved panel, int iNewValue)
+        {
+          if (this.gvControlPanels[(int)panel] != null)
+          {
+            this.gvControlPanels[(int)panel].Top = iNewValue;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetPanelWidth(jpOutputDisplayManager.PanelControlsInvolved panel, int iNewValue)
+        {
+          if (this.gvControlPanels[(int)panel] != null)
+          {
+            this.gvControlPanels[(int)panel].Width = iNewValue;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetPanelHeight(jpOutputDisplayManager.PanelControlsInvolved panel, int iNewValue)
+        {
+          if (this.gvControlPanels[(int)panel] != null)
+          {
+            this.gvControlPanels[(int)panel].Height = iNewValue;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private int GetPanelHeight(jpOutputDisplayManager.PanelControlsInvolved panel)
+        {
+          int iReturnValue = 0;
+          if (this.gvControlPanels[(int)panel] != null)
+          {
+            iReturnValue = this.gvControlPanels[(int)panel].Height;
+          }
+          GC.KeepAlive((object)this);
+          return iReturnValue;
+        }
+
+
+
+        private int GetPanelWidth(jpOutputDisplayManager.PanelControlsInvolved panel)
+        {
+          int iReturnValue = 0;
+          if (this.gvControlPanels[(int)panel] != null)
+          {
+            iReturnValue = this.gvControlPanels[(int)panel].Width;
+          }
+          GC.KeepAlive((object)this);
+          return iReturnValue;
+        }
+
+
+
+        private void SetGridValue(jpOutputDisplayManager.GridControlsInvolved grid, int iCol, int iRow, string sValue)
+        {
+          int gi = (int)grid;
+          if (this.gvControlGrids[gi] != null)
+          {
+            this.gvControlGrids[gi][iCol, iRow].Value = sValue;
+          }
+          else
+          {
+            // The backing array only grows in rows; column and grid indexes are not checked here
+            // and must stay below MAX_GRID_COLS and MAX_GRIDS.
+            if (iRow >= giNumMaxRows)
+            {
+              ResizeGridArray(iRow + 1);
+            }
+            this.garrGridValues[gi, iCol, iRow] = sValue;
+          }
+        }
+
+
+
+        private string GetGridValue(jpOutputDisplayManager.GridControlsInvolved grid, int iCol, int iRow)
+        {
+          string sReturn= null;
+          sReturn="";
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            sReturn = (string)this.gvControlGrids[(int)grid][iCol, iRow].Value;
+          }
+          else
+          {
+            sReturn = this.garrGridValues[(int)grid, iCol, iRow];
+          }
+          return sReturn;
+        }
+
+
+
+        /// <summary>
+        /// Visibility is always recorded in gvGridVisibilityStorage, even when a control is
+        /// attached, unlike the other setters, which store a value only when there is no control.
+        /// </summary>
+        private void SetGridVisibility(jpOutputDisplayManager.GridControlsInvolved grid, bool vis)
+        {
+          this.gvGridVisibilityStorage[(int)grid] = vis;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Visible = vis;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridTop(jpOutputDisplayManager.GridControlsInvolved grid, int iTop)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Top = iTop;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridLeft(jpOutputDisplayManager.GridControlsInvolved grid, int iLeft)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Left = iLeft;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridWidth(jpOutputDisplayManager.GridControlsInvolved grid, int iWidth)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Width = iWidth;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridHeight(jpOutputDisplayManager.GridControlsInvolved grid, int iHeight)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Height = iHeight;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void ClearGridSelection(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].ClearSelection();
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private int GetGridHeight(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int returnVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].Height;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private int GetGridLeft(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int returnVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].Left;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private int GetGridWidth(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int returnVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].Width;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private int GetGridTop(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int returnVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].Top;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private Font GetGridFont(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          Font returnFont = null;
+          returnFont = null;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnFont = this.gvControlGrids[(int)grid].Font;
+          }
+          GC.KeepAlive((object)this);
+          return returnFont;
+        }
+
+
+
+        private void SetGridColumnVisibility(jpOutputDisplayManager.GridControlsInvolved grid, int col, bool vis)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Columns[col].Visible = vis;
+          }
+          else
+          {
+            this.garrGridColVisibility[(int)grid, col] = vis;
+          }
+        }
+
+
+
+        private void SetGridColumnHeaderText(jpOutputDisplayManager.GridControlsInvolved grid, int col, string sHdr)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Columns[col].HeaderText = sHdr;
+          }
+          else
+          {
+            this.garrGridColumnHeaderText[(int)grid, col] = sHdr;
+          }
+        }
+
+
+
+        private void SetGridColumnCulture(jpOutputDisplayManager.GridControlsInvolved grid, int col, CultureInfo ci)
+        {
+          int gi = (int)grid;
+
+          if (this.gvControlGrids[gi] != null)
+          {
+            this.gvControlGrids[gi].Columns[col].DefaultCellStyle.FormatProvider = ci;
+            // The column shows numbers with two decimals ("N2") in the given culture. This
+            // formatting only affects cell values that are numbers, not strings. Nothing is stored
+            // when no control is attached.
+            this.gvControlGrids[gi].Columns[col].DefaultCellStyle.Format = "N2";
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridColumnDisplayIndex(jpOutputDisplayManager.GridControlsInvolved grid, int col, int iDisplayIndex)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Columns[col].DisplayIndex = iDisplayIndex;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridColumnHeaderHeight(jpOutputDisplayManager.GridControlsInvolved grid, int iColHdrHeight)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            // Heights outside MIN_COLUMN_HEADER_HEIGHT..32768 are not passed through; they fall
+            // back to the minimum rather than being clamped to the nearer bound, so an oversized
+            // request ends up at 4, not at 32768.
+            if (iColHdrHeight >= jpOutputDisplayManager.MIN_COLUMN_HEADER_HEIGHT && iColHdrHeight <= 32768)
+            {
+              this.gvControlGrids[(int)grid].ColumnHeadersHeight = iColHdrHeight;
+            }
+            else
+            {
+              this.gvControlGrids[(int)grid].ColumnHeadersHeight = jpOutputDisplayManager.MIN_COLUMN_HEADER_HEIGHT;
+            }
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridColumnCount(jpOutputDisplayManager.GridControlsInvolved grid, int iColCount)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].ColumnCount = iColCount;
+          }
+          else
+          {
+            this.garrGridColumnCount[(int)grid] = iColCount;
+          }
+        }
+
+
+
+        private void SetGridColumnSort(jpOutputDisplayManager.GridControlsInvolved grid, jpOutputDisplayManager.Sortable sort)
+        {
+          int iCol;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            for (iCol = 0; (iCol <= (this.gvControlGrids[(int)grid].ColumnCount - 1)); iCol++)
+            {
+              // The sort argument is not read; every column is always set to NotSortable.
+              this.gvControlGrids[(int)grid].Columns[iCol].SortMode = DataGridViewColumnSortMode.NotSortable;
+            }
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        /// <summary>
+        /// Lets each column size itself to its content, then sets every column to the widest of
+        /// them. Afterwards the auto-size mode is switched off so that the widths stay fixed.
+        /// </summary>
+        private void AutosizeGridColumns(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int iCol, i;
+          int iMaxWidth = -1;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            for (iCol = 0; (iCol <= (this.gvControlGrids[(int)grid].ColumnCount - 1)); iCol++)
+            {
+              this.gvControlGrids[(int)grid].Columns[iCol].AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+              if (this.gvControlGrids[(int)grid].Columns[iCol].Width > iMaxWidth)
+              {
+                iMaxWidth = this.gvControlGrids[(int)grid].Columns[iCol].Width;
+              }
+            }
+            for (i = 0; (i <= (this.gvControlGrids[(int)grid].ColumnCount - 1)); i++)
+            {
+              this.gvControlGrids[(int)grid].Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+              this.gvControlGrids[(int)grid].Columns[i].Width = iMaxWidth;
+            }
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private int GetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved grid, int col)
+        {
+          int returnVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].Columns[col].Width;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private int GetGridColumnCount(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int returnVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].ColumnCount;
+          }
+          else
+          {
+            returnVal = this.garrGridColumnCount[(int)grid];
+          }
+          return returnVal;
+        }
+
+
+
+        private int GetGridColumnHeaderHeight(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int returnVal;
+          returnVal = 0;
+
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].ColumnHeadersHeight;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private bool GetGridColumnVisibility(jpOutputDisplayManager.GridControlsInvolved grid, int col)
+        {
+          bool returnVal = false;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].Columns[col].Visible;
+          }
+          else
+          {
+            returnVal = this.garrGridColVisibility[(int)grid, col];
+          }
+          return returnVal;
+        }
+
+
+
+        private void SetGridRowCount(jpOutputDisplayManager.GridControlsInvolved grid, int iRowCount)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].RowCount = iRowCount;
+          }
+          else
+          {
+            this.garrGridRowCount[(int)grid] = iRowCount;
+          }
+        }
+
+
+
+        private void SetGridRowHeight(jpOutputDisplayManager.GridControlsInvolved grid, int iRowIndex, int iRowHeight)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Rows[iRowIndex].Height = iRowHeight;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridRowHeaderText(jpOutputDisplayManager.GridControlsInvolved grid, int row, string sHdr)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Rows[row].HeaderCell.Value = sHdr;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private void SetGridRowHeaderWidth(jpOutputDisplayManager.GridControlsInvolved grid, int iRowHdrWidth)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            // Same fallback as the column header height: any width outside
+            // MIN_ROW_HEADER_WIDTH..32768, including a very large one, becomes the minimum of 4.
+            if (iRowHdrWidth >= jpOutputDisplayManager.MIN_ROW_HEADER_WIDTH && iRowHdrWidth <= 32768)
+            {
+              this.gvControlGrids[(int)grid].RowHeadersWidth = iRowHdrWidth;
+            }
+            else
+            {
+              this.gvControlGrids[(int)grid].RowHeadersWidth = jpOutputDisplayManager.MIN_ROW_HEADER_WIDTH;
+            }
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        private int GetGridRowHeight(jpOutputDisplayManager.GridControlsInvolved grid, int iRowIndex)
+        {
+          int returnVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].Rows[iRowIndex].Height;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private int GetGridRowHeaderWidth(jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int returnVal = 0;
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            returnVal = this.gvControlGrids[(int)grid].RowHeadersWidth;
+          }
+          GC.KeepAlive((object)this);
+          return returnVal;
+        }
+
+
+
+        private void SetGridRowDefaultCellStyleBackColor(jpOutputDisplayManager.GridControlsInvolved grid, int iRowIndex, Color cColor)
+        {
+          if (this.gvControlGrids[(int)grid] != null)
+          {
+            this.gvControlGrids[(int)grid].Rows[iRowIndex].DefaultCellStyle.BackColor = cColor;
+          }
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        /// <summary>
+        /// Multi-view mode gives cohort columns the wide width, COHORT_COLUMN_WIDTH (200). Single
+        /// view uses COHORT_COLUMN_WIDTH_SINGLE_VIEW (100). In single view, the data tab hides the
+        /// cohort column unless both the delay and JCR flags are set.
+        /// </summary>
+        private void SetDataGridColumnHeaders(bool bIsMultiView, int iTab)
+        {
+          if (bIsMultiView)
+          {
+            if (iTab == (int)jpOutputDisplayManager.DataTabIndex.enDataTab)
+            {
+              this.SetGridColumnHeaderText(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, "Cohort");
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              // Display index 0 places the cohort column first on screen, whatever its position in
+              // the column order.
+              this.SetGridColumnDisplayIndex(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, 0);
+              this.SetGridColumnVisibility(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, true);
+            }
+            else if (iTab == (int)jpOutputDisplayManager.DataTabIndex.enModelEstimatesTab)
+            {
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMEModelStatGrid, (int)jpOutputDisplayManager.MEstTabStatCols.MStatCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMEJumpGrid, (int)jpOutputDisplayManager.MEstTabJumpCols.JumpCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECompRatioGrid, (int)jpOutputDisplayManager.MEstTabCompRCols.CompRCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMEEstimatedJoinpointsGrid, (int)jpOutputDisplayManager.MEstTabJPCols.JPCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECoeffsStdParamsGrid, (int)jpOutputDisplayManager.MEstTabCoeffCols.CoeffCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECoeffsGenParamsGrid, (int)jpOutputDisplayManager.MEstTabCoeffCols.CoeffCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECovarGrid, (int)jpOutputDisplayManager.CovarCorrGridCols.Covar_Corr_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECorrGrid, (int)jpOutputDisplayManager.CovarCorrGridCols.Covar_Corr_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+            }
+            else if (iTab == (int)jpOutputDisplayManager.DataTabIndex.enTrendsTab)
+            {
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvTrdEstimatedJoinpointsGrid, (int)jpOutputDisplayManager.MEstTabJPCols.JPCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              // Column indexes are taken from the enums of other grids. Each of these resolves to
+              // 0, the same as the cohort value of this grid's own enum.
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvTrdAPCGrid, (int)jpOutputDisplayManager.MEstTabJumpCols.JumpCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvTrdAAPCGrid, (int)jpOutputDisplayManager.MEstTabJPCols.JPCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvTrdAAPCCompGrid, (int)jpOutputDisplayManager.MEstTabJPCols.JPCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+            }
+            else if (iTab == (int)jpOutputDisplayManager.DataTabIndex.enBestFitTab)
+            {
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvPermTestGrid, (int)jpOutputDisplayManager.BFGridPermTestCols.PTC_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvBICGrid, (int)jpOutputDisplayManager.BFGridBICTestCols.BTC_COHORT, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvModelSelectedGrid, (int)jpOutputDisplayManager.ModelSelectedCols.ModSelCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvSelectionResultsGrid, (int)jpOutputDisplayManager.SelectionResultsCols.SelResultsCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+            }
+          }
+          else
+          {
+            if (iTab == (int)jpOutputDisplayManager.DataTabIndex.enDataTab)
+            {
+              // The column is hidden first, then shown again below only when both flags hold.
+              this.SetGridColumnVisibility(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, false);
+              if (gbDelay && gbJCR)
+              {
+                this.SetGridColumnHeaderText(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, "Cohort");
+                this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH);
+                this.SetGridColumnDisplayIndex(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, 0);
+                this.SetGridColumnVisibility(jpOutputDisplayManager.GridControlsInvolved.dgvDataGrid, (int)jpOutputDisplayManager.DataGridCols.DGC_Cohort, true);
+              }
+            }
+            else if (iTab == (int)jpOutputDisplayManager.DataTabIndex.enModelEstimatesTab)
+            {
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMEModelStatGrid, (int)jpOutputDisplayManager.MEstTabStatCols.MStatCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMEJumpGrid, (int)jpOutputDisplayManager.MEstTabJumpCols.JumpCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECompRatioGrid, (int)jpOutputDisplayManager.MEstTabCompRCols.CompRCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMEEstimatedJoinpointsGrid, (int)jpOutputDisplayManager.MEstTabJPCols.JPCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECoeffsStdParamsGrid, (int)jpOutputDisplayManager.MEstTabCoeffCols.CoeffCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECoeffsGenParamsGrid, (int)jpOutputDisplayManager.MEstTabCoeffCols.CoeffCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECovarGrid, (int)jpOutputDisplayManager.CovarCorrGridCols.Covar_Corr_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvMECorrGrid, (int)jpOutputDisplayManager.CovarCorrGridCols.Covar_Corr_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+            }
+            else if (iTab == (int)jpOutputDisplayManager.DataTabIndex.enTrendsTab)
+            {
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvTrdEstimatedJoinpointsGrid, (int)jpOutputDisplayManager.MEstTabJPCols.JPCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvTrdAPCGrid, (int)jpOutputDisplayManager.MEstTabJumpCols.JumpCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvTrdAAPCGrid, (int)jpOutputDisplayManager.MEstTabJPCols.JPCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvTrdAAPCCompGrid, (int)jpOutputDisplayManager.MEstTabJPCols.JPCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+            }
+            else if (iTab == (int)jpOutputDisplayManager.DataTabIndex.enBestFitTab)
+            {
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvPermTestGrid, (int)jpOutputDisplayManager.BFGridPermTestCols.PTC_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvBICGrid, (int)jpOutputDisplayManager.BFGridBICTestCols.BTC_COHORT, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvModelSelectedGrid, (int)jpOutputDisplayManager.ModelSelectedCols.ModSelCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+              this.SetGridColumnWidth(jpOutputDisplayManager.GridControlsInvolved.dgvSelectionResultsGrid, (int)jpOutputDisplayManager.SelectionResultsCols.SelResultsCol_Cohort, jpOutputDisplayManager.COHORT_COLUMN_WIDTH_SINGLE_VIEW);
+            }
+          }
+        }
+
+
+
+        private void AdjustGridRowAndColumnSizes(jpOutputDisplayManager.GridControlsInvolved grid, int iHeaderHeightOverride)
+        {
+          int iRow, iCol, iRowHeight;
+          int iSizeTest;
+
+          // An empty grid keeps its current sizes and height; only its selection is cleared.
+          if (this.GetGridRowCount(grid) > 0)
+          {
+            for (iRow = 0; (iRow <= (GetGridRowCount(grid) - 1)); iRow++)
+            {
+              // Each size is multiplied by the font factor, which SetFontFactor keeps at 1 or
+              // above, and the result is truncated to an int. Calling this twice on the same grid
+              // scales it twice. Example: a row height of 22 with a factor of 1.25 becomes 27.
+              this.SetGridRowHeight(grid, iRow, ((int)(this.GetGridRowHeight(grid, iRow) * this.gdFontFactor)));
+            }
+            for (iCol = 0; (iCol <= (this.GetGridColumnCount(grid) - 1)); iCol++)
+            {
+              this.SetGridColumnWidth(grid, iCol, ((int)(this.GetGridColumnWidth(grid, iCol) * this.gdFontFactor)));
+            }
+            if (iHeaderHeightOverride > 0)
+            {
+              this.SetGridColumnHeaderHeight(grid, ((int)(iHeaderHeightOverride * this.gdFontFactor)));
+            }
+            else
+            {
+              // When no override is given, the header height defaults to 38 scaled by the font
+              // factor. Example: 38 × 1.5 gives 57.
+              this.SetGridColumnHeaderHeight(grid, ((int)(38 * this.gdFontFactor)));
+            }
+            // The grid height is taken from the last row's height times the row count, plus the
+            // header. This assumes every row has the same height as the last one. Example: 10 rows
+            // of 27 plus a 47 header gives 317.
+            iRowHeight = this.GetGridRowHeight(grid, (this.GetGridRowCount(grid) - 1));
+            iSizeTest = iRowHeight * this.GetGridRowCount(grid) + this.GetGridColumnHeaderHeight(grid);
+            this.SetGridHeight(grid, iSizeTest);
+          }
+          this.ClearGridSelection(grid);
+        }
+
+
+
+        private void ResizeGridTitle(jpOutputDisplayManager.LabelControlsInvolved thisTitle, jpOutputDisplayManager.GridControlsInvolved grid)
+        {
+          int iCol;
+          int iWidth;
+          
+          iWidth = 0;
+          // The title is sized to the sum of the visible column widths, so it spans exactly the
+          // visible part of the grid.
+          for (iCol = 0; (iCol <= (GetGridColumnCount(grid) - 1)); iCol++)
+          {
+            if (GetGridColumnVisibility(grid, iCol))
+            {
+              iWidth += GetGridColumnWidth(grid, iCol);
+            }
+          }
+          SetLabelWidth(thisTitle, iWidth);
+        }
+
+
+
+        /// <summary>
+        /// Only the managed path tears down the display manager. A call with false, as a finaliser
+        /// would make, does nothing.
+        /// </summary>
+        protected virtual void Dispose(bool bDisposing)
+        {
+          if (bDisposing)
+          {
+            DestroyDisplayManager();
+          }
+        }
+
+
+
+        public void Dispose()
+        {
+          Dispose(true);
+          GC.SuppressFinalize((object)this);
+          GC.KeepAlive((object)this);
+        }
+
+
+
+        public enum MEstTabStatCols
+        {
+          MStatCol_Cohort, MStatCol_NumJPs, MStatCol_NumObs, MStatCol_NumParam, MStatCol_DF, MStatCol_SSE, MStatCol_MSE, MStatCol_AutoCorr, MStatCol_Count, MStatCol_Undefined, enNumModelStatsCols
+        }
+
+        public enum MEstTabJumpCols
+        {
+          JumpCol_Cohort, JumpCol_JumpPoint, JumpCol_JumpVal, JumpCol_SE, JumpCol_LowerCI, JumpCol_UpperCI, JumpCol_Stat, JumpCol_PValue, JumpCol_Count
+        }
+
+        public enum MEstTabCompRCols
+        {
+          CompRCol_Cohort, CompRCol_Undefined, CompRCol_Ratio, CompRCol_SE, CompRCol_LowerCI, CompRCol_UpperCI, CompRCol_Stat, CompRCol_PValue, CompColCount
+        }
+
+        public enum MEstTabJPCols
+        {
+          JPCol_Cohort, JPCol_JPNum, JPCol_JPEst, JPCol_CILow, JPCol_CIHigh, JPCOL_Count, JPCol_Undefined
+        }
+
+        public enum MEstTabCoeffCols
+        {
+          CoeffCol_Cohort, CoeffCol_Param, CoeffCol_Est, CoeffCol_StdErr, CoeffCol_Z, CoeffCol_PZ, CoeffCol_Count, CoeffCol_Undefined
+        }
+
+        public enum CovarCorrGridCols
+        {
+          Covar_Corr_Cohort, Covar_Corr_InterSlope
+        }
+
+        public enum BFGridComparisonTestCols
+        {
+          CTC_NumJPs, CTC_NumerDF, CTC_DenomDF, CTC_NumPerms, CTC_PVal, CTC_SigLev, CTCCol_Count, CTC_Undefined
+        }
+
+        public enum BFGridPermTestCols
+        {
+          PTC_Cohort, PTC_TestNum, PTC_NullHyp, PTC_AltHyp, PTC_NumerDF, PTC_DenomDF, PTC_NumPerms, PTC_PVal, PTC_SigLev, PTC_Undefined
+        }
+
+        public enum BFGridBICTestCols
+        {
+          BTC_COHORT, BTC_ModelNum, BTC_NumJPs, BTC_NumObs, BTC_NumParams, BTC_DF, BTC_SSE, BTC_BIC, BTC_BIC3, BTC_WEIGHT, BTC_WBIC, BTC_Undefined
+        }
+
+        public enum TrdAPCCols
+        {
+          APCCol_Cohort, APCCol_Segment, APCCol_LowerEnd, APCCol_UpperEnd, APCCol_APC, APCCol_CILow, APCCol_CIHigh, APCCol_TestStat, APCCol_PValue, APCCol_Count, APCCol_Undefined
+        }
+
+        public enum TrendAAPCCOMP
+        {
+          AAPCCCol_Cohort, AAPCCCol_Range, AAPCCCol_LowerEnd, AAPCCCol_UpperEnd, AAPCCCol_Diff, AAPCCCol_LowerCI, AAPCCCol_UpperCI, AAPCCCol_TestStat, AAPCCCol_PVal, AAPCCCol_Undefined
+        }
+
+
+        public enum MADWDResultsCols
+        {
+          MADWDResultsCol_Cohort, MADWDResultsCol_Model, MADWDResultsCol_Joinpoints, MADWDResultsCol_Segment2, MADWDResultsCol_Segment1, MADWDResultsCol_APCDifference, MADWDResultsCol_Psi, MADWDResultsCol_Result
+        }
+
+
+        public enum ClustGridInitialClusterCompressionCols
+        {
+          ICC_Label, ICC_Min_Count, ICC_Ave_Count, ICC_Max_Count, ICC_Num_Cols
+        }
+
+
+        public enum ClustGridClusters1Cols
+        {
+          CLU_Cluster, CLU_Age_Groups
+        }
+
+        public enum ClustGridClusters2Cols
+        {
+          CLU_Intercepts, CLU_Lower_Endpoint, CLU_Upper_Endpoint, CLU_APC
+        }
+
+        public enum ClustGridClusterMADWD1Cols
+        {
+          CLUMD_Clusters
+        }
+
+        public enum ClustGridClusterMADWD2Cols
+        {
+          CLUMD_Age_Groups, CLUMD_Difference, CLUMD_MADWD, CLUMD_Result
+        }
+
+        public enum ClustGridClusterSummaryCols
+        {
+          CLU_Method, CLU_Max_Clusters, CLU_Best_Clusters, CLU_Q_Star      
+        }
+
+
+        public enum ModelSelectedCols
+        {
+          ModSelCol_Cohort, ModSelCol_ModelName, ModSelCol_Undefined
+        }
+
+        public enum SelectionResultsCols
+        {
+          SelResultsCol_Cohort, SelResultsCol_BICModel, SelResultsCol_BIC3Model, SelResultsCol_DeltaBIC, SelResultsCol_DeltaBIC3, SelResultsCol_Threshold, SelResultsCol_DValue, SelResultsCol_ChosenMethod, SelResultsCol_ChosenMethodFinalSelModel, SelResultsCol_Undefined
+        }
+
+        public enum ComparisonCohorts
+        {
+          COHORT_ONE, COHORT_TWO, COHORT_COMPARE
+        }
+    }
+}

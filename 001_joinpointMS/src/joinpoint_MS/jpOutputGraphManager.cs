@@ -1,0 +1,668 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms.DataVisualization.Charting;
+
+namespace joinpoint_MS
+{
+    unsafe partial class jpOutputGraphManager : IDisposable
+    {
+        public static sbyte* OUTPUT_GRAPH_MGR_TITLE_JUMP_MODEL;
+        public static sbyte* OUTPUT_GRAPH_MGR_TITLE_CR_MODEL;
+        public static sbyte* OUTPUT_GRAPH_MGR_TITLE_STANDARDMODEL;
+        public static sbyte* OUTPUT_GRAPH_MGR_TITLE_DELAY;
+        public static sbyte* OUTPUT_GRAPH_MGR_TITLE_NONDELAY;
+
+        public static int MAX_JOINPOINT_INDICES;
+
+        public static float FONT_AXIS_X_TITLE_BASE_SIZE;
+        public static float FONT_AXIS_Y_TITLE_BASE_SIZE;
+        public static float FONT_TITLE_0_BASE_SIZE;
+        public static float FONT_TITLE_1_BASE_SIZE;
+        public static float FONT_LEGENDS_0_BASE_SIZE;
+        public static float FONT_SERIES_BASE_SIZE;
+
+        Chart gpGraph;
+        jpCalcHandler* gpHandler;
+        List<Color> glstColors;
+        List<MarkerStyle> glstMarkers;
+
+        bool gbJCR;
+        bool gbDelay;
+        bool gbComparison;
+
+        String gsCustomAgeName;
+
+        List<MultiView_Cohort_Storage> glstMultiViewCohorts;
+
+        public List<MultiView_Cohort_Storage> GetMultiViewCohortList()
+        {
+            return glstMultiViewCohorts;
+        }
+
+        int GetModelIndexFromJoinpointIndex(int iJPIndex)
+        {
+            // The model index is the joinpoint count relative to the minimum number of joinpoints.
+            // A negative input, or a count below the minimum, is clamped to 0. For example, with a
+            // minimum of 1, joinpoint index 3 gives model index 2.
+            int iTempJP_Model_Index = iJPIndex - gpHandler->getNumVar(jpSession.NumericVar.VAR_MIN_JOINPOINTS);
+
+            if (iJPIndex < 0 || iTempJP_Model_Index < 0)
+            {
+                iTempJP_Model_Index = 0;
+            }
+
+            // KeepAlive keeps this instance reachable until the native handler call has finished.
+            // Without it, the object could be collected while unmanaged memory reached through
+            // gpHandler is still in use.
+            GC.KeepAlive(this);
+            return iTempJP_Model_Index;
+        }
+
+        int GetCalcDataBestFitJoinpointIndex(jpCalcData* ptheCalcData)
+        {
+            int iTemp;
+
+            iTemp = ptheCalcData->getBestFitJoinpoints();
+            GC.KeepAlive(this);
+            return iTemp;
+        }
+
+        void SetObservedLineSymbolMarker(GraphDisplayOptions* theGraphDisplayOptions, Series pObsSeries, int iSeriesIndex, [MarshalAs(UnmanagedType.U1)] bool bRegularObsLine, double dVersion)
+        {
+            int val;
+
+            // Fitted-point lines take their marker from Join_Fitted_Points and are enabled before
+            // the switch. Regular observed lines use Hide_Observed_Points instead.
+            if (bRegularObsLine == false)
+            {
+                val = theGraphDisplayOptions->getGraphOption(GraphDisplayOptions.RegistryOption.Join_Fitted_Points);
+                gpGraph.Series[iSeriesIndex].Enabled = true;
+            }
+            else
+            {
+                val = theGraphDisplayOptions->getGraphOption(GraphDisplayOptions.RegistryOption.Hide_Observed_Points);
+            }
+
+            // Values 1 to 9 choose a marker and show the series. Any other value, such as 0,
+            // disables the series and also hides it from the legend.
+            switch (val)
+            {
+                case 1:
+                    pObsSeries.MarkerStyle = MarkerStyle.Square;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                case 2:
+                    pObsSeries.MarkerStyle = MarkerStyle.Circle;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                case 3:
+                    pObsSeries.MarkerStyle = MarkerStyle.Diamond;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                case 4:
+                    pObsSeries.MarkerStyle = MarkerStyle.Triangle;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                case 5:
+                    pObsSeries.MarkerStyle = MarkerStyle.Cross;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                case 6:
+                    pObsSeries.MarkerStyle = MarkerStyle.Star4;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                case 7:
+                    pObsSeries.MarkerStyle = MarkerStyle.Star5;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                case 8:
+                    pObsSeries.MarkerStyle = MarkerStyle.Star6;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                case 9:
+                    pObsSeries.MarkerStyle = MarkerStyle.Star10;
+                    gpGraph.Series[iSeriesIndex].Enabled = true;
+                    break;
+                default:
+                    gpGraph.Series[iSeriesIndex].Enabled = false;
+                    gpGraph.Series[iSeriesIndex].IsVisibleInLegend = false;
+                    break;
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        void SetSeriesColors(jpSession* pSession, GraphDisplayOptions* theGraphDisplayOptions, [MarshalAs(UnmanagedType.U1)] bool bParallel)
+        {
+            int iOption;
+
+            int iCount = gpGraph.Series.Count;
+
+            int iParallelLinesOffset;
+            int iLOFOffset;
+            bool bLOF;
+            iParallelLinesOffset = pSession->getNumVar(jpSession.NumericVar.VAR_MAX_JOINPOINTS) + 1;
+
+            bLOF = pSession->getNumVar(jpSession.NumericVar.VAR_PERFORM_COMPARISON) == 1;
+
+            iLOFOffset = bLOF ? 1 : 0;
+            // Colour scheme 0 uses a multi-colour palette, scheme 2 uses a single colour taken
+            // from the registry, and any other value draws everything in black. Series 0 is
+            // DarkRed in schemes 0 and 2.
+            if (theGraphDisplayOptions->getGraphOption(GraphDisplayOptions.RegistryOption.Color_Scheme) == 0)
+            {
+                iOption = 0;
+                for (int a = 0; a < iCount; a++)
+                {
+                    if (a == 0)
+                    {
+                        gpGraph.Series[a].MarkerColor = Color.DarkRed;
+                        gpGraph.Series[a].Color = Color.DarkRed;
+                    }
+                    else if (bLOF == true && a == iParallelLinesOffset + iLOFOffset)
+                    {
+                        gpGraph.Series[a].MarkerColor = Color.Indigo;
+                        gpGraph.Series[a].Color = Color.DarkRed;
+                    }
+                    else
+                    {
+                        // In parallel mode the palette restarts at Blue from series index offset +
+                        // 2. For example, with the maximum joinpoints at 3 this is index 6, so the
+                        // second group of lines repeats the colours of the first group.
+                        if (bParallel == true && a == iParallelLinesOffset + 2)
+                        {
+                            iOption = 0;
+                        }
+                        // iOption only passes 15 after it has run through every palette entry
+                        // once. After that it is re-seeded from a % 15, so it stays within the
+                        // cases 0 to 14 from then on. The Olive default is reached only if the
+                        // option falls outside 0 to 15.
+                        if (iOption > 15)
+                        {
+                            iOption = a % 15;
+                        }
+                        switch (iOption)
+                        {
+                            case 0:
+                                gpGraph.Series[a].MarkerColor = Color.Blue;
+                                gpGraph.Series[a].Color = Color.Blue;
+                                break;
+                            case 1:
+                                gpGraph.Series[a].MarkerColor = Color.DarkGreen;
+                                gpGraph.Series[a].Color = Color.DarkGreen;
+                                break;
+                            case 2:
+                                gpGraph.Series[a].MarkerColor = Color.Red;
+                                gpGraph.Series[a].Color = Color.Red;
+                                break;
+                            case 3:
+                                gpGraph.Series[a].MarkerColor = Color.Turquoise;
+                                gpGraph.Series[a].Color = Color.Turquoise;
+                                break;
+                            case 4:
+                                gpGraph.Series[a].MarkerColor = Color.Violet;
+                                gpGraph.Series[a].Color = Color.Violet;
+                                break;
+                            case 5:
+                                gpGraph.Series[a].MarkerColor = Color.Aqua;
+                                gpGraph.Series[a].Color = Color.Aqua;
+                                break;
+                            case 6:
+                                gpGraph.Series[a].MarkerColor = Color.DarkOrange;
+                                gpGraph.Series[a].Color = Color.DarkOrange;
+                                break;
+                            case 7:
+                                gpGraph.Series[a].MarkerColor = Color.Lime;
+                                gpGraph.Series[a].Color = Color.Lime;
+                                break;
+                            case 8:
+                                gpGraph.Series[a].MarkerColor = Color.CadetBlue;
+                                gpGraph.Series[a].Color = Color.CadetBlue;
+                                break;
+                            case 9:
+                                gpGraph.Series[a].MarkerColor = Color.Yellow;
+                                gpGraph.Series[a].Color = Color.Yellow;
+                                break;
+                            case 10:
+                                gpGraph.Series[a].MarkerColor = Color.Gray;
+                                gpGraph.Series[a].Color = Color.Gray;
+                                break;
+                            case 11:
+                                gpGraph.Series[a].MarkerColor = Color.Blue;
+                                gpGraph.Series[a].Color = Color.Blue;
+                                break;
+                            case 12:
+                                gpGraph.Series[a].MarkerColor = Color.DarkGreen;
+                                gpGraph.Series[a].Color = Color.DarkGreen;
+                                break;
+                            case 13:
+                                gpGraph.Series[a].MarkerColor = Color.Brown;
+                                gpGraph.Series[a].Color = Color.Brown;
+                                break;
+                            case 14:
+                                gpGraph.Series[a].MarkerColor = Color.DeepPink;
+                                gpGraph.Series[a].Color = Color.DeepPink;
+                                break;
+                            case 15:
+                                gpGraph.Series[a].MarkerColor = Color.Magenta;
+                                gpGraph.Series[a].Color = Color.Magenta;
+                                break;
+                            default:
+                                gpGraph.Series[a].MarkerColor = Color.Olive;
+                                gpGraph.Series[a].Color = Color.Olive;
+                                break;
+                        }
+                        iOption++;
+                    }
+                }
+            }
+            else if (theGraphDisplayOptions->getGraphOption(GraphDisplayOptions.RegistryOption.Color_Scheme) == 2)
+            {
+                for (int a = 0; a < iCount; a++)
+                {
+                    if (a == 0)
+                    {
+                        gpGraph.Series[a].MarkerColor = Color.DarkRed;
+                        gpGraph.Series[a].Color = Color.DarkRed;
+                    }
+                    else if (bLOF == true && a == iParallelLinesOffset + iLOFOffset)
+                    {
+                        // The value stored in the registry is passed to Color.FromArgb as an ARGB
+                        // integer, so its alpha byte counts. An alpha of zero would make these
+                        // lines invisible.
+                        gpGraph.Series[a].MarkerColor = Color.FromArgb(theGraphDisplayOptions->getGraphOption(GraphDisplayOptions.RegistryOption.Parallel_Lines_Marker_Color));
+                        gpGraph.Series[a].Color = Color.FromArgb(theGraphDisplayOptions->getGraphOption(GraphDisplayOptions.RegistryOption.Parallel_Lines_Marker_Color));
+                    }
+                    else if (bLOF == true && a >= iParallelLinesOffset + iLOFOffset)
+                    {
+                        gpGraph.Series[a].MarkerColor = Color.DarkGreen;
+                        gpGraph.Series[a].Color = Color.DarkGreen;
+                    }
+                    else
+                    {
+                        gpGraph.Series[a].MarkerColor = Color.FromArgb(theGraphDisplayOptions->getGraphOption(GraphDisplayOptions.RegistryOption.Parallel_Lines_Marker_Color));
+                        gpGraph.Series[a].Color = Color.FromArgb(theGraphDisplayOptions->getGraphOption(GraphDisplayOptions.RegistryOption.Parallel_Lines_Marker_Color));
+                    }
+                }
+            }
+            else
+            {
+                for (int a = 0; a < iCount; a++)
+                {
+                    gpGraph.Series[a].MarkerColor = Color.Black;
+                    gpGraph.Series[a].Color = Color.Black;
+                }
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        void RegionFormatValue(ref string sValue)
+        {
+            int iOption;
+            iOption = gpHandler->getOutputOption(OutputDisplayOptions.OutputOption.Decimal_Separator);
+            // Option 0 forces a period and option 1 forces a comma. Any other value leaves the
+            // string unchanged. Every separator character in the string is replaced, so a value
+            // that also contains grouping separators will come out mangled.
+            switch (iOption)
+            {
+                case 0:
+                    sValue = sValue.Replace(',', '.');
+                    break;
+                case 1:
+                    sValue = sValue.Replace('.', ',');
+                    break;
+            }
+
+            GC.KeepAlive(this);
+        }
+
+        void UpdateAAPCLegend(int iNumJPIndex, int iNumDelayJPIndex, int iSetIndex, jpCalcData* ptheCalcData)
+        {
+            string sFontString;
+            ElementPosition initPos = null;
+
+            sFontString = "";
+            int iFontSize;
+
+            float x = gpGraph.Legends[0].Position.X;
+            // The percent-change legend is placed one percent unit below the main legend, using
+            // the same X position, width and height. If the main legend moves or is resized, this
+            // legend moves with it.
+            float y = (float)((double)gpGraph.Legends[0].Position.Y + (double)gpGraph.Legends[0].Position.Height + 1.0);
+            int iLegendSize = (int)gpGraph.Legends[0].Position.Height;
+            initPos = new ElementPosition(x, y, gpGraph.Legends[0].Position.Width, gpGraph.Legends[0].Position.Height);
+
+            gpGraph.Legends["LegendAAPC"].Position = initPos;
+            gpGraph.Legends["LegendAAPC"].IsDockedInsideChartArea = false;
+            gpGraph.Legends["LegendAAPC"].Docking = Docking.Right;
+            gpGraph.Legends["LegendAAPC"].Enabled = true;
+
+            sFontString = new string(gpHandler->getString(GraphDisplayOptions.StringOptions.Font_Face));
+            iFontSize = gpHandler->getGraphOption(GraphDisplayOptions.Option.Font_Size);
+
+            // The font face and size come from the handler's graph options, but the style is
+            // copied from the main legend so the two legends match.
+            gpGraph.Legends["LegendAAPC"].Font = new Font(sFontString, (float)iFontSize, gpGraph.Legends[0].Font.Style);
+
+            SetAAPCLegendText(iNumJPIndex, iNumDelayJPIndex, iSetIndex, ptheCalcData);
+        }
+
+        int GetNumberOfMultiViewCohortsSelected([MarshalAs(UnmanagedType.U1)] bool bJCR, [MarshalAs(UnmanagedType.U1)] bool bDelay)
+        {
+            int iCount = 0;
+            int iIndex = -1;
+            int iTempIndex = -1;
+
+            if (glstMultiViewCohorts.Count > 0)
+            {
+                for (int a = 0; a < glstMultiViewCohorts.Count; a++)
+                {
+                    iTempIndex = glstMultiViewCohorts[a].giCohortIndex;
+                    // JCR and delay runs split one cohort into several sub-cohorts. Counting by
+                    // the true cohort index lets those sub-cohorts count as a single cohort.
+                    if (bJCR || bDelay)
+                    {
+                        iTempIndex = glstMultiViewCohorts[a].giTrueCohortIndex;
+                    }
+                    // Only a change from the previous index adds to the count. The result is a
+                    // count of distinct cohorts only while the list is grouped by index, so a
+                    // repeated index that is not adjacent to its earlier entry is counted again.
+                    if (iIndex != iTempIndex)
+                    {
+                        iIndex = iTempIndex;
+                        iCount++;
+                    }
+                }
+            }
+
+            GC.KeepAlive(this);
+            return iCount;
+        }
+
+        public void SetCalcHandler(jpCalcHandler* pCalcHandler)
+        {
+            gpHandler = pCalcHandler;
+
+            // These flags are cached here when the handler is set. If the session variables change
+            // later, SetCalcHandler must be called again to refresh them.
+            gbComparison = gpHandler->getNumVar(jpSession.NumericVar.VAR_PERFORM_COMPARISON) == 1;
+            // The delay flag is set only when delay is on and the delay type is 2.
+            gbDelay = gpHandler->getNumVar(jpSession.NumericVar.VAR_DELAY) == 1 && gpHandler->getNumVar(jpSession.NumericVar.VAR_DELAY_TYPE) == 2;
+            gbJCR = gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) != 0;
+
+            GC.KeepAlive(this);
+        }
+
+        public void SetGraph(Chart pGraph)
+        {
+            gpGraph = pGraph;
+        }
+
+        public void ClearMultiViewCohorts()
+        {
+            glstMultiViewCohorts.Clear();
+
+            GC.KeepAlive(this);
+        }
+
+        public void AddMultiViewCohort(int iCohortIndex, int iJoinpointIndex, string sCohortName, string sFullCohortName, string sItemName, string sNameWithoutJoinpoint, int iTrueCohortIndex, int iSubCohortOffset)
+        {
+            glstMultiViewCohorts.Add(new MultiView_Cohort_Storage(iCohortIndex, iJoinpointIndex, sCohortName, sFullCohortName, sItemName, sNameWithoutJoinpoint, iTrueCohortIndex, iSubCohortOffset));
+
+            GC.KeepAlive(this);
+        }
+
+        public void UpdateFontSizes()
+        {
+            UpdateSpecificFontSizes(gpGraph);
+        }
+
+        public int GetCohortOffsetForJCR()
+        {
+            // The return value is the number of sub-cohorts for each cohort. Model type 6 gives 3,
+            // types 3 to 5 give 2, and every other type gives 1.
+            int iOffset = 1;
+            if (gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) == 6)
+            {
+                iOffset = 3;
+            }
+            else if (gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) == 5 ||
+                    gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) == 4 ||
+                    gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) == 3)
+            {
+                iOffset = 2;
+            }
+
+            GC.KeepAlive(this);
+            return iOffset;
+        }
+
+        public string GetJCRName(int iJCRIndex)
+        {
+            string sName = null;
+            sName = "";
+            // An index outside 0 to 2 returns an empty string.
+            switch (iJCRIndex)
+            {
+                case 0:  //jump
+                    sName = new string(OUTPUT_GRAPH_MGR_TITLE_JUMP_MODEL);
+                    // For model types 2 and 5, index 0 is named with the continuous-regression
+                    // title rather than the jump title.
+                    if (gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) == 2 || gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) == 5) //Continuous regression: add no jumps models
+                    {
+                        sName = new string(OUTPUT_GRAPH_MGR_TITLE_CR_MODEL);
+                    }
+                    break;
+                case 1:  //cr (continuous regression)
+                    sName = new string(OUTPUT_GRAPH_MGR_TITLE_CR_MODEL);
+
+                    // For model types 4 and 5, index 1 is named with the standard-model title.
+                    if (gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) == 4 || gpHandler->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) == 5)
+                    {
+                        sName = new string(OUTPUT_GRAPH_MGR_TITLE_STANDARDMODEL);
+                    }
+
+                    break;
+                case 2:  //3rd indx - standard
+                    sName = new string(OUTPUT_GRAPH_MGR_TITLE_STANDARDMODEL);
+                    break;
+            }
+            GC.KeepAlive(this);
+            return sName;
+        }
+
+        public string GetJCRDelayNonDelayName(int iJCRDelayIndex)
+        {
+            string sName = null;
+            sName = "";
+
+            // GetCohortOffsetForJCR returns 1, 2 or 3, so the sub-cohort offset is 0, 1 or 2. Each
+            // value selects a naming table with 2, 4 or 6 entries: the delay variants come first
+            // and the non-delay variants follow. For example, with offset 1, index 2 gives the
+            // non-delay name built on GetJCRName(0).
+            int iSubCohortOffset = GetCohortOffsetForJCR() - 1;
+            switch (iSubCohortOffset)
+            {
+                case 0:
+                    switch (iJCRDelayIndex)
+                    {
+                        case 0:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_DELAY) + " ") + GetJCRName(0);
+                            break;
+                        case 1:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_NONDELAY) + " ") + GetJCRName(1);
+                            break;
+                    }
+                    break;
+                case 1:
+                    switch (iJCRDelayIndex)
+                    {
+                        case 0:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_DELAY) + " ") + GetJCRName(0);
+                            break;
+                        case 1:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_DELAY) + " ") + GetJCRName(1);
+                            break;
+                        case 2:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_NONDELAY) + " ") + GetJCRName(0);
+                            break;
+                        case 3:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_NONDELAY) + " ") + GetJCRName(1);
+                            break;
+                    }
+                    break;
+                case 2:
+                    switch (iJCRDelayIndex)
+                    {
+                        case 0:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_DELAY) + " ") + GetJCRName(0);
+                            break;
+                        case 1:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_DELAY) + " ") + GetJCRName(1);
+                            break;
+                        case 2:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_DELAY) + " ") + GetJCRName(2);
+                            break;
+                        case 3:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_NONDELAY) + " ") + GetJCRName(0);
+                            break;
+                        case 4:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_NONDELAY) + " ") + GetJCRName(1);
+                            break;
+                        case 5:
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_NONDELAY) + " ") + GetJCRName(2);
+                            break;
+                    }
+                    break;
+            }
+
+            GC.KeepAlive(this);
+            return sName;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public bool GetJCRDelayNonDelayValues(int iJCRDelayIndex, bool* bDelay, bool* bNonDelay, int* iJCRIndex)
+        {
+            // This uses the same index layout as GetJCRDelayNonDelayName, so a name and its flags
+            // always describe the same series. If one of the two tables changes, the other must
+            // change with it.
+            bool bOut = false;
+            int iSubCohortOffset = GetCohortOffsetForJCR() - 1;
+
+            *bDelay = false;
+            *bNonDelay = false;
+            *iJCRIndex = -1;
+            // Every output is reset before the switch. When the index does not fit the current
+            // offset, for example index 4 with offset 1, the method returns false and leaves the
+            // outputs at false, false and -1.
+            switch (iJCRDelayIndex)
+            {
+                case 0:
+                    if (iSubCohortOffset == 0)
+                    {
+                        *bDelay = true;
+                        *iJCRIndex = 0;
+                        bOut = true;
+                    }
+                    else if (iSubCohortOffset == 1)
+                    {
+                        *bDelay = true;
+                        *iJCRIndex = 0;
+                        bOut = true;
+                    }
+                    else if (iSubCohortOffset == 2)
+                    {
+                        *bDelay = true;
+                        *iJCRIndex = 0;
+                        bOut = true;
+                    }
+                    break;
+                case 1:
+                    if (iSubCohortOffset == 0)
+                    {
+                        *bNonDelay = true;
+                        *iJCRIndex = 0;
+                        bOut = true;
+                    }
+                    else if (iSubCohortOffset == 1)
+                    {
+                        *bDelay = true;
+                        *iJCRIndex = 1;
+                        bOut = true;
+                    }
+                    else if (iSubCohortOffset == 2)
+                    {
+                        *bDelay = true;
+                        *iJCRIndex = 1;
+                        bOut = true;
+                    }
+                    break;
+                case 2:
+                    if (iSubCohortOffset == 1)
+                    {
+                        *bNonDelay = true;
+                        *iJCRIndex = 0;
+                        bOut = true;
+                    }
+                    else if (iSubCohortOffset == 2)
+                    {
+                        *bDelay = true;
+                        *iJCRIndex = 2;
+                        bOut = true;
+                    }
+                    break;
+                case 3:
+                    if (iSubCohortOffset == 1)
+                    {
+                        *bNonDelay = true;
+                        *iJCRIndex = 1;
+                        bOut = true;
+                    }
+                    else if (iSubCohortOffset == 2)
+                    {
+                        *bNonDelay = true;
+                        *iJCRIndex = 0;
+                        bOut = true;
+                    }
+                    break;
+                case 4:
+                    if (iSubCohortOffset == 2)
+                    {
+                        *bNonDelay = true;
+                        *iJCRIndex = 1;
+                        bOut = true;
+                    }
+                    break;
+                case 5:
+                    if (iSubCohortOffset == 2)
+                    {
+                        *bNonDelay = true;
+                        *iJCRIndex = 2;
+                        bOut = true;
+                    }
+                    break;
+            }
+
+            return bOut;
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing)
+        {
+            // Resources are released only on an explicit Dispose call, never from a finalizer.
+            if (bDisposing)
+            {
+                ReleaseResources();
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}
