@@ -224,6 +224,8 @@ public unsafe struct jpSession
         /// <summary>Format lines of each variable, by 0-based column.</summary>
         internal Dictionary<int, List<jpVariable.Format>> Formats = new Dictionary<int, List<jpVariable.Format>>();
         internal IntPtr pDataFileChars, pTempFileChars, pChecksumChars;
+        /// <summary>True for a session read from a session file or template.</summary>
+        internal bool bReadFromFile;
 
         internal bool IsMissing(string sField)
         {
@@ -357,6 +359,15 @@ public unsafe struct jpSession
         v[(int)NumericVar.nvNumClusters] = 2;
         // The empirical-quantile default of the application options (File > Options).
         v[(int)NumericVar.nvEmpQFSMOnly] = jpRegistry.ReadValue(joinpoint_MS.frmMain.OPTION_EMPQ_FSMO, 0) == "1" ? 1 : 0;
+        // The alpha levels and seeds kept by Set As Default in the session's Options, where there are any.
+        foreach (NumericVar eVar in new List<NumericVar>(joinpoint_MS.dlgSessionPreferences.gvSessionVars) { NumericVar.nvEmpQRandomSeed })
+        {
+            double dValue;
+            if (double.TryParse(joinpoint_MS.dlgSessionPreferences.ReadDefault(eVar.ToString()), NumberStyles.Float, CultureInfo.InvariantCulture, out dValue))
+            {
+                v[(int)eVar] = dValue;
+            }
+        }
     }
 
     /// <summary>Reads the data file's non-blank lines into the session.</summary>
@@ -754,6 +765,12 @@ public unsafe struct jpSession
         return D.adNumVars[(int)eVar];
     }
 
+    /// <summary>True for a session read from a session file or template (ReadSessionFile).</summary>
+    public bool IsReadFromFile()
+    {
+        return D.bReadFromFile;
+    }
+
     public int getNumVar(NumericVar eVar)
     {
         return (int)D.adNumVars[(int)eVar];
@@ -924,6 +941,7 @@ public unsafe struct jpSession
                 throw FileMessage("The data file " + sDataFile + " cannot be read, or it holds no data.");
             }
             s->ApplySettings(settings);
+            s->D.bReadFromFile = true;
         }
         catch (Exception x) when (!(x is JpExceptionError))
         {

@@ -56,7 +56,7 @@ public unsafe class FileTests : IDisposable
         Field<ComboBox>(form, "ddlCountVariable").SelectedIndex = 2;
         Field<ComboBox>(form, "ddlPopVariable").SelectedIndex = 3;
         Field<RadioButton>(form, "rdoModelLinear").Checked = true;
-        Field<TextBox>(form, "edtMaxJP").Text = "2";
+        Field<TextBox>(form, "edtMaxJP").Text = "1";
         Field<RadioButton>(form, "rdoBICTest").Checked = true;
         Field<RadioButton>(form, "rdoNA").Checked = true;
         Field<CheckBox>(form, "chkEndRanges1").Checked = true;
@@ -73,7 +73,7 @@ public unsafe class FileTests : IDisposable
         Assert.Equal(2, Field<ComboBox>(form, "ddlCountVariable").SelectedIndex);
         Assert.Equal(3, Field<ComboBox>(form, "ddlPopVariable").SelectedIndex);
         Assert.True(Field<RadioButton>(form, "rdoModelLinear").Checked, "linear");
-        Assert.Equal("2", Field<TextBox>(form, "edtMaxJP").Text);
+        Assert.Equal("1", Field<TextBox>(form, "edtMaxJP").Text);
         Assert.True(Field<RadioButton>(form, "rdoBICTest").Checked, "BIC");
         Assert.True(Field<RadioButton>(form, "rdoNA").Checked, "NA");
         jpSession* s = SessionOf(form);
@@ -135,6 +135,8 @@ public unsafe class FileTests : IDisposable
         Assert.NotSame(form, opened);
         Assert.Equal(other, Field<TextBox>(opened, "edtInputFile").Text);
         Assert.Equal("", Field<string>(opened, "gsSessionFilename"));
+        // A tab switch keeps the template's maximum number of joinpoints.
+        Field<TabControl>(opened, "tbcSession").SelectedIndex = 1;
         AssertSettings(opened);
     }
 

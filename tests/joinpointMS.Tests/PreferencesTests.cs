@@ -94,6 +94,13 @@ public unsafe class PreferencesTests : IDisposable
         Assert.Equal(777, later.GetSeed());
         Assert.False(later.GetConstantEmpQSeed());
         Assert.Equal(0.05, later.GetAPCSigLevel());
+
+        // A new session starts with the defaults.
+        jpSession* s = SessionFromLines(new[] { "Year\tCount", "2000\t1" });
+        Assert.Equal(0.01, s->GetNumVarValue(jpSession.NumericVar.nvJPSigLevel));
+        Assert.Equal(777, s->getNumVar(jpSession.NumericVar.nvSeed));
+        Assert.Equal(1, s->getNumVar(jpSession.NumericVar.nvEmpQRandomSeed));
+        Assert.Equal(0.05, s->GetNumVarValue(jpSession.NumericVar.nvAPCSigLevel));
     }
 
     [Fact]
@@ -107,9 +114,17 @@ public unsafe class PreferencesTests : IDisposable
         Assert.True(bContinue);
         Assert.Equal("1", jpRegistry.ReadValue(dlgNagWarning.HIDE_NAG_WARNING, 5));
 
+        // The session form's empirical-quantile question, hidden the same way.
+        frmSession form = NewSessionForm(WriteTempFile(YearsBySexText("1")));
+        SessionOf(form)->SetNumVar(jpSession.NumericVar.nvEmpQFSMOnly, 0);
+        Func<Action<Form>, bool> checkEmpQ = onDialog => { bool bGoOn = false; WithModals(() => bGoOn = (bool)Call(form, "CheckEmpiricalQuantile"), onDialog); return bGoOn; };
+        Assert.True(checkEmpQ(dialog => { Field<CheckBox>(dialog, "chkNoShowInFuture").Checked = true; Field<Button>(dialog, "btnExecuteWithoutFSMO").PerformClick(); }));
+        Assert.True(checkEmpQ(dialog => Assert.Fail("asked again")));
+
         frmStart start = OpenOptionsPage(new frmMain(new string[0]));
         Field<Button>(start, "btnTurnOnNags").PerformClick();
         Assert.Null(jpRegistry.ReadValue(dlgNagWarning.HIDE_NAG_WARNING, 5));
+        Assert.False(checkEmpQ(dialog => Field<Button>(dialog, "btnCancel").PerformClick()));
     }
 
     [Fact]

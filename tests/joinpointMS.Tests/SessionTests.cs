@@ -30,6 +30,8 @@ public unsafe class SessionTests
             Assert.Equal(10, preview.Rows.Count);
             Assert.Equal("Male", preview.Rows[0].Cells[1].Value);
 
+            // A choice before the independent variable leaves the session's AAPC ranges as they are.
+            Field<RadioButton>(form, "rdoModelLinear").Checked = true;
             Field<ComboBox>(form, "ddlIndependentVariable").SelectedIndex = 0;
             Field<ComboBox>(form, "ddlCountVariable").SelectedIndex = 2;
             Field<ComboBox>(form, "ddlPopVariable").SelectedIndex = 3;
@@ -38,7 +40,6 @@ public unsafe class SessionTests
                 Field<ListBox>(dialog, "lvwVariables").SelectedItem = "Sex";
                 Field<Button>(dialog, "btnOK").PerformClick();
             });
-            Field<RadioButton>(form, "rdoModelLinear").Checked = true;
             Field<TextBox>(form, "edtMinJP").Text = "1";
             Field<TextBox>(form, "edtMaxJP").Text = "2";
             Field<RadioButton>(form, "rdoBICTest").Checked = true;
@@ -55,6 +56,7 @@ public unsafe class SessionTests
             Assert.Equal(1, s->getNumVar(jpSession.NumericVar.VAR_MIN_JOINPOINTS));
             Assert.Equal(2, s->getNumVar(jpSession.NumericVar.VAR_MAX_JOINPOINTS));
             Assert.Equal((int)jpSession.ModelSelection.BIC, s->getNumVar(jpSession.NumericVar.nvModelSelection));
+            Assert.True(s->GetAAPCRanges()->bUseFullRange);
             Assert.Empty(WithModals(() => Assert.True(form.Verify())));
         }
         finally

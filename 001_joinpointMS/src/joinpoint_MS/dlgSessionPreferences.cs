@@ -44,7 +44,7 @@ namespace joinpoint_MS
         private const int SESSION_DEFAULTS_LOCATION = 0;
 
         /// <summary> The session settings the boxes stand for (the names their defaults are kept under). </summary>
-        private static readonly jpSession.NumericVar[] gvSessionVars =
+        internal static readonly jpSession.NumericVar[] gvSessionVars =
         {
             jpSession.NumericVar.nvJPSigLevel, jpSession.NumericVar.nvAPCSigLevel, jpSession.NumericVar.nvAAPCSigLevel,
             jpSession.NumericVar.nvJumpCRSigLevel, jpSession.NumericVar.nvSeed, jpSession.NumericVar.nvEmpQSeed
@@ -101,7 +101,7 @@ namespace joinpoint_MS
         public bool GetConstantEmpQSeed() { return rdoConstantSeed.Checked; }
 
         /// <summary> The stored default of the given name, or null when none was set. </summary>
-        private static unsafe string ReadDefault(string sName)
+        internal static unsafe string ReadDefault(string sName)
         {
             jpRegistry theRegistry = default(jpRegistry);
             Module1.qxt(&theRegistry.sName, Module1.StringToChars("SessionDefault." + sName));

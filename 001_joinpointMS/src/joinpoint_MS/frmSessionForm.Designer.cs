@@ -877,8 +877,8 @@ namespace joinpoint_MS
             UpdateCohortsSelectedLabel();
             StoreSessionChecksum();
             // A new session gets the estimated maximum number of joinpoints on the first tab
-            // switch; a saved one keeps its own.
-            gbMaxJPSet = gsSessionFilename.Length > 0;
+            // switch; one from a session file or template keeps its own.
+            gbMaxJPSet = pSession->IsReadFromFile();
             gbLoadingControls = false;
             SetHasChanged(gsSessionFilename.Length == 0);
             SetSessionTabs(Session_Tabs.itInputFile);
@@ -1741,11 +1741,13 @@ namespace joinpoint_MS
             ii* vValues = NewValueVector(gvsIndependentValues);
             try
             {
-                dlgDefineAAPCs frmDefine = new dlgDefineAAPCs(gpSession, vValues, false, ToDouble(edtJumpLocation.Text));
-                if (frmDefine.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                using (dlgDefineAAPCs frmDefine = new dlgDefineAAPCs(gpSession, vValues, false, ToDouble(edtJumpLocation.Text)))
                 {
-                    LoadAAPCControls();
-                    SomethingChanged();
+                    if (frmDefine.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                    {
+                        LoadAAPCControls();
+                        SomethingChanged();
+                    }
                 }
             }
             finally
@@ -2043,7 +2045,11 @@ namespace joinpoint_MS
                 s->SetNumVar(jpSession.NumericVar.nvClusterMADWD, chkClusterMADWD.Checked ? 1 : 0);
                 s->SetNumVar(jpSession.NumericVar.nvEta, ToDouble(edtEta.Text));
                 s->SetNumVar(jpSession.NumericVar.nvCustomGroups, chkCustomGroups.Checked ? 1 : 0);
-                StoreAAPCRanges();
+                // The range controls hold the session's ranges once LoadAAPCControls has filled them.
+                if (gvsIndependentValues.Count > 0)
+                {
+                    StoreAAPCRanges();
+                }
                 UpdatePermOptions();
                 return;
             }
@@ -2303,8 +2309,8 @@ namespace joinpoint_MS
             return true;
         }
 
-        /// <summary>The stored settings of the empirical quantile question: hide it, and the default answer (1 final model only).</summary>
-        private const string EMPQ_FSMO_NAG = "HideEmpQFSMONag";
+        /// <summary>The stored settings of the empirical quantile question: hide it (dlgNagWarning's name, as for every warning; location 0 is no other warning's), and the default answer (1 final model only).</summary>
+        private const string EMPQ_FSMO_NAG = dlgNagWarning.HIDE_NAG_WARNING;
         private const string EMPQ_FSMO_DEFAULT = "EmpQFSMODefault";
 
         private static unsafe string RegistryValue(string sName)
