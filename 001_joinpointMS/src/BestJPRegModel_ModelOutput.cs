@@ -39,10 +39,19 @@ public unsafe struct BestJPRegModel_ModelOutput
         {
             m.Joinpoints[j] = JoinpointInterval(d, best, grid, j, fit.SSE, m.DF, input.Alpha(jpSession.NumericVar.nvJPSigLevel));
         }
+        SetTrends(m, d, best.Tau, fit.Beta, input);
+        return m;
+    }
+
+    /// <summary>Each segment's slope and APC and the AAPCs, from the coefficients beta with the model's Covariance and DF.</summary>
+    public static void SetTrends(jpTable.Model m, JPRegModelPreparation.CohortData d, double[] vTau, double[] beta, JPRegModelPreparation.Input input)
+    {
+        int n = d.N, k = vTau.Length;
+        double dAPCAlpha = input.Alpha(jpSession.NumericVar.nvAPCSigLevel);
         m.Segments = new jpLineSegment[k + 1];
         for (int s = 0; s <= k; s++)
         {
-            double a = s == 0 ? d.X[0] : best.Tau[s - 1], b = s == k ? d.X[n - 1] : best.Tau[s];
+            double a = s == 0 ? d.X[0] : vTau[s - 1], b = s == k ? d.X[n - 1] : vTau[s];
             double[] c = new double[2 + k];
             c[1] = 1.0;
             for (int j = 0; j < s; j++)
@@ -50,12 +59,11 @@ public unsafe struct BestJPRegModel_ModelOutput
                 c[2 + j] = 1.0;
             }
             jpLineSegment seg = new jpLineSegment { Range = new jpRange { Start = a, End = b }, iFirstObs = Array.FindIndex(d.X, x => x >= a), iLastObs = Array.FindLastIndex(d.X, x => x <= b) };
-            seg.Slope = Combination(fit.Beta, m.Covariance, c, m.DF, dAPCAlpha);
+            seg.Slope = Combination(beta, m.Covariance, c, m.DF, dAPCAlpha);
             seg.APC = ChangeEstimate(seg.Slope, d.bLog, m.DF, dAPCAlpha);
             m.Segments[s] = seg;
         }
-        m.AAPCs = AAPCs(d, best.Tau, fit.Beta, m.Covariance, m.DF, input);
-        return m;
+        m.AAPCs = AAPCs(d, vTau, beta, m.Covariance, m.DF, input);
     }
 
     /// <summary>The estimate c'b of a linear combination of the coefficients, with its SE, t and p.</summary>

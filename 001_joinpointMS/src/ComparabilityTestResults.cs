@@ -121,8 +121,9 @@ public unsafe struct ComparabilityTestResults
 
     /// <summary>
     /// A jump model's output: the fit with the jump column besides the joinpoints' design gives
-    /// the jump and the coefficients' covariance; the segments, APCs, AAPCs and joinpoint CIs are
-    /// those of the data less the jump (the same joinpoint fit); the fitted values have the jump.
+    /// the jump, the coefficients with their covariance and degrees of freedom, and from those the
+    /// segments, APCs and AAPCs with their intervals; the joinpoint CIs are those of the data less
+    /// the jump (the same joinpoint fit); the fitted values have the jump.
     /// </summary>
     public static jpTable.Model MakeJumpModel(JPRegModelPreparation.CohortData d, BestJPRegModel_ModelInfo.BestFit best, JPRegModelPreparation.Grid grid, JPRegModelPreparation.Input input, double[] vJump)
     {
@@ -160,6 +161,7 @@ public unsafe struct ComparabilityTestResults
             }
             m.Coefficients[a] = jpBetaCoefficient.Make(fit.Beta[a], Math.Sqrt(cov[a, a]), iDF, dAPCAlpha);
         }
+        BestJPRegModel_ModelOutput.SetTrends(m, d, best.Tau, fit.Beta, input);
         for (int i = 0; i < n; i++)
         {
             m.Fitted[i] = d.bLog ? Math.Exp(fit.Fitted[i]) : fit.Fitted[i];

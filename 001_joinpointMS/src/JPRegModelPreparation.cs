@@ -115,7 +115,7 @@ public unsafe struct JPRegModelPreparation
             }
             if (iByVar < 0)
             {
-                throw new JpExceptionError(JpException.Create(Module1.StringToChars("The custom groups of the clustering run group the cohorts by the adjustment variable's values; make the adjustment variable a by-variable."), JpException.Level.Message));
+                throw new JpExceptionError(JpException.Create(Module1.StringToChars("The custom groups of the clustering run group the cohorts by the adjustment variable's values; choose the adjustment variable."), JpException.Level.Message));
             }
             input.CustomGroups = new Dictionary<int, string>();
             List<string[]> vCohorts = s->GetCohorts();

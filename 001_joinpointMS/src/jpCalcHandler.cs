@@ -305,6 +305,14 @@ public unsafe struct jpCalcHandler
         }
     }
 
+    /// <summary>A new session with the settings and data lines of s (as an output file keeps them).</summary>
+    internal static jpSession* CopySession(jpSession* s)
+    {
+        StringWriter writer = new StringWriter();
+        WriteSession(new JpoWriter(writer), s);
+        return ReadSession(new JpoReader(writer.ToString().Split(new[] { writer.NewLine }, StringSplitOptions.RemoveEmptyEntries)));
+    }
+
     private static jpSession* ReadSession(JpoReader r)
     {
         string sDataFile = r.Expect("datafile")[1];

@@ -40,6 +40,8 @@ public unsafe struct jpCalculationHandler
         internal jpCalcData.Cohort[] vResults;
         /// <summary>The run's tables beside the cohorts' results (jpCalcHandler.Results.Tables).</summary>
         internal Dictionary<string, List<object[]>> Tables = new Dictionary<string, List<object[]>>();
+        /// <summary>The session the run reads and its output file keeps, when not the handler's own (a copy the run owns).</summary>
+        internal IntPtr pSessionCopy;
     }
 
     internal Run GetRun()
@@ -67,7 +69,15 @@ public unsafe struct jpCalculationHandler
     public int ReadData(bool bVerify)
     {
         jpSession* s = pSession;
-        Run run = new Run { Input = JPRegModelPreparation.Input.FromSession(s) };
+        // The custom groups of a clustering run group the cohorts by the adjustment variable's
+        // values (Define Groups), so the run takes it as its last by-variable, on a copy.
+        jpSession* pCopy = null;
+        if (s->getNumVar(jpSession.NumericVar.nvClustering) != 0 && s->getNumVar(jpSession.NumericVar.nvCustomGroups) != 0 && s->GetVarIndex(jpSession.jpVars.AdjustIndex) > 0)
+        {
+            s = pCopy = jpCalcHandler.CopySession(s);
+            s->AddByVar(s->GetVarIndex(jpSession.jpVars.AdjustIndex) - 1);
+        }
+        Run run = new Run { Input = JPRegModelPreparation.Input.FromSession(s), pSessionCopy = (IntPtr)pCopy };
         List<string> vsUnavailable = BasicJoinPTResults.UnavailableMethods(run.Input, s);
         if (vsUnavailable.Count > 0)
         {
@@ -164,6 +174,7 @@ public unsafe struct jpCalculationHandler
         iNumDataErrors = 0;
         if (hRun != IntPtr.Zero)
         {
+            jpSession.Delete((jpSession*)GetRun().pSessionCopy);
             GCHandle.FromIntPtr(hRun).Free();
             hRun = IntPtr.Zero;
         }
@@ -283,7 +294,7 @@ public unsafe struct jpCalculationHandler
     {
         try
         {
-            jpCalcHandler.WriteOutputFile(new string(Module1.xdw(self->psOutputFileName)), self->pSession, self->GetRun().vResults, self->GetRun().Tables);
+            jpCalcHandler.WriteOutputFile(new string(Module1.xdw(self->psOutputFileName)), self->GetRun().pSessionCopy != IntPtr.Zero ? (jpSession*)self->GetRun().pSessionCopy : self->pSession, self->GetRun().vResults, self->GetRun().Tables);
         }
         catch (IOException x)
         {

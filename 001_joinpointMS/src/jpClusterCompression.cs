@@ -184,16 +184,7 @@ public unsafe struct jpClusterCompression
             vGroups = vGroups.GroupBy(g => input.CustomGroups[g.Members[0].Index]).Select(l => l.Skip(1).Aggregate(l.First(), Merge)).ToList();
             nCompression = 0;
         }
-        while (nCompression > 0 && vGroups.Count > nCompression)
-        {
-            int iBest = 0;
-            for (int i = 1; i + 1 < vGroups.Count; i++)
-            {
-                iBest = Distance(vGroups[i].Trend, vGroups[i + 1].Trend) < Distance(vGroups[iBest].Trend, vGroups[iBest + 1].Trend) ? i : iBest;
-            }
-            vGroups[iBest] = Merge(vGroups[iBest], vGroups[iBest + 1]);
-            vGroups.RemoveAt(iBest + 1);
-        }
+        Compress(vGroups, nCompression);
         List<object[]> vCompression = new List<object[]> { new object[] { "Label", "Min Count", "Ave Count", "Max Count" } };
         foreach (Group g in vGroups)
         {
@@ -256,6 +247,54 @@ public unsafe struct jpClusterCompression
         }
         tables["Cluster.Summary"] = new List<object[]> { new object[] { "Method", "Max Clusters", "Best Clusters", "Q*" },
             new object[] { vCohorts[0].Index, (input.CustomGroups != null ? "Custom groups" : "Hierarchical (average linkage)") + (input.GetInt(jpSession.NumericVar.nvClusterMADWD) != 0 ? ", MADWD" : ""), nMax, nBest, dTotal > 0 ? 1.0 - dWithin / dTotal : double.NaN } };
+    }
+
+    /// <summary>
+    /// The initial compression: the two neighbouring groups nearest each other merge until
+    /// nCompression remain (none when 0); vDistances, when given, gets each merge's distance.
+    /// </summary>
+    private static void Compress(List<Group> vGroups, int nCompression, List<double> vDistances = null)
+    {
+        while (nCompression > 0 && vGroups.Count > nCompression)
+        {
+            int iBest = 0;
+            for (int i = 1; i + 1 < vGroups.Count; i++)
+            {
+                iBest = Distance(vGroups[i].Trend, vGroups[i + 1].Trend) < Distance(vGroups[iBest].Trend, vGroups[iBest + 1].Trend) ? i : iBest;
+            }
+            if (vDistances != null)
+            {
+                vDistances.Add(Distance(vGroups[iBest].Trend, vGroups[iBest + 1].Trend));
+            }
+            vGroups[iBest] = Merge(vGroups[iBest], vGroups[iBest + 1]);
+            vGroups.RemoveAt(iBest + 1);
+        }
+    }
+
+    /// <summary>
+    /// The compression number that the session form's Auto gives: the session's cohorts (their
+    /// data as a run reads them) are compressed down to one group, and the number kept is the
+    /// number of groups before the merge whose distance rises most over the merge before it.
+    /// </summary>
+    public static int AutoCompression(jpSession* s)
+    {
+        jpCalculationHandler handler = new jpCalculationHandler { pSession = s };
+        try
+        {
+            handler.ReadData(false);
+            jpCalculationHandler.Run run = handler.GetRun();
+            List<JPRegModelPreparation.CohortData> vData = run.vRows.Select(vRows => JPRegModelPreparation.ReadCohort(run.Input, vRows)).ToList();
+            double[] vX = vData[0].X.Where(x => vData.All(d => Array.IndexOf(d.X, x) >= 0 && !double.IsNaN(d.Response[Array.IndexOf(d.X, x)]) && !double.IsInfinity(d.Response[Array.IndexOf(d.X, x)]))).ToArray();
+            List<Group> vGroups = vData.Select(d => { double[] r = vX.Select(x => d.Response[Array.IndexOf(d.X, x)]).ToArray(); double dMean = r.DefaultIfEmpty(0).Average(); return new Group { Members = { new jpCalcData.Cohort() }, Trend = r.Select(v => v - dMean).ToArray() }; }).ToList();
+            List<double> vDistances = new List<double> { 0 };
+            Compress(vGroups, 1, vDistances);
+            int iMerge = Enumerable.Range(1, vDistances.Count - 1).OrderByDescending(k => vDistances[k] - vDistances[k - 1]).DefaultIfEmpty(1).First();
+            return vData.Count - iMerge + 1;
+        }
+        finally
+        {
+            handler.Release();
+        }
     }
 
     /// <summary>A cohort's trend: its response less its mean.</summary>

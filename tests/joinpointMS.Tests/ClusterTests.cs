@@ -132,13 +132,34 @@ public unsafe class ClusterTests
         jpCalcHandler* h = HandlerWithTables(vCohorts, tables);
         Assert.Equal(new[] { new[] { 0, 1 }, new[] { 2, 3 } }, jpClusterCompression.GetBestClusters(h).ToArray());
         Assert.StartsWith("Custom groups", (string)tables["Cluster.Summary"][1][1]);
+
+        // A session's custom groups: the adjustment variable (age, no by-variable) grouped by its labels.
+        jpSession* s = AgeSexSession(jpSession.NumericVar.nvClustering);
+        s->RemoveByVar(0);
+        s->SetVarIndex(jpSession.jpVars.AdjustIndex, 3);
+        s->GetVariable(2)->AddFormat("1", 1, "young");
+        s->GetVariable(2)->AddFormat("2", 2, "old");
+        s->SetNumVar(jpSession.NumericVar.nvCustomGroups, 1);
+        h = RunAndReadResults(s, 2);
+        Assert.Equal(new[] { "1 - young", "2 - young", "1 - old", "2 - old" }, Enumerable.Range(0, h->GetNumCohorts()).Select(i => h->GetCohort(i).Name));
+        Assert.Equal(new[] { new[] { 0, 1 }, new[] { 2, 3 } }, jpClusterCompression.GetBestClusters(h).ToArray());
+    }
+
+    [Fact]
+    public void AutoFillsTheCompressionNumberOfTheNeighbouringCohortsThatShareATrend()
+    {
+        frmSession form = new frmSession(0, null);
+        form.SetupSession(AgeSexSession(jpSession.NumericVar.nvClustering), 1.0, 0, null);
+        CallEventHandler(form, "btnAutoCompress_Click");
+        Assert.Equal("2", Field<TextBox>(form, "edtCompressionNumber").Text);
+        form.Dispose();
     }
 
     /// <summary>
-    /// Four cohorts (sex x age group, 1975-2015), ln(rate) of ages 1 rising then falling at 1995 and of ages 2 rising
-    /// steadily, executed as frmProgress's worker does, read back and shown in the output window.
+    /// Four cohorts (age group x sex, 1975-2015), ln(rate) of ages 1 rising then falling at 1995 and of ages 2 rising
+    /// steadily, with the setting eVar on.
     /// </summary>
-    private static frmOutput RunAndShow(frmMain main, jpSession.NumericVar eVar, out jpCalcHandler* h)
+    private static jpSession* AgeSexSession(jpSession.NumericVar eVar)
     {
         List<string> vsLines = new List<string> { "year\tsex\tage\tcount\tpop" };
         Random noise = new Random(5);
@@ -163,6 +184,13 @@ public unsafe class ClusterTests
         s->SetNumVar(jpSession.NumericVar.nvEta, 1.0);
         s->SetNumVar(jpSession.NumericVar.nvPsi, 1.0);
         s->SetNumVar(eVar, 1);
+        return s;
+    }
+
+    /// <summary>The AgeSexSession executed as frmProgress's worker does, read back and shown in the output window.</summary>
+    private static frmOutput RunAndShow(frmMain main, jpSession.NumericVar eVar, out jpCalcHandler* h)
+    {
+        jpSession* s = AgeSexSession(eVar);
         h = RunAndReadResults(s, 2);
         jpSession.Delete(s);
         return new frmOutput(main.GetNextFileIndex(), main, h, TempFileName(".jpo"), true, 1.0);

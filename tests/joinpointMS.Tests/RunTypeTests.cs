@@ -85,6 +85,9 @@ public unsafe class RunTypeTests
         Assert.InRange(c.BestModel.Jump.Value.Estimate, 25.0, 35.0);
         Assert.InRange(30.0, c.BestModel.Jump.Value.Lower, c.BestModel.Jump.Value.Upper);
         Assert.InRange(c.BestModel.CompRatio.Value.Estimate, 1.25, 1.35);
+        // The APCs and AAPCs use the jump fit's covariance and degrees of freedom, as the coefficients do.
+        Assert.Equal(c.BestModel.Coefficients[1].StdError, c.BestModel.Segments[0].Slope.StdError, 12);
+        Assert.Equal(c.BestModel.Coefficients[1].PValue, c.BestModel.Segments[0].APC.PValue, 12);
         // The standard analysis beside it has no jump, and its fit is worse.
         jpCalcData.Cohort std = c.GetSubCohort(1);
         Assert.Equal("Standard Model", std.Variant);

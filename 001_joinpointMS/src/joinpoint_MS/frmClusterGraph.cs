@@ -5,6 +5,8 @@ using System.Drawing;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Data.SqlClient;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Net.NetworkInformation;
 
 namespace joinpoint_MS
@@ -144,6 +146,14 @@ namespace joinpoint_MS
             List<int[]> vClusters = jpClusterCompression.GetBestClusters(gpHandler);
             int iNumClusters = vClusters.Count > 0 ? vClusters.Count : pSession->getNumVar(jpSession.NumericVar.nvNumClusters);
 
+            List<object[]> vRows;
+            if (!gpHandler->GetResults().Tables.TryGetValue("Cluster.Clusters", out vRows))
+            {
+                vRows = new List<object[]>();
+            }
+            bool bLog = pSession->getNumVar(jpSession.NumericVar.nvLogTransform) != 0;
+            int nDecimals = jpInterface.GetOutputOption(jpCalcHandler.GetOutputDisplayOptionsPtr(gpHandler), OutputDisplayOptions.OutputOption.outputClusterAPCValuesDPlaces);
+
             gGraphManager = new jpOutputGraphManager();
             gGraphManager.SetCalcHandler(gpHandler);
             giVisibleGraphs = Math.Max(0, Math.Min(iNumClusters, gvClusterGraphs.Count));
@@ -156,19 +166,36 @@ namespace joinpoint_MS
                     gvClusterGraphs[i].Titles[0].Text = "Cluster " + (i + 1);
                     gGraphManager.SetGraph(gvClusterGraphs[i]);
                     gGraphManager.UpdateFontSizes();
-                    // The observed values of each of the cluster's cohorts, one series each.
+                    // The cluster's model (its segments' rows of the best partition in "Cluster.Clusters"):
+                    // its APCs in the label, and each cohort's fitted line from the cohort's intercept
+                    // and the segments' slopes (ln(1 + APC/100) for the log-linear model, else the APC).
+                    List<object[]> vSegments = vRows.Skip(1).Where(r => Convert.ToInt32(r[1]) == vClusters.Count && Convert.ToInt32(r[2]) == i + 1).ToList();
+                    gvAPCs[i].Text = string.Join(Environment.NewLine, vSegments.Select(r => r[5] + "-" + r[6] + " APC = " + Convert.ToDouble(r[7]).ToString("F" + nDecimals)).ToArray());
+                    Func<object[], double> slope = r => bLog ? Math.Log(1.0 + Convert.ToDouble(r[7]) / 100.0) : Convert.ToDouble(r[7]);
+                    // The observed values of each of the cluster's cohorts and their fitted line, two series each.
                     gvClusterGraphs[i].Series.Clear();
-                    foreach (int iCohort in i < vClusters.Count ? vClusters[i] : new int[0])
+                    int[] viCohorts = i < vClusters.Count ? vClusters[i] : new int[0];
+                    for (int m = 0; m < viCohorts.Length; m++)
                     {
-                        jpCalcData.Cohort theCohort = gpHandler->GetCohort(iCohort);
+                        jpCalcData.Cohort theCohort = gpHandler->GetCohort(viCohorts[m]);
                         Series series = new Series(theCohort.Name);
-                        series.ChartType = SeriesChartType.Line;
+                        series.ChartType = SeriesChartType.Point;
                         series.MarkerStyle = MarkerStyle.Circle;
+                        Series fitted = new Series(theCohort.Name + " Model");
+                        fitted.ChartType = SeriesChartType.Line;
+                        double dIntercept = vSegments.Count > 0 ? double.Parse(Convert.ToString(vSegments[0][4]).Split(';')[m], CultureInfo.InvariantCulture) : double.NaN;
                         for (int iObs = 0; iObs < theCohort.X.Length; iObs++)
                         {
-                            series.Points.AddXY(theCohort.X[iObs], theCohort.Y[iObs]);
+                            double x = theCohort.X[iObs];
+                            series.Points.AddXY(x, theCohort.Y[iObs]);
+                            double dResponse = dIntercept + vSegments.Sum(r => slope(r) * (Math.Max(Convert.ToDouble(r[5]), Math.Min(x, Convert.ToDouble(r[6]))) - (r == vSegments[0] ? 0.0 : Convert.ToDouble(r[5]))));
+                            if (vSegments.Count > 0)
+                            {
+                                fitted.Points.AddXY(x, bLog ? Math.Exp(dResponse) : dResponse);
+                            }
                         }
                         gvClusterGraphs[i].Series.Add(series);
+                        gvClusterGraphs[i].Series.Add(fitted);
                     }
                     gvClusterGraphs[i].Titles[1].Text = i < vClusters.Count ? string.Join(", ", Array.ConvertAll(vClusters[i], iCohort => gpHandler->GetCohort(iCohort).Name)) : "";
                 }

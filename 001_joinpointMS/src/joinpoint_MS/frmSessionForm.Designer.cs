@@ -1920,11 +1920,21 @@ namespace joinpoint_MS
         }
 
         /// <summary>
-        /// The compression of the clustering groups is computed by the clustering run (the
-        /// engine); this button has nothing to do before that.
+        /// Auto: the compression number from the session's data (jpClusterCompression.AutoCompression);
+        /// data a run cannot read give the run's message.
         /// </summary>
-        private void OnSessionClusterCompClick()
+        private unsafe void OnSessionClusterCompClick()
         {
+            UpdateControls(true);
+            try
+            {
+                edtCompressionNumber.Text = jpClusterCompression.AutoCompression(gpSession).ToString();
+            }
+            catch (JpExceptionError x)
+            {
+                new dlgException(x.GetException(), Module1.StringToChars("Message")).ShowDialog();
+            }
+            GC.KeepAlive(this);
         }
 
         /// <summary>The session's alpha levels and random seeds, edited in dlgSessionPreferences.</summary>
