@@ -4,8 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The calculation of one cohort: its data (JPRegModelPreparation), the best fit for each number
 /// of joinpoints from the minimum to the maximum (BestJPRegModel_ModelInfo), each model's output
-/// (BestJPRegModel_ModelOutput) and the selection of the final model (SelectModel). The methods
-/// the session offers beyond these are listed by UnavailableMethods, which the run checks first.
+/// (BestJPRegModel_ModelOutput) and the selection of the final model (SelectModel).
 /// </summary>
 public unsafe struct BasicJoinPTResults
 {
@@ -14,16 +13,6 @@ public unsafe struct BasicJoinPTResults
     {
         public Action CheckCancel = () => { };
         public Action<int> Progress = iPercent => { };
-    }
-
-    /// <summary>
-    /// The settings of the session that this engine does not compute: one line each. The run
-    /// stops before its first cohort when there is any.
-    /// </summary>
-    public static List<string> UnavailableMethods(JPRegModelPreparation.Input input, jpSession* s)
-    {
-        List<string> vs = new List<string>();
-        return vs;
     }
 
     /// <summary>
@@ -103,7 +92,7 @@ public unsafe struct BasicJoinPTResults
                 c.Selection = Selection.Make(c, d, vBest);
                 return c.Selection.FinalModel;
             default:
-                throw JPRegModelPreparation.Error("The " + SelectionName(c.SelectionMethod) + " model selection method is not available in this build.");
+                throw JPRegModelPreparation.Error("The model selection method " + c.SelectionMethod + " is unknown.");
         }
     }
 
@@ -310,12 +299,5 @@ public unsafe struct BasicJoinPTResults
         {
             results.Tables["Selection.Results"] = vRows;
         }
-    }
-
-    /// <summary>A model selection method as the session form names it.</summary>
-    public static string SelectionName(jpSession.ModelSelection eSelection)
-    {
-        string[] vsNames = { "permutation test", "BIC", "modified BIC", "BIC3", "weighted BIC", "weighted BIC-Alt", "data dependent selection" };
-        return (int)eSelection >= 0 && (int)eSelection < vsNames.Length ? vsNames[(int)eSelection] : eSelection.ToString();
     }
 }

@@ -852,7 +852,7 @@ internal partial class Module1
 	/// <summary>
 	/// Allocates the ColumnVector array for the given size: the element count goes in a
 	/// pointer-size cookie just before the elements (read back by rle), and each element starts
-	/// as an empty matrix. The size is stored at offset 4.
+	/// as an empty matrix.
 	/// </summary>
 	internal static unsafe void sgx(kb* self, OneDimensionSize size)
 	{

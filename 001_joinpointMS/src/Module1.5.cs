@@ -918,7 +918,7 @@ internal partial class Module1
         System.Collections.Generic.List<jpCalcData.Cohort> vCohorts = TextExport.Cohorts(textData->pHandler, false);
         using (TextExport w = new TextExport(sFileName, ExportOptions, s))
         {
-            string sY = w.DependentName();
+            string sY = joinpoint_MS.jpInterface.GetDependentName(s);
             System.Collections.Generic.List<string> vsHeader = new System.Collections.Generic.List<string> { TextExport.VarName(s, jpSession.jpVars.IndepIndex), sY, "Standard Error" };
             int iMin = int.MaxValue, iMax = -1;
             foreach (jpCalcData.Cohort c in vCohorts)

@@ -470,10 +470,10 @@ internal partial class Module1
 		return b;
 	}
 	/// <summary>
-	/// Sets up a permutation-test exporter that holds the calculation handler it was given. The
-	/// byte at offset 4 becomes 1 exactly when the comparison against the AMay level setting
-	/// returns 0. The writer pointer and the byte at offset 12 start cleared, and the export
-	/// methods below set them.
+	/// Sets up a permutation-test exporter that holds the calculation handler it was given.
+	/// bAMayLevelZero becomes true exactly when the comparison against the AMay level setting
+	/// returns 0. The writer pointer and bExcel start cleared, and the export methods below set
+	/// them.
 	/// </summary>
 	internal static unsafe global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* tpb(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, global::jpCalcHandler* Handler, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool bCompTest)
 	{
@@ -495,7 +495,7 @@ internal partial class Module1
 	}
 	/// <summary>
 	/// The four export entry points differ only in which writer they call. Each stores the writer
-	/// and sets the byte at offset 12 before the write, so the write routine already sees both.
+	/// and sets bExcel before the write, so the write routine already sees both.
 	/// </summary>
 	internal static unsafe void tpc(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions, global::jpWriteExcel* pWriteExcel)
 	{
@@ -592,7 +592,7 @@ internal partial class Module1
 			w.Table(true, "Model Selection Method", "Final Selected Model (Joinpoints)");
 			foreach (global::jpCalcData.Cohort c in TextExport.Cohorts(a->pHandler, false))
 			{
-				w.Row(c, global::BasicJoinPTResults.SelectionName(c.SelectionMethod), c.BestFitJoinpoints);
+				w.Row(c, global::joinpoint_MS.jpOutputDisplayManager.GetModelSelectionName(c.SelectionMethod), c.BestFitJoinpoints);
 			}
 		}
 	}

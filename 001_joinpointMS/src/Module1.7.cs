@@ -247,8 +247,7 @@ internal partial class Module1
         return *(double*)((byte*)data + 176);
     }
     /// <summary>
-    /// Stores the handler in the first slot, then zeroes the writer slot at offset 8 and the byte
-    /// flag at offset 12.
+    /// Stores the handler, then zeroes the writer pointer and the flag bExcel.
     /// </summary>
     internal unsafe static Joinpoint_MS_ExcelFuncs.jpTextReport* InitTextReport(Joinpoint_MS_ExcelFuncs.jpTextReport* report, jpCalcHandler* Handler)
     {
@@ -258,7 +257,7 @@ internal partial class Module1
         return report;
     }
     /// <summary>
-    /// The writer pointer and the flag byte at offset 12 are set before tzg runs, so the export
+    /// The writer pointer and the flag bExcel are set before tzg runs, so the export
     /// sees a report that is already bound to pWriteExcel. The same two steps come before tzl and
     /// tzs in the other exports.
     /// </summary>
@@ -290,7 +289,7 @@ internal partial class Module1
         tzl(report, sFileName, ExportOptions);
     }
     /// <summary>
-    /// Only the string at offset 8 is torn down here; the 76-byte block itself is released by
+    /// Only the string sFileName is torn down here; the block itself is released by
     /// DeleteDataExportOptions.
     /// </summary>
     internal unsafe static void DestroyDataExportOptions(DataExportOptions* options)
@@ -328,12 +327,12 @@ internal partial class Module1
             w.Table(false, "Setting", "Value");
             w.Row(null, "Data File", s->GetDataFileName());
             w.Row(null, "Independent Variable", TextExport.VarName(s, jpSession.jpVars.IndepIndex));
-            w.Row(null, "Dependent Variable", w.DependentName());
+            w.Row(null, "Dependent Variable", joinpoint_MS.jpInterface.GetDependentName(s));
             w.Row(null, "By-Variables", string.Join(", ", vsByVars.ToArray()));
             w.Row(null, "Model", s->getNumVar(jpSession.NumericVar.nvLogTransform) != 0 ? "Log-linear" : "Linear");
             w.Row(null, "Minimum Number of Joinpoints", s->getNumVar(jpSession.NumericVar.VAR_MIN_JOINPOINTS));
             w.Row(null, "Maximum Number of Joinpoints", s->getNumVar(jpSession.NumericVar.VAR_MAX_JOINPOINTS));
-            w.Row(null, "Model Selection Method", BasicJoinPTResults.SelectionName(eSelection));
+            w.Row(null, "Model Selection Method", joinpoint_MS.jpOutputDisplayManager.GetModelSelectionName(eSelection));
             if (eSelection == jpSession.ModelSelection.PermutationTest)
             {
                 w.Row(null, "Number of Permutations", s->getNumVar(jpSession.NumericVar.nvNumPermutations));
@@ -542,14 +541,6 @@ internal partial class Module1
             return pVar->GetValues().IndexOf(sValue).ToString();
         }
 
-        /// <summary>The dependent variable's name, from its type.</summary>
-        internal string DependentName()
-        {
-            string[] vsNames = { "Age-Adjusted Rate", "Count", "Crude Rate", "Proportion", "Percent", "Rate" };
-            int iType = gSession->getNumVar(jpSession.NumericVar.DependentVariableType);
-            return iType >= 0 && iType < vsNames.Length ? vsNames[iType] : "Dependent Variable";
-        }
-
         /// <summary>The percent change's name: the interval's initial then "PC" (APC for annual data), or Slope for the linear model.</summary>
         internal string PCName()
         {
@@ -738,7 +729,198 @@ internal partial class Module1
         bool bOpened = false;
         if (NetworkInterface.GetIsNetworkAvailable())
         {
-            text = HelpPageUrl(eHelpPage);
+            switch (eHelpPage)
+            {
+            case HelpPages.Aapc:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/average-annual-percent-change-aapc";
+                break;
+            case HelpPages.ApcAapcTauConfidenceIntervals:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals";
+                break;
+            case HelpPages.MethodAndParameters:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab";
+                break;
+            case HelpPages.AdvancedAnalysisTools:
+                text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab";
+                break;
+            case HelpPages.DependentVariable:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/dependent-variable";
+                break;
+            case HelpPages.OutputOptions:
+                text = "https://help.example/help/joinpoint/viewing-results/output-options";
+                break;
+            case HelpPages.ByVariablesEditFormat:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/edit-format";
+                break;
+            case HelpPages.RegressionCoefficients:
+            case HelpPages.BetaCoefficients:
+                text = "https://help.example/help/joinpoint/statistical-notes/statistics-related-to-the-k-joinpoint-model/estimated-regression-coefficients-beta";
+                break;
+            case HelpPages.ExportResults:
+                text = "https://help.example/help/joinpoint/viewing-results/exporting-results-from-joinpoint-output-item";
+                break;
+            case HelpPages.ExportToExcel:
+                text = "https://help.example/help/joinpoint/viewing-results/exporting-results-to-excel-item";
+                break;
+            case HelpPages.HeteroscedasticErrors:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/heteroscedastic-errors-option";
+                break;
+            case HelpPages.Contents:
+                text = "https://help.example/help/joinpoint/";
+                break;
+            case HelpPages.IndependentVariable:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/independent-variable";
+                break;
+            case HelpPages.InputFile:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab";
+                break;
+            case HelpPages.GraphTab:
+                text = "https://help.example/help/joinpoint/viewing-results/graph-tab";
+                break;
+            case HelpPages.DataTab:
+                text = "https://help.example/help/joinpoint/viewing-results/data-tab";
+                break;
+            case HelpPages.ModelEstimatesTab:
+                text = "https://help.example/help/joinpoint/viewing-results/model-estimates-tab";
+                break;
+            case HelpPages.TrendsTab:
+                text = "https://help.example/help/joinpoint/viewing-results/trends-tab";
+                break;
+            case HelpPages.ModelSelectionTab:
+                text = "https://help.example/help/joinpoint/viewing-results/model-selection-tab";
+                break;
+            case HelpPages.ComparisonTab:
+                text = "https://help.example/help/joinpoint/viewing-results/comparison-tab";
+                break;
+            case HelpPages.OutputProperties:
+                text = "https://help.example/help/joinpoint/viewing-results/output-properties-item";
+                break;
+            case HelpPages.Preferences:
+            case HelpPages.UserPreferences:
+                text = "https://help.example/help/joinpoint/setting-parameters/preferences";
+                break;
+            case HelpPages.Printing:
+                text = "https://help.example/help/joinpoint/viewing-results/printing-session-parameters-or-results";
+                break;
+            case HelpPages.PermutationTests:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/permutation-tests";
+                break;
+            case HelpPages.NumberOfJoinpoints:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/number-of-joinpoints";
+                break;
+            case HelpPages.AapcRanges:
+                text = "https://help.example/help/joinpoint/viewing-results/specify-aapc-ranges";
+                break;
+            case HelpPages.DataWarnings:
+                text = "https://help.example/help/joinpoint/executing-joinpoint/input-data-2013-errors-and-warnings/data-warnings-displayed-by-joinpoint";
+                break;
+            case HelpPages.SelectCohorts:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/include-exclude-select-cohorts";
+                break;
+            case HelpPages.JumpModel:
+                text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab/jump-model-comparability-ratio";
+                break;
+            case HelpPages.EditFormat:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/edit-format";
+                break;
+            case HelpPages.PairwiseComparison:
+                text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab/pairwise-comparison";
+                break;
+            case HelpPages.UnequalObservations:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/data-files-containing-cohorts-with-an-unequal-number-of-observations";
+                break;
+            case HelpPages.DefineFormat:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/define-format";
+                break;
+            case HelpPages.Index:
+                text = "https://help.example/help/joinpoint/";
+                break;
+            case HelpPages.GridSearchOrHudson:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/method-grid-search-or-hudsons";
+                break;
+            case HelpPages.HudsonDetails:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/hudsons-method-2013-details";
+                break;
+            case HelpPages.MinimumObservations:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/minimum-number-of-observations-required";
+                break;
+            case HelpPages.PermutationTestDetails:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/permutation-tests/permutation-test-details";
+                break;
+            case HelpPages.EmpiricalQuantile:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile";
+                break;
+            case HelpPages.SessionTemplate:
+                text = "https://help.example/help/joinpoint/setting-parameters/joinpoint-session-template";
+                break;
+            case HelpPages.CohortTree:
+                text = "https://help.example/help/joinpoint/viewing-results/cohort-tree";
+                break;
+            case HelpPages.DataDependentSelection:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/data-dependent-selection";
+                break;
+            case HelpPages.ApcConfidenceInterval:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/estimate-average-percent-change-apc-and-confidence-interval";
+                break;
+            case HelpPages.ModelSelectionMethod:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method";
+                break;
+            // Reserved leaves text null, so Process.Start below receives a null value for this
+            // case, as it does for any value not listed here.
+            case HelpPages.Reserved:
+                break;
+            case HelpPages.AgeAdjustedRates:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/how-to-compute-age-adjusted-rates-in-joinpoint";
+                break;
+            case HelpPages.CohortTreeFilter:
+                text = "https://help.example/help/joinpoint/viewing-results/cohort-tree#Filter";
+                break;
+            case HelpPages.Madwd:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/madwd";
+                break;
+            case HelpPages.AlphaBetaVersions:
+                text = "https://help.example/help/joinpoint/tech-help/alpha-and-beta-versions";
+                break;
+            case HelpPages.ExampleData:
+                text = "https://help.example/joinpoint/example.html";
+                break;
+            case HelpPages.UserDataFile:
+                text = "https://help.example/joinpoint/userdatafile.html";
+                break;
+            case HelpPages.AgeExample:
+                text = "https://help.example/joinpoint/age.html";
+                break;
+            case HelpPages.CrudeExample:
+                text = "https://help.example/joinpoint/crude.html";
+                break;
+            case HelpPages.JumpExample:
+                text = "https://help.example/joinpoint/sample-jump.html";
+                break;
+            case HelpPages.VarianceCovarianceMatrix:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/heteroscedastic-errors-option/variance-covariance-matrix";
+                break;
+            case HelpPages.ExcludeLastDataPoint:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/exclude-last-data-point-covid-outlier";
+                break;
+            case HelpPages.DefaultSettingsChanges:
+                text = "https://help.example/help/joinpoint/joinpoint-5-0-default-settings-changes";
+                break;
+            case HelpPages.ShiftDataPoints:
+                text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/shift-data-points-by";
+                break;
+            case HelpPages.Download:
+                text = "https://help.example/joinpoint/download";
+                break;
+            case HelpPages.WbicGridSearch:
+                text = "https://help.example/help/joinpoint/tech-help/frequently-asked-questions/wbic-and-grid-search-parameters";
+                break;
+            case HelpPages.NumberOfResamples:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile#NumberOfResamples";
+                break;
+            case HelpPages.EmpiricalQuantilePValues:
+                text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile#EmpQPValues";
+                break;
+            }
             try
             {
                 Process.Start(text);
@@ -756,207 +938,6 @@ internal partial class Module1
         {
             MessageBox.Show("Could not load help.  No network detected for online help.  Joinpoint could not find the help PDF file: " + pdfPath, "Unable to Load Help!", MessageBoxButtons.OK);
         }
-    }
-
-    /// <summary>
-    /// The online page of each help topic (LoadHelpPage's pages; none for Reserved).
-    /// </summary>
-    internal static string HelpPageUrl(HelpPages eHelpPage)
-    {
-        string text = null;
-        switch (eHelpPage)
-        {
-        case HelpPages.Aapc:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/average-annual-percent-change-aapc";
-            break;
-        case HelpPages.ApcAapcTauConfidenceIntervals:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals";
-            break;
-        case HelpPages.MethodAndParameters:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab";
-            break;
-        case HelpPages.AdvancedAnalysisTools:
-            text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab";
-            break;
-        case HelpPages.DependentVariable:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/dependent-variable";
-            break;
-        case HelpPages.OutputOptions:
-            text = "https://help.example/help/joinpoint/viewing-results/output-options";
-            break;
-        case HelpPages.ByVariablesEditFormat:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/edit-format";
-            break;
-        case HelpPages.RegressionCoefficients:
-        case HelpPages.BetaCoefficients:
-            text = "https://help.example/help/joinpoint/statistical-notes/statistics-related-to-the-k-joinpoint-model/estimated-regression-coefficients-beta";
-            break;
-        case HelpPages.ExportResults:
-            text = "https://help.example/help/joinpoint/viewing-results/exporting-results-from-joinpoint-output-item";
-            break;
-        case HelpPages.ExportToExcel:
-            text = "https://help.example/help/joinpoint/viewing-results/exporting-results-to-excel-item";
-            break;
-        case HelpPages.HeteroscedasticErrors:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/heteroscedastic-errors-option";
-            break;
-        case HelpPages.Contents:
-            text = "https://help.example/help/joinpoint/";
-            break;
-        case HelpPages.IndependentVariable:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/independent-variable";
-            break;
-        case HelpPages.InputFile:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab";
-            break;
-        case HelpPages.GraphTab:
-            text = "https://help.example/help/joinpoint/viewing-results/graph-tab";
-            break;
-        case HelpPages.DataTab:
-            text = "https://help.example/help/joinpoint/viewing-results/data-tab";
-            break;
-        case HelpPages.ModelEstimatesTab:
-            text = "https://help.example/help/joinpoint/viewing-results/model-estimates-tab";
-            break;
-        case HelpPages.TrendsTab:
-            text = "https://help.example/help/joinpoint/viewing-results/trends-tab";
-            break;
-        case HelpPages.ModelSelectionTab:
-            text = "https://help.example/help/joinpoint/viewing-results/model-selection-tab";
-            break;
-        case HelpPages.ComparisonTab:
-            text = "https://help.example/help/joinpoint/viewing-results/comparison-tab";
-            break;
-        case HelpPages.OutputProperties:
-            text = "https://help.example/help/joinpoint/viewing-results/output-properties-item";
-            break;
-        case HelpPages.Preferences:
-        case HelpPages.UserPreferences:
-            text = "https://help.example/help/joinpoint/setting-parameters/preferences";
-            break;
-        case HelpPages.Printing:
-            text = "https://help.example/help/joinpoint/viewing-results/printing-session-parameters-or-results";
-            break;
-        case HelpPages.PermutationTests:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/permutation-tests";
-            break;
-        case HelpPages.NumberOfJoinpoints:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/number-of-joinpoints";
-            break;
-        case HelpPages.AapcRanges:
-            text = "https://help.example/help/joinpoint/viewing-results/specify-aapc-ranges";
-            break;
-        case HelpPages.DataWarnings:
-            text = "https://help.example/help/joinpoint/executing-joinpoint/input-data-2013-errors-and-warnings/data-warnings-displayed-by-joinpoint";
-            break;
-        case HelpPages.SelectCohorts:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/include-exclude-select-cohorts";
-            break;
-        case HelpPages.JumpModel:
-            text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab/jump-model-comparability-ratio";
-            break;
-        case HelpPages.EditFormat:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/by-variables/edit-format";
-            break;
-        case HelpPages.PairwiseComparison:
-            text = "https://help.example/help/joinpoint/setting-parameters/advanced-analysis-tools-tab/pairwise-comparison";
-            break;
-        case HelpPages.UnequalObservations:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/data-files-containing-cohorts-with-an-unequal-number-of-observations";
-            break;
-        case HelpPages.DefineFormat:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/define-format";
-            break;
-        case HelpPages.Index:
-            text = "https://help.example/help/joinpoint/";
-            break;
-        case HelpPages.GridSearchOrHudson:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/method-grid-search-or-hudsons";
-            break;
-        case HelpPages.HudsonDetails:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/hudsons-method-2013-details";
-            break;
-        case HelpPages.MinimumObservations:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/minimum-number-of-observations-required";
-            break;
-        case HelpPages.PermutationTestDetails:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/permutation-tests/permutation-test-details";
-            break;
-        case HelpPages.EmpiricalQuantile:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile";
-            break;
-        case HelpPages.SessionTemplate:
-            text = "https://help.example/help/joinpoint/setting-parameters/joinpoint-session-template";
-            break;
-        case HelpPages.CohortTree:
-            text = "https://help.example/help/joinpoint/viewing-results/cohort-tree";
-            break;
-        case HelpPages.DataDependentSelection:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method/data-dependent-selection";
-            break;
-        case HelpPages.ApcConfidenceInterval:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/estimate-average-percent-change-apc-and-confidence-interval";
-            break;
-        case HelpPages.ModelSelectionMethod:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/model-selection-method";
-            break;
-        // Reserved leaves text null, so Process.Start below receives a null value for this
-        // case, as it does for any value not listed here.
-        case HelpPages.Reserved:
-            break;
-        case HelpPages.AgeAdjustedRates:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/how-to-compute-age-adjusted-rates-in-joinpoint";
-            break;
-        case HelpPages.CohortTreeFilter:
-            text = "https://help.example/help/joinpoint/viewing-results/cohort-tree#Filter";
-            break;
-        case HelpPages.Madwd:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/method/madwd";
-            break;
-        case HelpPages.AlphaBetaVersions:
-            text = "https://help.example/help/joinpoint/tech-help/alpha-and-beta-versions";
-            break;
-        case HelpPages.ExampleData:
-            text = "https://help.example/joinpoint/example.html";
-            break;
-        case HelpPages.UserDataFile:
-            text = "https://help.example/joinpoint/userdatafile.html";
-            break;
-        case HelpPages.AgeExample:
-            text = "https://help.example/joinpoint/age.html";
-            break;
-        case HelpPages.CrudeExample:
-            text = "https://help.example/joinpoint/crude.html";
-            break;
-        case HelpPages.JumpExample:
-            text = "https://help.example/joinpoint/sample-jump.html";
-            break;
-        case HelpPages.VarianceCovarianceMatrix:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/heteroscedastic-errors-option/variance-covariance-matrix";
-            break;
-        case HelpPages.ExcludeLastDataPoint:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/exclude-last-data-point-covid-outlier";
-            break;
-        case HelpPages.DefaultSettingsChanges:
-            text = "https://help.example/help/joinpoint/joinpoint-5-0-default-settings-changes";
-            break;
-        case HelpPages.ShiftDataPoints:
-            text = "https://help.example/help/joinpoint/setting-parameters/input-file-tab/independent-variable-1/shift-data-points-by";
-            break;
-        case HelpPages.Download:
-            text = "https://help.example/joinpoint/download";
-            break;
-        case HelpPages.WbicGridSearch:
-            text = "https://help.example/help/joinpoint/tech-help/frequently-asked-questions/wbic-and-grid-search-parameters";
-            break;
-        case HelpPages.NumberOfResamples:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile#NumberOfResamples";
-            break;
-        case HelpPages.EmpiricalQuantilePValues:
-            text = "https://help.example/help/joinpoint/setting-parameters/method-and-parameters-tab/apc-aapc-tau-confidence-intervals/empirical-quantile#EmpQPValues";
-            break;
-        }
-        return text;
     }
     /// <summary>
     /// Converts the text to ANSI in memory from the global heap. The caller owns the pointer, and
@@ -1514,7 +1495,7 @@ public enum ColorType
 }
 
 /// <summary>
-/// The help topics: each one is a page of LoadHelpPage (HelpPageUrl); Reserved has none.
+/// The help topics: each one is a page of LoadHelpPage; Reserved has none.
 /// </summary>
 public enum HelpPages
 {

@@ -451,7 +451,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void ExportNotAvailable(string sWhat)
     {
-        throw new NotSupportedException("Exporting " + sWhat + " is not available yet.");
+        throw new NotSupportedException("Exporting " + sWhat + " is not possible: Excel is not installed.");
     }
 
     // ---- Win32 -----------------------------------------------------------------------------

@@ -62,17 +62,12 @@ public unsafe struct jpCalculationHandler
     /// on this thread, so the calculation threads never touch the session) and, when bVerify,
     /// checks that every value of the numeric columns is a number or missing (the independent
     /// variable only when it has no formats). Returns the number of cohorts that run; the errors
-    /// are GetDataErrors. Settings this engine does not compute end the run here with a message.
+    /// are GetDataErrors.
     /// </summary>
     public int ReadData(bool bVerify)
     {
         jpSession* s = pSession;
         Run run = new Run { Input = JPRegModelPreparation.Input.FromSession(s) };
-        List<string> vsUnavailable = BasicJoinPTResults.UnavailableMethods(run.Input, s);
-        if (vsUnavailable.Count > 0)
-        {
-            throw new JpExceptionError(JpException.Create(Module1.StringToChars("This version does not compute:" + Environment.NewLine + "  " + string.Join(Environment.NewLine + "  ", vsUnavailable) + Environment.NewLine + "Change these settings to run the session."), JpException.Level.Message));
-        }
         List<string[]> vCohorts = s->GetCohorts();
         List<bool> vbUseCohorts = s->GetUseCohorts();
         Dictionary<string, int> cohortOfKey = new Dictionary<string, int>();

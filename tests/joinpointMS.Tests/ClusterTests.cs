@@ -168,12 +168,6 @@ public unsafe class ClusterTests
         return new frmOutput(main.GetNextFileIndex(), main, h, TempFileName(".jpo"), true, 1.0);
     }
 
-    private static List<string> Column(Form output, string sGrid, int iCol)
-    {
-        DataGridView grid = (DataGridView)output.Controls.Find(sGrid, true).Single();
-        return Enumerable.Range(0, grid.RowCount).Select(r => (string)grid[iCol, r].Value).ToList();
-    }
-
     [Fact]
     public void TheOutputWindowShowsTheClusteringRunsClustersAndTheMADWDCheck()
     {

@@ -36,7 +36,9 @@ public unsafe class EngineTests
             }
             Assert.NotNull(output);
             Assert.True(output.GetFrmOutput().Visible);
-            jpCalcHandler* h = output.GetFrmOutput().GetCalcHandler();
+            // The window's results, read from its output file as the window read them.
+            string sFile = Field<string>(output, "gsFilename");
+            jpCalcHandler* h = jpCalcHandler.ReadOutputFile(Module1.StringToChars(sFile), null);
             double[][] expected = { new[] { 1990.0, 0.03, -0.02 }, new[] { 2000.0, 0.01, 0.04 } };
             for (int iCohort = 0; iCohort < 2; iCohort++)
             {
@@ -64,7 +66,7 @@ public unsafe class EngineTests
                 Assert.True(aapc.AAPC.Lower < aapc.AAPC.Estimate && aapc.AAPC.Estimate < aapc.AAPC.Upper);
                 Assert.Equal(m.Fitted.Length, c.X.Length);
             }
-            File.Delete(output.GetFrmOutput().GetFileName());
+            File.Delete(sFile);
         }
         finally
         {

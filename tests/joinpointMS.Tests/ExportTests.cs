@@ -35,23 +35,6 @@ public unsafe class ExportTests
         return sFolder;
     }
 
-    /// <summary>
-    /// A two-cohort run (crude rates by sex, one change of slope each, BIC selection, up to two
-    /// joinpoints) as frmProgress's worker does it, read back as the output window does; the
-    /// sexes get the labels Male and Female and the numbers 10 and 20.
-    /// </summary>
-    private static jpCalcHandler* TwoCohortResults()
-    {
-        jpSession* s = TwoCohortSession(5);
-        s->SetNumVar(jpSession.NumericVar.nvLogTransform, 1);
-        jpCalcHandler* pResults = RunAndReadResults(s, 1);
-        jpSession.Delete(s);
-        jpVariable* pSex = jpCalcHandler.GetValuesPtr(pResults)->GetByVar(0);
-        pSex->AddFormat("1", 10, "Male");
-        pSex->AddFormat("2", 20, "Female");
-        return pResults;
-    }
-
     private static DataExportOptions* Options(DataExportOptions.FieldDelimiter eField, DataExportOptions.MissingString eMissing, DataExportOptions.ByVarFormat eByVar, DataExportOptions.Models eModels)
     {
         DataExportOptions* o = (DataExportOptions*)Module1.calloc(1u, (uint)sizeof(DataExportOptions));
@@ -71,10 +54,10 @@ public unsafe class ExportTests
     public void ExportFromTheOutputWindowWritesTheChosenFilesWithTheEnginesNumbersAndTheGraphAtTheChosenSize()
     {
         string sFolder = NewFolder();
-        frmOutput output = new frmOutput(0, null, TwoCohortResults(), Path.Combine(sFolder, "rates.jpo"), true, 1.0);
+        jpCalcHandler* h = TwoCohortResults();
+        frmOutput output = new frmOutput(0, null, h, Path.Combine(sFolder, "rates.jpo"), true, 1.0);
         try
         {
-            jpCalcHandler* h = output.GetCalcHandler();
             List<string> vsMessages = WithModals(() => output.OnExportClick(), form =>
             {
                 ((TextBox)Field(form, "edtExportFileName")).Text = Path.Combine(sFolder, "rates.txt");
@@ -165,10 +148,10 @@ public unsafe class ExportTests
     public void AllGraphsWritesEachCohortsModelsAndFinalSelectedModelOnlyEachCohortsFinalModelThenTheSelectionIsBack()
     {
         string sFolder = NewFolder();
-        frmOutput output = new frmOutput(0, null, TwoCohortResults(), Path.Combine(sFolder, "rates.jpo"), true, 1.0);
+        jpCalcHandler* h = TwoCohortResults();
+        frmOutput output = new frmOutput(0, null, h, Path.Combine(sFolder, "rates.jpo"), true, 1.0);
         try
         {
-            jpCalcHandler* h = output.GetCalcHandler();
             Field<ListBox>(output, "lstCohorts").SelectedIndex = 1;
             Field<ListBox>(output, "lstModels").SelectedIndex = h->GetCohort(1).BestFitJoinpoints == 0 ? 1 : 0;
             int iModel = Field<ListBox>(output, "lstModels").SelectedIndex;

@@ -13,9 +13,7 @@ using Label = System.Windows.Forms.Label;
 // Save and open: a session file keeps the session form's settings, a template starts a new session
 // with them, the recent files outlive the run and lose files that are gone, and a file that is not
 // the program's gives its message. The recent-files list (the test runner's own, under the user's
-// application data) is restored after each test. These tests open the Start window, so they run in
-// StartTests' collection, never beside it.
-[Collection("Test collection for StartTests")]
+// application data) is restored after each test.
 public unsafe class FileTests : IDisposable
 {
     private readonly string gsDir = Path.Combine(Path.GetTempPath(), "FileTests" + Guid.NewGuid().ToString("N"));

@@ -42,16 +42,10 @@ public unsafe class OutputTests
         return (T)form.Controls.Find(sName, true).Single();
     }
 
-    private static List<string> Column(frmOutput output, string sGrid, int iCol)
-    {
-        DataGridView grid = Find<DataGridView>(output, sGrid);
-        return Enumerable.Range(0, grid.RowCount).Select(r => (string)grid[iCol, r].Value).ToList();
-    }
-
     /// <summary>The observed series and the fitted line's segments of the cohort shown.</summary>
     private static void AssertGraphShows(frmOutput output, jpCalcData.Cohort c, jpTable.Model m)
     {
-        Chart graph = output.GetGraph();
+        Chart graph = Field<Chart>(output, "jpGraph");
         Assert.Equal(c.X, graph.Series[0].Points.Select(p => p.XValue));
         Assert.Equal(c.Y, graph.Series[0].Points.Select(p => p.YValues[0]));
         List<Series> segments = graph.Series.Skip(1).Where(sr => sr.Points.Count > 0).ToList();
@@ -186,7 +180,7 @@ public unsafe class OutputTests
             Find<ListBox>(output, "lstCohorts").SelectedIndex = 1;
             string sError = h->GetCohort(1).Error;
             Assert.False(string.IsNullOrEmpty(sError));
-            Assert.Empty(output.GetGraph().Series.Where(sr => sr.Points.Count > 0));
+            Assert.Empty(Field<Chart>(output, "jpGraph").Series.Where(sr => sr.Points.Count > 0));
             Assert.Contains(sError, Find<Label>(output, "lblDataTabBadCohortFootnote").Text);
             Assert.Equal(0, Find<DataGridView>(output, "dgvTrdAPCGrid").RowCount);
 
@@ -204,7 +198,7 @@ public unsafe class OutputTests
             Assert.Equal(m.Segments[1].APC.Estimate, aapc.AAPC.Estimate, 9);
             Assert.Equal(m.Segments[1].APC.Lower, aapc.AAPC.Lower, 9);
             Find<ListBox>(output, "lstCohorts").SelectedIndex = 0;
-            Legend legendAAPC = output.GetGraph().Legends["LegendAAPC"];
+            Legend legendAAPC = Field<Chart>(output, "jpGraph").Legends["LegendAAPC"];
             Assert.Equal(m.AAPCs.Select(a => a.Range.Start.ToString("F0") + "-" + a.Range.End.ToString("F0") + " AAPC = " + a.AAPC.Estimate.ToString("F1") + (a.AAPC.bSignificant ? "*" : "")),
                 legendAAPC.CustomItems.Select(item => item.Name));
         }

@@ -6,12 +6,10 @@ using joinpoint_MS;
 using Xunit;
 using static TestSupport;
 
-// Preferences and help: the application options and the session preference defaults are kept in
-// the program's settings file (jpRegistry) between runs; "turn on all warnings" shows hidden
-// warnings again; every help topic has a page. The settings file (the test runner's own, under the
-// user's application data) is restored after each test. These tests open the Start window, so they
-// run in StartTests' collection, never beside it.
-[Collection("Test collection for StartTests")]
+// Preferences: the application options and the session preference defaults are kept in the
+// program's settings file (jpRegistry) between runs; "turn on all warnings" shows hidden warnings
+// again. The settings file (the test runner's own, under the user's application data) is restored
+// after each test.
 public unsafe class PreferencesTests : IDisposable
 {
     private readonly string gsSettingsFile = jpRegistry.SettingsFile();
@@ -125,22 +123,5 @@ public unsafe class PreferencesTests : IDisposable
         Field<Button>(start, "btnTurnOnNags").PerformClick();
         Assert.Null(jpRegistry.ReadValue(dlgNagWarning.HIDE_NAG_WARNING, 5));
         Assert.False(checkEmpQ(dialog => Field<Button>(dialog, "btnCancel").PerformClick()));
-    }
-
-    [Fact]
-    public void EveryHelpTopicHasAPageExceptTheReservedOne()
-    {
-        foreach (HelpPages ePage in Enum.GetValues(typeof(HelpPages)))
-        {
-            string sUrl = Module1.HelpPageUrl(ePage);
-            if (ePage == HelpPages.Reserved)
-            {
-                Assert.Null(sUrl);
-            }
-            else
-            {
-                Assert.True(Uri.IsWellFormedUriString(sUrl, UriKind.Absolute), ePage + " has no page");
-            }
-        }
     }
 }

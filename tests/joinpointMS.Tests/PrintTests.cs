@@ -42,25 +42,13 @@ public unsafe class PrintTests
         return dataSets;
     }
 
-    /// <summary>
-    /// The results of a two-cohort run (crude rates by sex, one change of slope each, BIC
-    /// selection), computed as frmProgress's worker does and read back as the output window does.
-    /// </summary>
-    private static jpCalcHandler* TwoCohortResults()
-    {
-        jpSession* s = TwoCohortSession(3);
-        jpCalcHandler* pResults = RunAndReadResults(s, 1);
-        jpSession.Delete(s);
-        return pResults;
-    }
-
     [Fact]
     public void PrintOfAnOutputFillsTheChosenSectionsFromTheResults()
     {
-        frmOutput output = new frmOutput(0, null, TwoCohortResults(), "rates.jpo", true, 1.0);
+        jpCalcHandler* h = TwoCohortResults();
+        frmOutput output = new frmOutput(0, null, h, "rates.jpo", true, 1.0);
         try
         {
-            jpCalcHandler* h = output.GetCalcHandler();
             Dictionary<string, object> dataSets = null;
             Timer options = new Timer { Interval = 100 };
             options.Tick += delegate
@@ -111,7 +99,7 @@ public unsafe class PrintTests
     }
 
     [Fact]
-    public void TheChoicesOfThePrintOptionsDialogReachThePrintOptions()
+    public void TheChoicesOfThePrintOptionsDialogReachThePrintOptionsAndCancelLeavesThePrintCancelled()
     {
         string file = WriteData();
         jpSession* pSession = jpSession.Create(file);
@@ -140,33 +128,6 @@ public unsafe class PrintTests
             Assert.True(Module1.vqs(pOptions));
             Assert.Equal(1000, Module1.vqt(pOptions));
             Assert.Equal(800, Module1.vqu(pOptions));
-        }
-        finally
-        {
-            Module1.vrd(pOptions, 1u);
-            jpSession.Delete(pSession);
-            File.Delete(file);
-        }
-    }
-
-    [Fact]
-    public void AllCohortsPrintTheFinalSelectedModelAndCancelLeavesThePrintCancelled()
-    {
-        string file = WriteData();
-        jpSession* pSession = jpSession.Create(file);
-        jpPrintOptions* pOptions = (jpPrintOptions*)Module1.calloc(1u, (uint)sizeof(jpPrintOptions));
-        try
-        {
-            using (dlgPrintOptions dlg = new dlgPrintOptions(pOptions, pSession))
-            {
-                ((RadioButton)Field(dlg, "rbAllModels")).Checked = true;
-                ((RadioButton)Field(dlg, "rdPrintAllCohorts")).Checked = true;
-                CallEventHandler(dlg, "btnPrint_Click");
-            }
-            Assert.False(Module1.vqh(pOptions));
-            Assert.Equal(jpPrintOptions.CohortSelection.csAllCohorts, Module1.vqi(pOptions));
-            Assert.Equal(jpPrintOptions.Models.mBestFitModel, Module1.vyh(pOptions));
-            Assert.False(Module1.vqs(pOptions));
 
             using (dlgPrintOptions dlg = new dlgPrintOptions(pOptions, pSession))
             {

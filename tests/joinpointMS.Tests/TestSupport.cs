@@ -57,6 +57,13 @@ internal static unsafe class TestSupport
         return Application.OpenForms.OfType<frmStart>().Where(f => f.GetStartType() == eType);
     }
 
+    /// <summary>The texts of a column of the form's grid.</summary>
+    internal static List<string> Column(Form output, string sGrid, int iCol)
+    {
+        DataGridView grid = (DataGridView)output.Controls.Find(sGrid, true).Single();
+        return Enumerable.Range(0, grid.RowCount).Select(r => (string)grid[iCol, r].Value).ToList();
+    }
+
     internal static void DisposeOpenForms()
     {
         foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
@@ -231,6 +238,22 @@ internal static unsafe class TestSupport
         jpSession* s = SessionFromLines(vsLines);
         SetCrudeRatesBySex(s, jpSession.ModelSelection.BIC, 2);
         return s;
+    }
+
+    /// <summary>
+    /// The results of TwoCohortSession(5), log-linear, run as frmProgress's worker does and read
+    /// back as the output window does; the sexes get the labels Male and Female and the numbers 10 and 20.
+    /// </summary>
+    internal static jpCalcHandler* TwoCohortResults()
+    {
+        jpSession* s = TwoCohortSession(5);
+        s->SetNumVar(jpSession.NumericVar.nvLogTransform, 1);
+        jpCalcHandler* pResults = RunAndReadResults(s, 1);
+        jpSession.Delete(s);
+        jpVariable* pSex = jpCalcHandler.GetValuesPtr(pResults)->GetByVar(0);
+        pSex->AddFormat("1", 10, "Male");
+        pSex->AddFormat("2", 20, "Female");
+        return pResults;
     }
 
     /// <summary>

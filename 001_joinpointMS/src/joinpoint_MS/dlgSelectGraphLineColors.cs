@@ -211,8 +211,8 @@ namespace joinpoint_MS
                     lblName = new Label();
                     this.gvSeriesName.Add(lblName);
                     gvSeriesName[iIndex].AutoSize = false;
-                    // Rows are 25 pixels apart starting at 60, so row 2 sits at 110. The drop-down
-                    // beside it sits 3 pixels higher so their text lines up.
+                    // Rows are 25 pixels apart starting at 57, so row 2 sits at 107. The drop-down
+                    // beside it sits at the same height.
                     gvSeriesName[iIndex].Top = (iIndex * 25) + 57;
                     gvSeriesName[iIndex].Left = 12;
                     gvSeriesName[iIndex].Height = 20;

@@ -93,21 +93,6 @@ namespace joinpoint_MS
             }
         }
 
-        public jpCalcHandler* GetCalcHandler()
-        {
-            return this.gpHandler;
-        }
-
-        public Chart GetGraph()
-        {
-            return this.jpGraph;
-        }
-
-        public string GetFileName()
-        {
-            return this.gsFileName;
-        }
-
         public bool GetNeedsToSave()
         {
             return this.gbNeedsToSave;

@@ -1277,32 +1277,13 @@ namespace joinpoint_MS
             GC.KeepAlive(this);
         }
 
-        private static string DepVarTypeText(jpSession.DepVarType eType)
-        {
-            switch (eType)
-            {
-                case jpSession.DepVarType.AgeAdjusted:
-                    return "Age-Adjusted Rate";
-                case jpSession.DepVarType.Count:
-                    return "Count";
-                case jpSession.DepVarType.Crude:
-                    return "Crude Rate";
-                case jpSession.DepVarType.Proportion:
-                    return "Proportion";
-                case jpSession.DepVarType.Percentage:
-                    return "Percent";
-                default:
-                    return "Other";
-            }
-        }
-
         /// <summary>The dependent variable type the form shows (the same names as SetDependentVariableType).</summary>
         private jpSession.DepVarType DetermineDepVarType()
         {
             string S = cmbDependentVariableType.Text;
             foreach (jpSession.DepVarType eType in Enum.GetValues(typeof(jpSession.DepVarType)))
             {
-                if (S == DepVarTypeText(eType))
+                if (S == jpInterface.GetDependentName(eType, "Other"))
                 {
                     return eType;
                 }
@@ -1332,7 +1313,7 @@ namespace joinpoint_MS
                 if (cmbDependentVariableType.SelectedIndex < 0)
                 {
                     jpSession.DepVarType eType = (jpSession.DepVarType)DLL_Wraps.jpSession_GetIntSetting(gpSession, jpSession.NumericVar.DependentVariableType);
-                    cmbDependentVariableType.SelectedIndex = Math.Max(0, cmbDependentVariableType.Items.IndexOf(DepVarTypeText(eType)));
+                    cmbDependentVariableType.SelectedIndex = Math.Max(0, cmbDependentVariableType.Items.IndexOf(jpInterface.GetDependentName(eType, "Other")));
                 }
                 gpSession->SetNumVar(jpSession.NumericVar.nvRunType, iRunType);
                 gpSession->SetNumVar(jpSession.NumericVar.VAR_DELAY, iRunType >= (int)jpSession.RunType.Delay ? 1 : 0);

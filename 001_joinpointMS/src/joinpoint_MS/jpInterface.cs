@@ -65,9 +65,15 @@ namespace joinpoint_MS
         /// </summary>
         public static string GetDependentName(jpSession* pSession)
         {
-            string sName;
             jpVariable* pRate = pSession->GetVarOfRole(jpSession.jpVars.RateIndex);
-            switch ((jpSession.DepVarType)pSession->getNumVar(jpSession.NumericVar.DependentVariableType))
+            return GetDependentName((jpSession.DepVarType)pSession->getNumVar(jpSession.NumericVar.DependentVariableType), pRate == null ? "Rate" : pRate->GetNameString());
+        }
+
+        /// <summary>The name of a dependent variable type; sRate names the type Rate.</summary>
+        public static string GetDependentName(jpSession.DepVarType eType, string sRate)
+        {
+            string sName;
+            switch (eType)
             {
                 case jpSession.DepVarType.AgeAdjusted:
                     sName = "Age-Adjusted Rate";
@@ -85,7 +91,7 @@ namespace joinpoint_MS
                     sName = "Percent";
                     break;
                 default:
-                    sName = pRate == null ? "Rate" : pRate->GetNameString();
+                    sName = sRate;
                     break;
             }
             return sName;

@@ -483,11 +483,6 @@ public struct HWND__ { }
 [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 40)]
 public struct _RTL_CRITICAL_SECTION { }
 
-public struct jpParameterCreator
-{
-    public struct valueRange { }
-}
-
 namespace ClassesRandomFuns
 {
     /// <summary>A uniform (0, 1) generator; State is its seed and current value.</summary>
