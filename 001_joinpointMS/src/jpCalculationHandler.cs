@@ -69,10 +69,10 @@ public unsafe struct jpCalculationHandler
     public int ReadData(bool bVerify)
     {
         jpSession* s = pSession;
-        // The custom groups of a clustering run group the cohorts by the adjustment variable's
-        // values (Define Groups), so the run takes it as its last by-variable, on a copy.
+        // A clustering run groups the adjustment variable's values (the age groups; with custom
+        // groups as Define Groups labels them), so the run takes it as its last by-variable, on a copy.
         jpSession* pCopy = null;
-        if (s->getNumVar(jpSession.NumericVar.nvClustering) != 0 && s->getNumVar(jpSession.NumericVar.nvCustomGroups) != 0 && s->GetVarIndex(jpSession.jpVars.AdjustIndex) > 0)
+        if (s->getNumVar(jpSession.NumericVar.nvClustering) != 0 && s->GetVarIndex(jpSession.jpVars.AdjustIndex) > 0)
         {
             s = pCopy = jpCalcHandler.CopySession(s);
             s->AddByVar(s->GetVarIndex(jpSession.jpVars.AdjustIndex) - 1);
