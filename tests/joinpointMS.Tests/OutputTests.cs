@@ -179,6 +179,7 @@ public unsafe class OutputTests
         // The second cohort has a zero count, which the log-linear model cannot take.
         jpCalcHandler* h = Run(out sOutput, jpSession.ModelSelection.BIC,
             new[] { 1990.0, 0.03, -0.02 }, new[] { 2002.0, 0.0, -1000.0 });
+        string sSaved = TempFileName(".jpo");
         frmMain main = new frmMain(new string[0]);
         frmOutput output = new frmOutput(main.GetNextFileIndex(), main, h, sOutput, true, 1.0);
         try
@@ -207,12 +208,28 @@ public unsafe class OutputTests
             Legend legendAAPC = output.GetGraph().Legends["LegendAAPC"];
             Assert.Equal(m.AAPCs.Select(a => a.Range.Start.ToString("F0") + "-" + a.Range.End.ToString("F0") + " AAPC = " + a.AAPC.Estimate.ToString("F1") + (a.AAPC.bSignificant ? "*" : "")),
                 legendAAPC.CustomItems.Select(item => item.Name));
+
+            // The range made 1999-2003 in the output's AAPC dialog, then Save As and reopen: its row stays.
+            WithModals(() => output.OnDefineAAPCsClick(), dlg =>
+            {
+                Field<TextBox>(dlg, "txtCRStart1").Text = "1999";
+                Field<TextBox>(dlg, "txtCREnd1").Text = "2003";
+                Field<Button>(dlg, "btnOK").PerformClick();
+            });
+            List<string> vsRows = Column(output, "dgvTrdAAPCGrid", (int)jpOutputDisplayManager.TrdAPCCols.APCCol_LowerEnd);
+            Assert.Contains("1999", vsRows);
+            Assert.True((bool)Call(output, "WriteOutputFile", sSaved));
+            using (frmOutput reopened = new frmOutput(main.GetNextFileIndex(), main, jpCalcHandler.ReadOutputFile(Module1.StringToChars(sSaved), null), sSaved, false, 1.0))
+            {
+                Assert.Equal(vsRows, Column(reopened, "dgvTrdAAPCGrid", (int)jpOutputDisplayManager.TrdAPCCols.APCCol_LowerEnd));
+            }
         }
         finally
         {
             output.Dispose();
             main.Dispose();
             File.Delete(sOutput);
+            File.Delete(sSaved);
         }
     }
 

@@ -72,8 +72,8 @@ public partial class frmDisplayMessage : Form
     }
 
     /// <summary>
-    /// Saving File: once shown, the output is copied to sNewFileName from sSourceFileName, its
-    /// temporary file when bNewFile, else the file it came from. OK when it was saved.
+    /// Saving File: once shown, the output window's results are written to sNewFileName
+    /// (sSourceFileName is its temporary file when bNewFile, else the file it came from). OK when it was saved.
     /// </summary>
     public unsafe frmDisplayMessage(frmOutput outputForm, string sSourceFileName, string sNewFileName, bool bNewFile)
     {
@@ -232,9 +232,9 @@ public partial class frmDisplayMessage : Form
     }
 
     /// <summary>
-    /// A read fills the handler from the output file; a save copies the output (its temporary
-    /// file when it is new, else the file it came from) to the new name. A file error ends the
-    /// job with an error.
+    /// A read fills the handler from the output file; a save writes the output window's handler
+    /// (with what was changed in the window) under the new name. A file error ends the job with
+    /// an error.
     /// </summary>
     private unsafe void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
     {
@@ -247,12 +247,8 @@ public partial class frmDisplayMessage : Form
             }
             else
             {
-                string sSource = new string(Module1.xdw(gbNewFile ? gpsTempFileName : gpsOldFileName));
-                string sTarget = new string(Module1.xdw(gpsNewOutFileName));
-                if (!string.Equals(Path.GetFullPath(sSource), Path.GetFullPath(sTarget), StringComparison.OrdinalIgnoreCase))
-                {
-                    File.Copy(sSource, sTarget, true);
-                }
+                jpCalcHandler* pHandler = gpOutputForm.GetCalcHandler();
+                jpCalcHandler.WriteOutputFile(new string(Module1.xdw(gpsNewOutFileName)), pHandler->pSession, pHandler->GetResults().Cohorts, pHandler->GetResults().Tables);
                 gbSaved = true;
             }
             gbJobEndedWithoutError = gpProgressTracker == null || !gpProgressTracker->bCancel;

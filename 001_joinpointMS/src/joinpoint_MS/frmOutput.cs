@@ -693,9 +693,8 @@ namespace joinpoint_MS
         }
 
         /// <summary>
-        /// Writes the output file (the one the handler was read from or written to) under the
-        /// given name, in the Saving File window, which reports a failure and leaves the output
-        /// unsaved.
+        /// Writes the output as the window holds it (its handler) under the given name, in the
+        /// Saving File window, which reports a failure and leaves the output unsaved.
         /// </summary>
         private bool WriteOutputFile(string sFileName)
         {
