@@ -1106,7 +1106,7 @@ internal partial class Module1
 
     /// <summary>
     /// Returns false when no COM class is registered under "Excel.Application", or when probing
-    /// throws a COM or file-not-found error.
+    /// throws a COM or file-not-found error, or the runtime has no COM (Mono's NotImplementedException).
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsExcelInstalled()
@@ -1129,6 +1129,10 @@ internal partial class Module1
             returnValue = false;
         }
         catch (System.IO.FileNotFoundException)
+        {
+            returnValue = false;
+        }
+        catch (System.NotImplementedException)
         {
             returnValue = false;
         }
