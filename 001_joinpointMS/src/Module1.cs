@@ -777,9 +777,14 @@ internal partial class Module1
 		return result;
 	}
 
+	/// <summary>
+	/// The by-variables as the output's by-variable filter counts them: the analysis (jump/CR;
+	/// delay-adjusted and not) counts as one more for those runs, which keep it as sub-cohorts.
+	/// </summary>
 	internal unsafe static int qyc(jpSession* a)
 	{
-		int value = a->GetNumByVars();
+		int value = a->GetNumByVars() + (a->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) != 0 ? 1 : 0)
+			+ (a->getNumVar(jpSession.NumericVar.VAR_DELAY) == 1 && a->getNumVar(jpSession.NumericVar.VAR_DELAY_TYPE) == 2 ? 1 : 0);
 		return value;
 	}
 

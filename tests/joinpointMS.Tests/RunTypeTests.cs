@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
+using joinpoint_MS;
 using Xunit;
 using static TestSupport;
 
@@ -76,10 +78,11 @@ public unsafe class RunTypeTests
     [Fact]
     public void JumpModelEstimatesTheStepAtTheJumpLocation()
     {
-        jpSession* s = Session(-0.02, 1.3, false);
+        jpSession* s = Session(-0.02, 1.3, true);
         s->SetNumVar(jpSession.NumericVar.VAR_MODEL_TYPE, 4);
         s->SetNumVar(jpSession.NumericVar.nvJumpLocation, 1998);
-        jpCalcData.Cohort c = RunAndReadResults(s, 2)->GetCohort(0);
+        jpCalcHandler* h = RunAndReadResults(s, 2);
+        jpCalcData.Cohort c = h->GetCohort(0);
         Assert.Equal("Jump Model", c.Variant);
         Assert.Equal(1998, c.BestModel.JumpLocation);
         Assert.InRange(c.BestModel.Jump.Value.Estimate, 25.0, 35.0);
@@ -90,6 +93,11 @@ public unsafe class RunTypeTests
         Assert.Equal("Standard Model", std.Variant);
         Assert.Null(std.BestModel.Jump);
         Assert.True(std.GetModelWithJoinpoints(1).SSE > c.GetModelWithJoinpoints(1).SSE);
+        // The output's by-variable filter lists the run's by-variable.
+        using (dlgByVarFilter dlg = new dlgByVarFilter(jpCalcHandler.GetValuesPtr(h)))
+        {
+            Assert.Equal(new[] { "sex" }, Field<ListBox>(dlg, "lstByVars").Items.Cast<string>());
+        }
     }
 
     [Fact]

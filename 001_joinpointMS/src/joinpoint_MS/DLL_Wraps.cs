@@ -10,7 +10,7 @@ namespace joinpoint_MS
     {
         public static int jpSession_GetNumByVars(jpSession* pSession)
         {
-            return Module1.qyc(pSession);
+            return pSession->GetNumByVars();
         }
 
         public static jpVariable* jpSession_GetByVar(jpSession* pSession, short iByVar)

@@ -31,10 +31,10 @@ namespace joinpoint_MS
 					bRemainingVar = false;
 				}
 				if (bRemainingVar) {
-					for (int n = 0; n < Module1.qyc(gpSession); n++) {
+					for (int n = 0; n < gpSession->GetNumByVars(); n++) {
 						if (i == Module1.vhi(Module1.ybd(gpSession, (short)n)) - 1) {
 							bRemainingVar = false;
-							n = Module1.qyc(gpSession);
+							n = gpSession->GetNumByVars();
 						}
 					}
 				}
@@ -1292,7 +1292,7 @@ namespace joinpoint_MS
 			for (int i = 0; i < this.gvsColumns.Count; i++)
 			{
 				bool bRemainingVar = i != this.ddlIndependentVariable.SelectedIndex;
-				for (int n = 0; bRemainingVar && this.gpSession != null && n < Module1.qyc(gpSession); n++)
+				for (int n = 0; bRemainingVar && this.gpSession != null && n < gpSession->GetNumByVars(); n++)
 				{
 					if (i == Module1.vhi(Module1.ybd(gpSession, (short)n)) - 1) bRemainingVar = false;
 				}
