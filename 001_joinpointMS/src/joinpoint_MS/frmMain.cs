@@ -250,11 +250,11 @@ namespace joinpoint_MS
 
         /// <summary>
         /// The offset position is clamped to the virtual screen, which spans all monitors, using
-        /// this form's own size, not the new window's. For example, on a screen starting at (0,0)
-        /// that is 1920 wide, with Width 120, an X of 1850 plus the offset is pulled back to 1800.
+        /// the size of the window being placed. For example, on a screen starting at (0,0) that is
+        /// 1920 wide, with a width of 120, an X of 1850 plus the offset is pulled back to 1800.
         /// The result is also cached in iX and iY.
         /// </summary>
-        public Point GetNewFileLocation(Point newPoint)
+        public Point GetNewFileLocation(Point newPoint, Size size)
         {
             int liLeft;
             int liTop;
@@ -277,10 +277,10 @@ namespace joinpoint_MS
             // The left and top clamps run first and the right and bottom clamps run last. If the
             // form is wider or taller than the virtual screen, the point can therefore end up left
             // of or above liLeft or liTop.
-            if (newPoint.X + this.Width > (liLeft + liWidth))
-                newPoint.X = (liLeft + liWidth) - this.Width;
-            if (newPoint.Y + this.Height > (liTop + liHeight))
-                newPoint.Y = (liTop + liHeight) - this.Height;
+            if (newPoint.X + size.Width > (liLeft + liWidth))
+                newPoint.X = (liLeft + liWidth) - size.Width;
+            if (newPoint.Y + size.Height > (liTop + liHeight))
+                newPoint.Y = (liTop + liHeight) - size.Height;
             iX = newPoint.X;
             iY = newPoint.Y;
 
@@ -664,7 +664,7 @@ namespace joinpoint_MS
         {
             int iIndex = GetNextFileIndex();
             jpSession* pSession = jpSession.Create(sDataFile);
-            frmStart theStart = new frmStart(StartType.eSession, sDataFile, this, iIndex, "", pSession, GetNewFileLocation(startPoint));
+            frmStart theStart = new frmStart(StartType.eSession, sDataFile, this, iIndex, "", pSession, startPoint);
             return AddStartForm(theStart, iIndex, sDataFile);
         }
 
@@ -727,7 +727,7 @@ namespace joinpoint_MS
             int iIndex = GetNextFileIndex();
             string sSessionFile = sDataFile == null ? Path.GetFullPath(sFile) : "";
             string sShownFile = sDataFile == null ? sSessionFile : pSession->GetDataFileName();
-            frmStart theStart = new frmStart(sDataFile == null ? StartType.ePolarSession : StartType.eSession, pSession->GetDataFileName(), this, iIndex, sSessionFile, pSession, GetNewFileLocation(startPoint));
+            frmStart theStart = new frmStart(sDataFile == null ? StartType.ePolarSession : StartType.eSession, pSession->GetDataFileName(), this, iIndex, sSessionFile, pSession, startPoint);
             bool bOpened = AddStartForm(theStart, iIndex, sShownFile);
             if (bOpened && sDataFile == null)
                 theStart.SetTitle("Joinpoint Session - " + sSessionFile);
@@ -741,7 +741,7 @@ namespace joinpoint_MS
         private bool OpenOutputWindow(string sFile, Point startPoint)
         {
             int iIndex = GetNextFileIndex();
-            frmStart theStart = new frmStart(StartType.eHistoricalOutput, Path.GetFullPath(sFile), this, iIndex, "", GetNewFileLocation(startPoint));
+            frmStart theStart = new frmStart(StartType.eHistoricalOutput, Path.GetFullPath(sFile), this, iIndex, "", startPoint);
             if (!theStart.gbStartSuccess)
             {
                 theStart.Dispose();

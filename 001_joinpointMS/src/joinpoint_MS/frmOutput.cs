@@ -1103,6 +1103,9 @@ namespace joinpoint_MS
             }
             frmClusterGraph frm = new frmClusterGraph(this.gpHandler, this.giCurrentCohort);
             frm.Show(this);
+            // Once shown at its scaled size, placed as a new file's window is: next to the output, within the screen, no larger than it.
+            frm.Size = new Size(Math.Min(frm.Width, SystemInformation.VirtualScreen.Width), Math.Min(frm.Height, SystemInformation.VirtualScreen.Height));
+            frm.Location = this.gMainForm.GetNewFileLocation(this.TopLevelControl.Location, frm.Size);
         }
 
         protected override void Dispose(bool disposing)

@@ -638,7 +638,7 @@ namespace joinpoint_MS
 			if (this.gbJobEndedWithoutError)
 			{
 				int iOpenFileIndex = this.gMainForm.GetNextFileIndex();
-				frmStart theOutput = new frmStart(StartType.eNewOutput, new string(Module1.xdw(this.gpsTempOutputFileName)), this.gMainForm, iOpenFileIndex, new string(Module1.xdw(this.gpsSessionFileName)), this.gMainForm.GetNewFileLocation(this.Location));
+				frmStart theOutput = new frmStart(StartType.eNewOutput, new string(Module1.xdw(this.gpsTempOutputFileName)), this.gMainForm, iOpenFileIndex, new string(Module1.xdw(this.gpsSessionFileName)), this.Location);
 				if (theOutput.gbStartSuccess)
 				{
 					this.gMainForm.AddFileOpenIndex(iOpenFileIndex);

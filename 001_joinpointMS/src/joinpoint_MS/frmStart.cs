@@ -233,7 +233,7 @@ namespace joinpoint_MS
         /// <param name="iOpenFileIndex">For opening with the joinpoint session </param>
         /// <param name="sSessionFilename">Fyle path for the session</param>
         /// <param name="pSession">the memory pointer to the native session object</param>
-        /// <param name="startPoint">Screen position of the new window</param>
+        /// <param name="startPoint">Screen position the new window is placed next to</param>
         public unsafe frmStart(StartType eStart, string sFilename, frmMain mainForm, int iOpenFileIndex, string sSessionFilename, jpSession* pSession, Point startPoint)
         {
             //standardized legacy windows forms caption held as int = 32
@@ -280,13 +280,10 @@ namespace joinpoint_MS
                 // borders.
                 this.SetStyle(ControlStyles.ResizeRedraw, true);
 
-                //sets the position of the start form
-                this.Top = startPoint.Y;
-                // Top and Left are set before the session is loaded, so the window appears at the
-                // caller's chosen screen point rather than the default location.
-                this.Left = startPoint.X;
                 //Sets the JP file to the specific session file that was opened
                 InitFromSession(pSession);
+                //sets the position of the start form: next to the caller's point, within the screen at the size the session gave it
+                this.Location = gMainForm.GetNewFileLocation(startPoint, this.Size);
                 // Not reached if InitFromSession throws. Closing the form inside InitFromSession
                 // does not throw, so this line still runs in that case.
                 bSuccess = true;
@@ -350,12 +347,11 @@ namespace joinpoint_MS
                 this.DoubleBuffered = true;
                 this.SetStyle(ControlStyles.ResizeRedraw, true);
 
-                //sets the position of the starting window
-                this.Top = startPoint.Y;
-                this.Left = startPoint.X;
-
                 //Records whether initialization succeeded
                 gbStartSuccess = Init();
+
+                //sets the position of the starting window: next to the caller's point, within the screen at the size Init gave it
+                this.Location = gMainForm.GetNewFileLocation(startPoint, this.Size);
                 // gbStartSuccess holds Init's own result. bSuccess only records that no exception
                 // escaped, so a window can build without error and still report gbStartSuccess as
                 // false.
