@@ -678,9 +678,8 @@ namespace joinpoint_MS
         }
 
         /// <summary>
-        /// Writes the output file (the one the handler was read from or written to) under the
-        /// given name, in the Saving File window, which reports a failure and leaves the output
-        /// unsaved.
+        /// Writes the output as the window holds it (its handler) under the given name, in the
+        /// Saving File window, which reports a failure and leaves the output unsaved.
         /// </summary>
         private bool WriteOutputFile(string sFileName)
         {
@@ -1089,6 +1088,9 @@ namespace joinpoint_MS
             }
             frmClusterGraph frm = new frmClusterGraph(this.gpHandler, this.giCurrentCohort);
             frm.Show(this);
+            // Once shown at its scaled size, placed as a new file's window is: next to the output, within the screen, no larger than it.
+            frm.Size = new Size(Math.Min(frm.Width, SystemInformation.VirtualScreen.Width), Math.Min(frm.Height, SystemInformation.VirtualScreen.Height));
+            frm.Location = this.gMainForm.GetNewFileLocation(this.TopLevelControl.Location, frm.Size);
         }
 
         protected override void Dispose(bool disposing)
