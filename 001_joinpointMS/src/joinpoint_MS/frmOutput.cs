@@ -93,6 +93,11 @@ namespace joinpoint_MS
             }
         }
 
+        public jpCalcHandler* GetCalcHandler()
+        {
+            return this.gpHandler;
+        }
+
         public bool GetNeedsToSave()
         {
             return this.gbNeedsToSave;
