@@ -284,7 +284,7 @@ public unsafe struct jpClusterCompression
             handler.ReadData(false);
             jpCalculationHandler.Run run = handler.GetRun();
             List<JPRegModelPreparation.CohortData> vData = run.vRows.Select(vRows => JPRegModelPreparation.ReadCohort(run.Input, vRows)).ToList();
-            double[] vX = vData[0].X.Where(x => vData.All(d => Array.IndexOf(d.X, x) >= 0 && !double.IsNaN(d.Response[Array.IndexOf(d.X, x)]) && !double.IsInfinity(d.Response[Array.IndexOf(d.X, x)]))).ToArray();
+            double[] vX = vData[0].X.Where(x => vData.All(d => { int j = Array.IndexOf(d.X, x); return j >= 0 && !double.IsNaN(d.Response[j]) && !double.IsInfinity(d.Response[j]); })).ToArray();
             List<Group> vGroups = vData.Select(d => { double[] r = vX.Select(x => d.Response[Array.IndexOf(d.X, x)]).ToArray(); double dMean = r.DefaultIfEmpty(0).Average(); return new Group { Members = { new jpCalcData.Cohort() }, Trend = r.Select(v => v - dMean).ToArray() }; }).ToList();
             List<double> vDistances = new List<double> { 0 };
             Compress(vGroups, 1, vDistances);

@@ -188,9 +188,10 @@ namespace joinpoint_MS
                         {
                             double x = theCohort.X[iObs];
                             series.Points.AddXY(x, theCohort.Y[iObs]);
-                            double dResponse = dIntercept + vSegments.Sum(r => slope(r) * (Math.Max(Convert.ToDouble(r[5]), Math.Min(x, Convert.ToDouble(r[6]))) - (r == vSegments[0] ? 0.0 : Convert.ToDouble(r[5]))));
                             if (vSegments.Count > 0)
                             {
+                                // The intercept, the first slope up to the first segment's start, then each segment's slope over its part up to x.
+                                double dResponse = dIntercept + slope(vSegments[0]) * Convert.ToDouble(vSegments[0][5]) + vSegments.Sum(r => slope(r) * (Math.Max(Convert.ToDouble(r[5]), Math.Min(x, Convert.ToDouble(r[6]))) - Convert.ToDouble(r[5])));
                                 fitted.Points.AddXY(x, bLog ? Math.Exp(dResponse) : dResponse);
                             }
                         }
