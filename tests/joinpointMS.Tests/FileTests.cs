@@ -199,4 +199,17 @@ public unsafe class FileTests : IDisposable
         Assert.Contains("is not a session file or template of this program", sShown);
         Assert.Empty(Application.OpenForms.OfType<frmStart>().Where(f => f.GetStartType() != StartType.eStart));
     }
+
+    [Fact]
+    public void ADataFileWithNoDataGivesItsMessageAndOpensNothing()
+    {
+        string empty = Path.Combine(gsDir, "empty.txt");
+        File.WriteAllText(empty, "");
+        frmMain main = new frmMain(new string[0]);
+        bool bOpened = true;
+        List<string> vsMessages = WithModals(() => bOpened = main.OpenFiles(new[] { empty }, Point.Empty));
+        Assert.False(bOpened);
+        Assert.Contains("could not be read, or it holds no data", Assert.Single(vsMessages));
+        Assert.Empty(Application.OpenForms.OfType<frmStart>().Where(f => f.GetStartType() != StartType.eStart));
+    }
 }

@@ -658,12 +658,17 @@ namespace joinpoint_MS
 
         /// <summary>
         /// A session window for a new session on the data file, placed next to startPoint. A
-        /// file that cannot be read gives no session, and the window closes itself.
+        /// file that cannot be read or holds no data gives its message and no window.
         /// </summary>
         private unsafe bool OpenSessionWindow(string sDataFile, Point startPoint)
         {
-            int iIndex = GetNextFileIndex();
             jpSession* pSession = jpSession.Create(sDataFile);
+            if (pSession == null)
+            {
+                MessageBox.Show("The data file \"" + sDataFile + "\" could not be read, or it holds no data.", "Error", MessageBoxButtons.OK);
+                return false;
+            }
+            int iIndex = GetNextFileIndex();
             frmStart theStart = new frmStart(StartType.eSession, sDataFile, this, iIndex, "", pSession, startPoint);
             return AddStartForm(theStart, iIndex, sDataFile);
         }
