@@ -1155,8 +1155,8 @@ internal partial class Module1
             exlApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
             string version = exlApp.Version.ToString();
             double num = System.Convert.ToDouble(version, System.Globalization.CultureInfo.InvariantCulture);
-            // Dispose is called only when the interop object implements IDisposable; otherwise
-            // nothing is released here.
+            // Dispose is called only when the interop object implements IDisposable; the instance
+            // is quit and released after the check.
             System.IDisposable disposable = exlApp as System.IDisposable;
             if ((disposable != null))
             {
@@ -1179,6 +1179,21 @@ internal partial class Module1
         catch (System.IO.FileNotFoundException)
         {
             returnValue = false;
+        }
+        finally
+        {
+            if (exlApp != null)
+            {
+                try
+                {
+                    exlApp.Quit();
+                }
+                catch (System.Runtime.InteropServices.COMException)
+                {
+                }
+
+                Marshal.ReleaseComObject(exlApp);
+            }
         }
 
         return returnValue;

@@ -24,5 +24,11 @@ namespace Microsoft.Office.Interop.Excel
         {
             get { throw new NotSupportedException("Excel is not available here."); }
         }
+
+        /// <summary>Closes Excel. Never reached, as no instance exists.</summary>
+        public void Quit()
+        {
+            throw new NotSupportedException("Excel is not available here.");
+        }
     }
 }
