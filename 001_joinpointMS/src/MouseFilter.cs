@@ -35,7 +35,7 @@ public class MouseFilter : NativeWindow
 	    {
 		    ctrl = ctrls[i];
 		    displayRect = ctrl.DisplayRectangle;
-		    var bounds = win.RectangleToScreen(displayRect);
+		    var bounds = win.RectangleToClient(ctrl.RectangleToScreen(displayRect));
 
 		    // Only controls whose bounds fall within giEdge pixels of any form edge get a filter,
 		    // 6 by default.
