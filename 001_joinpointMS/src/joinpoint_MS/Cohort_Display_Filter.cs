@@ -41,6 +41,7 @@ namespace joinpoint_MS
             bEnableInvalidModels = src.bEnableInvalidModels;
             iValidCohortsToView = src.iValidCohortsToView;
             iSpecificModelJoinpointIndex = src.iSpecificModelJoinpointIndex;
+            bViewSpecificByVarsEnabled = src.bViewSpecificByVarsEnabled;
             bViewSpecificByVars = src.bViewSpecificByVars;
             bViewMultipleCohortsSimultaneouslyEnabled = src.bViewMultipleCohortsSimultaneouslyEnabled;
             bViewMultipleCohortsSimultaneously = src.bViewMultipleCohortsSimultaneously;
