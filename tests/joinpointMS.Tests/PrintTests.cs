@@ -129,6 +129,17 @@ public unsafe class PrintTests
             Assert.Equal(1000, Module1.vqt(pOptions));
             Assert.Equal(800, Module1.vqu(pOptions));
 
+            // A size that Print refuses gives its warning, and the dialog stays open for the choice.
+            using (dlgPrintOptions dlg = new dlgPrintOptions(pOptions, pSession))
+            {
+                ((CheckBox)Field(dlg, "chkPrintGraph")).Checked = true;
+                ((CheckBox)Field(dlg, "chkUseHighRes")).Checked = true;
+                ((TextBox)Field(dlg, "edtHighResWidth")).Text = "0";
+                DialogResult result = DialogResult.None;
+                Assert.Equal(new[] { "High Resolution Graphs must have a width and height greater than zero and less than or equal to 10000." },
+                    WithModals(() => result = dlg.ShowDialog(), shown => shown.BeginInvoke((Action)((Button)Field(shown, "btnPrint")).PerformClick)));
+                Assert.Equal(DialogResult.Cancel, result);
+            }
             using (dlgPrintOptions dlg = new dlgPrintOptions(pOptions, pSession))
             {
                 CallEventHandler(dlg, "btnCancel_Click");

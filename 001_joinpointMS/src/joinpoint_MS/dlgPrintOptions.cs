@@ -251,7 +251,7 @@ public unsafe partial class dlgPrintOptions : System.Windows.Forms.Form
             // 
             // btnPrint
             // 
-            this.btnPrint.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnPrint.DialogResult = System.Windows.Forms.DialogResult.None;
             this.btnPrint.Font = new System.Drawing.Font("Segoe UI", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.btnPrint.Location = new System.Drawing.Point(131, 327);
             this.btnPrint.Name = "btnPrint";
@@ -666,6 +666,7 @@ public unsafe partial class dlgPrintOptions : System.Windows.Forms.Form
                     Module1.tgy(gpPrintOptions, Module1.atoi(Module1.StringToChars(edtHighResWidth.Text)), Module1.atoi(Module1.StringToChars(edtHighResHeight.Text)));
                 }
 
+                this.DialogResult = System.Windows.Forms.DialogResult.OK;
                 this.Close();
             }
         }
