@@ -87,6 +87,12 @@ public unsafe class SessionTests
             Assert.Equal(new[] { "The Minimum Number of Joinpoints (3) cannot be greater than the Maximum Number of Joinpoints (2)." }, WithModals(() => Assert.False(form.Verify())));
             Field<TextBox>(form, "edtMinJP").Text = "1";
             Assert.Empty(WithModals(() => Assert.True(form.Verify())));
+
+            // A resample count too large for a whole number is set to the largest allowed.
+            Field<TextBox>(form, "edtResample").Text = "99999999999";
+            Assert.Equal(new[] { "Invalid resample value.  The number of resamples must be between " + Module1.MIN_RESAMPLES + " and " + Module1.MAX_RESAMPLES + ".  Joinpoint will set the number of resamples to " + Module1.MAX_RESAMPLES + "." },
+                WithModals(() => CallEventHandler(form, "edtResample_Leave_1")));
+            Assert.Equal(Module1.MAX_RESAMPLES.ToString(), Field<TextBox>(form, "edtResample").Text);
         }
         finally
         {

@@ -951,15 +951,21 @@ namespace joinpoint_MS
         /// <summary>
         /// An empty entry, or a value outside MIN_RESAMPLES to MAX_RESAMPLES, is reported and
         /// clamped to the nearest bound. An empty field is clamped to the minimum. Text that is not
-        /// an integer makes Convert.ToInt32 throw.
+        /// an integer is clamped to the minimum, and a number too large to hold to the maximum.
         /// </summary>
         private void edtResample_Leave_1(object sender, EventArgs e)
         {
             if (this.edtResample.Text.Length > 0)
             {
-                if ((Convert.ToInt32(this.edtResample.Text) > Module1.MAX_RESAMPLES) || (Convert.ToInt32(this.edtResample.Text) < Module1.MIN_RESAMPLES))
+                long num0;
+                if (!long.TryParse(this.edtResample.Text, out num0))
                 {
-                    if (Convert.ToInt32(this.edtResample.Text) > Module1.MAX_RESAMPLES)
+                    double num4;
+                    num0 = (double.TryParse(this.edtResample.Text, out num4) && (num4 > Module1.MAX_RESAMPLES)) ? long.MaxValue : long.MinValue;
+                }
+                if ((num0 > Module1.MAX_RESAMPLES) || (num0 < Module1.MIN_RESAMPLES))
+                {
+                    if (num0 > Module1.MAX_RESAMPLES)
                     {
                         MessageBox.Show(("Invalid resample value.  The number of resamples must be between " + Module1.MIN_RESAMPLES) + " and " + Module1.MAX_RESAMPLES + ".  Joinpoint will set the number of resamples to " + Module1.MAX_RESAMPLES + ".", "Error", MessageBoxButtons.OK);
                         int num1 = Module1.MAX_RESAMPLES;
