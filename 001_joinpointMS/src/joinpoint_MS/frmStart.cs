@@ -603,9 +603,9 @@ namespace joinpoint_MS
                     bOnBottomRight = true; else bOnBottomRight = false;
                 if ((cursorAt.X <= edge) && (cursorAt.Y >= bounds.Height - edge) && (bounds.Height >= edge))
                     bOnBottomLeft = true; else bOnBottomLeft = false;
-                if ((cursorAt.X >= edge) && (cursorAt.Y <= edge) && (bounds.Height >= edge))
+                if ((cursorAt.X >= bounds.Width - edge) && (cursorAt.Y <= edge) && (bounds.Height >= edge))
                     bOnTopRight = true; else bOnTopRight = false;
-                if ((cursorAt.X <= bounds.Width - edge) && (cursorAt.Y <= edge) && (bounds.Height >= edge))
+                if ((cursorAt.X <= edge) && (cursorAt.Y <= edge) && (bounds.Height >= edge))
                     bOnTopLeft = true; else bOnTopLeft = false;
                 if ((cursorAt.Y <= edge) && (bounds.Height >= edge))
                     bOnTop = true; else bOnTop = false;
