@@ -882,7 +882,7 @@ namespace joinpoint_MS
                             sName = (new string(OUTPUT_GRAPH_MGR_TITLE_DELAY) + " ") + GetJCRName(0);
                             break;
                         case 1:
-                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_NONDELAY) + " ") + GetJCRName(1);
+                            sName = (new string(OUTPUT_GRAPH_MGR_TITLE_NONDELAY) + " ") + GetJCRName(0);
                             break;
                     }
                     break;
