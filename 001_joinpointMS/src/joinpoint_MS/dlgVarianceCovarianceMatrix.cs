@@ -554,10 +554,11 @@ public partial class dlgVarianceCovarianceMatrix : Form
 	{
 		List<string[]> vvsCells = new List<string[]>();
 		object app = Activator.CreateInstance(Type.GetTypeFromProgID("Excel.Application"));
-		object books = app.GetType().InvokeMember("Workbooks", BindingFlags.GetProperty, null, app, null);
-		object book = books.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, books, new object[] { sFile });
+		object book = null;
 		try
 		{
+			object books = app.GetType().InvokeMember("Workbooks", BindingFlags.GetProperty, null, app, null);
+			book = books.GetType().InvokeMember("Open", BindingFlags.InvokeMethod, null, books, new object[] { sFile });
 			object sheets = book.GetType().InvokeMember("Worksheets", BindingFlags.GetProperty, null, book, null);
 			object sheet = sheets.GetType().InvokeMember("Item", BindingFlags.GetProperty, null, sheets, new object[] { 1 });
 			object range = sheet.GetType().InvokeMember("UsedRange", BindingFlags.GetProperty, null, sheet, null);
@@ -578,7 +579,8 @@ public partial class dlgVarianceCovarianceMatrix : Form
 		}
 		finally
 		{
-			book.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, book, new object[] { false });
+			if (book != null)
+				book.GetType().InvokeMember("Close", BindingFlags.InvokeMethod, null, book, new object[] { false });
 			app.GetType().InvokeMember("Quit", BindingFlags.InvokeMethod, null, app, null);
 		}
 		return vvsCells;
