@@ -34,7 +34,7 @@ namespace joinpoint_MS
                 this.InitializeComponent();
                 for (int index = 0; index < vColumns.Count; ++index)
                     this.lvwVariables.Items.Add((object)vColumns[index]);
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 flag = true;
             }
             finally
@@ -55,7 +55,7 @@ namespace joinpoint_MS
             {
                 ((IDisposable)this.components).Dispose();
             }
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void InitializeComponent()
@@ -129,7 +129,7 @@ namespace joinpoint_MS
             foreach (object item in this.lvwVariables.SelectedItems)
                 this.gvsColumns.Add(item.ToString());
             this.DialogResult = DialogResult.OK;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void btnOK_Click(object sender, EventArgs e) => this.OnOkClick();

@@ -78,7 +78,7 @@ namespace joinpoint_MS
             this.Setup(theException, sAlarmLevelString);
             this.rteUserInfo.Text = "Session: " + sSessionName + ", Run " + iJobNumber + Environment.NewLine + this.gsErrorMessage;
             this.rteExtendedInfo.Text = "Session: " + sSessionName + Environment.NewLine + "Run: " + iJobNumber + Environment.NewLine + this.rteExtendedInfo.Text;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private unsafe void Setup(JpException* theException, sbyte* sAlarmLevelString)
@@ -93,7 +93,7 @@ namespace joinpoint_MS
                 "Operating system: " + Environment.OSVersion + (Environment.Is64BitProcess ? " (64-bit process)" : "");
             this.ArrangeButtons(this.geLevel);
             this.Abridge();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>Hides the details below the bevel.</summary>
@@ -103,7 +103,7 @@ namespace joinpoint_MS
             this.rteExtendedInfo.Visible = false;
             this.ClientSize = new Size(this.ClientSize.Width, this.pnlBevel.Top);
             this.btnMoreLess.Text = "&More-->>";
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>Shows the details below the bevel.</summary>
@@ -113,7 +113,7 @@ namespace joinpoint_MS
             this.rteExtendedInfo.Visible = true;
             this.ClientSize = new Size(this.ClientSize.Width, this.rteExtendedInfo.Bottom + 14);
             this.btnMoreLess.Text = "<<--&Less";
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace joinpoint_MS
             {
                 Module1.LoadWebPage(WebPages.TechSupport);
             }
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void DisposeComponents()
@@ -147,7 +147,7 @@ namespace joinpoint_MS
             {
                 ((IDisposable)this.components).Dispose();
             }
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace joinpoint_MS
                     this.btnMoreLess.Enabled = true;
                     break;
             }
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>

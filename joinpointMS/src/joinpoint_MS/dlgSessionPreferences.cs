@@ -289,7 +289,7 @@ namespace joinpoint_MS
         }
         private void DisposeComponents()
         {
-            if ((object)this.components != null)
+            if (this.components != null)
             {
                 IDisposable disposable = components;
                 if (disposable != null)

@@ -46,7 +46,7 @@ namespace joinpoint_MS
             {
                 ((IDisposable)this.components).Dispose();
             }
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void InitializeComponent()

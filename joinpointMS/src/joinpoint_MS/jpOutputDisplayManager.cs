@@ -252,7 +252,7 @@ namespace joinpoint_MS
           {
             this.gvGridVisibilityStorage[i] = false;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -281,7 +281,7 @@ namespace joinpoint_MS
           // The slot for this enum value must already exist in the list; this replaces it and does
           // not add a new entry.
           this.gvControlGrids[(int)ctrl] = thisGraph;
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -289,7 +289,7 @@ namespace joinpoint_MS
         public void AddLabelControl(jpOutputDisplayManager.LabelControlsInvolved ctrl, Label thisLabel)
         {
           this.gvControlLabels[(int)ctrl] = thisLabel;
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -297,7 +297,7 @@ namespace joinpoint_MS
         public void AddPanelControl(jpOutputDisplayManager.PanelControlsInvolved ctrl, Panel thisPanel)
         {
           this.gvControlPanels[(int)ctrl] = thisPanel;
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -335,7 +335,7 @@ namespace joinpoint_MS
           this.gbDelay = jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvDelayAdjusted) == 1 &&
                          jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvDelayModelType) == 2;
           this.gbVCM = jpInterface.GetNumericVar(jpCalcHandler.GetValuesPtr(this.gpHandler), jpSession.NumericVar.nvVarianceMethod) == 5;
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -343,7 +343,7 @@ namespace joinpoint_MS
         public void ClearMultiViewCohorts()
         {
           this.glstMultiViewCohorts.Clear();
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -351,7 +351,7 @@ namespace joinpoint_MS
         public void AddMultiViewCohort(int iCohortIndex, int iJoinpointIndex, string sCohortName, string sFullCohortName, string sItemName, string sNameWithoutJoinpoint, int iTrueCohortIndex, int iSubCohortOffset)
         {
           this.glstMultiViewCohorts.Add(new MultiView_Cohort_Storage(iCohortIndex, iJoinpointIndex, sCohortName, sFullCohortName, sItemName, sNameWithoutJoinpoint, iTrueCohortIndex, iSubCohortOffset));
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -434,7 +434,7 @@ namespace joinpoint_MS
           {
              returnVal = 0;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -444,7 +444,7 @@ namespace joinpoint_MS
         {
           int returnVal = 0;
           returnVal = ptheCalcData->GetDataBestFitJoinpointIndex();
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -602,7 +602,7 @@ namespace joinpoint_MS
                 break;
               }
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return retVal;
         }
 
@@ -630,7 +630,7 @@ namespace joinpoint_MS
                 break;
               }
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -739,7 +739,7 @@ namespace joinpoint_MS
           {
             this.gvControlLabels[(int)label].Top = iNewValue;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -750,7 +750,7 @@ namespace joinpoint_MS
           {
             this.gvControlLabels[(int)label].Left = iNewValue;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -761,7 +761,7 @@ namespace joinpoint_MS
           {
             this.gvControlLabels[(int)label].Width = iNewValue;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -772,7 +772,7 @@ namespace joinpoint_MS
           {
             this.gvControlLabels[(int)label].AutoSize = bAuto;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -784,7 +784,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlLabels[(int)label].Visible;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -797,7 +797,7 @@ namespace joinpoint_MS
           {
             iReturnValue = this.gvControlLabels[(int)label].Height;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return iReturnValue;
         }
 
@@ -810,7 +810,7 @@ namespace joinpoint_MS
           {
             iReturnValue = this.gvControlLabels[(int)label].Width;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return iReturnValue;
         }
 
@@ -823,7 +823,7 @@ namespace joinpoint_MS
           {
             iReturnValue = this.gvControlLabels[(int)label].Top;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return iReturnValue;
         }
 
@@ -836,7 +836,7 @@ namespace joinpoint_MS
           {
             iReturnValue = this.gvControlLabels[(int)label].Left;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return iReturnValue;
         }
 
@@ -850,7 +850,7 @@ namespace joinpoint_MS
           {
             returnFont = this.gvControlLabels[(int)label].Font;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnFont;
         }
 
@@ -862,7 +862,7 @@ namespace joinpoint_MS
           {
             this.gvControlLabels[(int)label].Font = newFont;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -873,7 +873,7 @@ namespace joinpoint_MS
           {
             this.gvControlLabels[(int)label].Refresh();
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -898,7 +898,7 @@ namespace joinpoint_MS
           {
             this.gvControlPanels[(int)panel].Top = iNewValue;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -909,7 +909,7 @@ namespace joinpoint_MS
           {
             this.gvControlPanels[(int)panel].Width = iNewValue;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -920,7 +920,7 @@ namespace joinpoint_MS
           {
             this.gvControlPanels[(int)panel].Height = iNewValue;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -932,7 +932,7 @@ namespace joinpoint_MS
           {
             iReturnValue = this.gvControlPanels[(int)panel].Height;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return iReturnValue;
         }
 
@@ -945,7 +945,7 @@ namespace joinpoint_MS
           {
             iReturnValue = this.gvControlPanels[(int)panel].Width;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return iReturnValue;
         }
 
@@ -1000,7 +1000,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Visible = vis;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1011,7 +1011,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Top = iTop;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1022,7 +1022,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Left = iLeft;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1033,7 +1033,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Width = iWidth;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1044,7 +1044,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Height = iHeight;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1055,7 +1055,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].ClearSelection();
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1067,7 +1067,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlGrids[(int)grid].Height;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -1080,7 +1080,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlGrids[(int)grid].Left;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -1093,7 +1093,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlGrids[(int)grid].Width;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -1106,7 +1106,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlGrids[(int)grid].Top;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -1120,7 +1120,7 @@ namespace joinpoint_MS
           {
             returnFont = this.gvControlGrids[(int)grid].Font;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnFont;
         }
 
@@ -1166,7 +1166,7 @@ namespace joinpoint_MS
             // when no control is attached.
             this.gvControlGrids[gi].Columns[col].DefaultCellStyle.Format = "N2";
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1177,7 +1177,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Columns[col].DisplayIndex = iDisplayIndex;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1198,7 +1198,7 @@ namespace joinpoint_MS
               this.gvControlGrids[(int)grid].ColumnHeadersHeight = jpOutputDisplayManager.MIN_COLUMN_HEADER_HEIGHT;
             }
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1228,7 +1228,7 @@ namespace joinpoint_MS
               this.gvControlGrids[(int)grid].Columns[iCol].SortMode = DataGridViewColumnSortMode.NotSortable;
             }
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1257,7 +1257,7 @@ namespace joinpoint_MS
               this.gvControlGrids[(int)grid].Columns[i].Width = iMaxWidth;
             }
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1268,7 +1268,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Columns[col].Width = iWidth;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1280,7 +1280,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlGrids[(int)grid].Columns[col].Width;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -1311,7 +1311,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlGrids[(int)grid].ColumnHeadersHeight;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -1353,7 +1353,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Rows[iRowIndex].Height = iRowHeight;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1364,7 +1364,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Rows[row].HeaderCell.Value = sHdr;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1384,7 +1384,7 @@ namespace joinpoint_MS
               this.gvControlGrids[(int)grid].RowHeadersWidth = jpOutputDisplayManager.MIN_ROW_HEADER_WIDTH;
             }
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1396,7 +1396,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlGrids[(int)grid].Rows[iRowIndex].Height;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -1409,7 +1409,7 @@ namespace joinpoint_MS
           {
             returnVal = this.gvControlGrids[(int)grid].RowHeadersWidth;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
           return returnVal;
         }
 
@@ -1421,7 +1421,7 @@ namespace joinpoint_MS
           {
             this.gvControlGrids[(int)grid].Rows[iRowIndex].DefaultCellStyle.BackColor = cColor;
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -1623,7 +1623,7 @@ namespace joinpoint_MS
             this.AdjustGridRowAndColumnSizes(shown.Key, 0);
             this.FitGridToColumns(shown.Key);
           }
-          GC.KeepAlive((object)this);
+          GC.KeepAlive(this);
         }
 
 
@@ -2507,8 +2507,8 @@ namespace joinpoint_MS
         public void Dispose()
         {
           Dispose(true);
-          GC.SuppressFinalize((object)this);
-          GC.KeepAlive((object)this);
+          GC.SuppressFinalize(this);
+          GC.KeepAlive(this);
         }
 
 
