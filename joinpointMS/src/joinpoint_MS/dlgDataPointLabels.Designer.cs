@@ -340,14 +340,12 @@ namespace joinpoint_MS
 		}
 		private void dataPointLabel_Click(object sender, EventArgs e)
 		{
-			TextBox txt = null;
-			txt = (TextBox)sender;
+			TextBox txt = (TextBox)sender;
 			this.DataPointLabelClick(txt);
 		}
 		private void dataPointLabel_Leave(object sender, EventArgs e)
 		{
-			TextBox txt = null;
-			txt = (TextBox)sender;
+			TextBox txt = (TextBox)sender;
 			this.DataPointLabelLeave(txt);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoOptimization)] private void btnOk_Click(object sender, EventArgs e)
@@ -356,8 +354,7 @@ namespace joinpoint_MS
 		}
 		private void dataPointLabel_KeyPress(object sender, KeyPressEventArgs e)
 		{
-			TextBox txt = null;
-			txt = (TextBox)sender;
+			TextBox txt = (TextBox)sender;
 			this.DataPointLabelKeyPress(txt);
 		}
 		[System.Runtime.CompilerServices.MethodImpl(MethodImplOptions.NoOptimization)] private void btnHelp_Click(object sender, EventArgs e)

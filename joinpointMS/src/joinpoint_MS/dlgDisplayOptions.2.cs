@@ -53,8 +53,7 @@ namespace joinpoint_MS
         {
             // The chosen colour is kept only as the button's BackColor. Cancelling the dialog
             // leaves the colour, the Apply button and the default buttons unchanged.
-            ColorDialog dialog = null;
-            dialog = new ColorDialog();
+            ColorDialog dialog = new ColorDialog();
             if (dialog.ShowDialog() == DialogResult.OK)
             {
                 Color color = dialog.Color;

@@ -71,8 +71,7 @@ namespace joinpoint_MS
 
         public EmpQFSMOResult GetResult()
         {
-            EmpQFSMOResult result = this.geResult;
-            return result;
+            return this.geResult;
         }
 
         private void DisposeManagedResources()
@@ -86,8 +85,7 @@ namespace joinpoint_MS
 
         private void InitializeComponent()
         {
-            ComponentResourceManager manager = null;
-            manager = new ComponentResourceManager(typeof(dlgEmpQFSMNag));
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(dlgEmpQFSMNag));
             this.btnCancel = new Button();
             this.btnExecuteFSMO = new Button();
             this.chkNoShowInFuture = new CheckBox();

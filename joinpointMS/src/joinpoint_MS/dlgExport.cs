@@ -319,8 +319,6 @@ namespace joinpoint_MS
 		public String GetExportFilename(ExportFiles theFile){
 			string lsReturn = null;
 
-			lsReturn = null;
-
 			switch (theFile){
 				case ExportFiles.eGraphFile:
 					lsReturn = gsGraphFileName;
@@ -466,9 +464,7 @@ namespace joinpoint_MS
 
 		public ExportType GetExportType()
 		{
-			ExportType teReturn = geExportType;
-
-			return teReturn;
+			return geExportType;
 		}
 
 		/// <summary>

@@ -105,8 +105,7 @@ public partial class dlgVarianceCovarianceMatrix : Form
 
 	public string GetMatrixFilename()
 	{
-		string result = gsFilename;
-		return result;
+		return gsFilename;
 	}
 
 	[HandleProcessCorruptedStateExceptions]

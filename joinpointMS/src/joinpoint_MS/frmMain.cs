@@ -1707,8 +1707,7 @@ namespace joinpoint_MS
         /// </summary>
         private void joinpointOnTheWebToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmAbout theAboutForm = null;
-            theAboutForm = new frmAbout(gdFontFactor);
+            frmAbout theAboutForm = new frmAbout(gdFontFactor);
             theAboutForm.ShowDialog();
             GC.KeepAlive(this);
         }
@@ -1783,8 +1782,7 @@ namespace joinpoint_MS
 
         private void contactJoinpointDevelopmentTeamToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            frmFeedback theFeedbackForm = null;
-            theFeedbackForm = new frmFeedback();
+            frmFeedback theFeedbackForm = new frmFeedback();
             theFeedbackForm.ShowDialog();
             GC.KeepAlive(this);
         }
@@ -1885,8 +1883,7 @@ namespace joinpoint_MS
         /// </summary>
         private void lblWhatsNew_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            dlgUpdate theUpdateBox = null;
-            theUpdateBox = new dlgUpdate(gsUpdateVersion, gsMinUpdateVersion, false);
+            dlgUpdate theUpdateBox = new dlgUpdate(gsUpdateVersion, gsMinUpdateVersion, false);
             theUpdateBox.ShowDialog();
             GC.KeepAlive(this);
         }

@@ -270,8 +270,7 @@ namespace joinpoint_MS
 			CohortErrorDelegate @object = new CohortErrorDelegate(ShowCohortErrorWin);
 			global::System.Windows.Forms.DialogResult dialogResult = @object.Invoke(pCalculationHandler, gsSessionLabel, giSessionRunNumber);
 			global::System.GC.KeepAlive(this);
-			global::System.Windows.Forms.DialogResult result = dialogResult;
-			return result;
+			return dialogResult;
 		}
 
 		protected delegate void buildProgressUIDelegate(int iNumberOfBars);
@@ -340,14 +339,12 @@ namespace joinpoint_MS
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool GetContinue()
 		{
-			bool result = gbContinueJob;
-			return result;
+			return gbContinueJob;
 		}
 
 		public ProgressBar GetMainProgressBar()
 		{
-			ProgressBar result = progressBar_Overall;
-			return result;
+			return progressBar_Overall;
 		}
 
 		/// <summary>

@@ -285,8 +285,7 @@ namespace joinpoint_MS
         /// </summary>
         private void rdoClusteringRun_CheckedChanged(object sender, EventArgs e)
         {
-            string text1 = null;
-            text1 = this.lblModelSelectionMethod.Text;
+            string text1 = this.lblModelSelectionMethod.Text;
             if (rdoClusteringRun.Checked)
             {
                 if (rdoPermutationTest.Checked || rdoBICTest.Checked)
@@ -867,8 +866,7 @@ namespace joinpoint_MS
 
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
-            BackgroundWorker worker1 = null;
-            worker1 = sender as BackgroundWorker;
+            BackgroundWorker worker1 = sender as BackgroundWorker;
             this.timerPreviewLines.Enabled = true;
             e.Result = null;
             this.timerPreviewLines.Enabled = false;
@@ -968,22 +966,19 @@ namespace joinpoint_MS
                     if (num0 > Module1.MAX_RESAMPLES)
                     {
                         MessageBox.Show(("Invalid resample value.  The number of resamples must be between " + Module1.MIN_RESAMPLES) + " and " + Module1.MAX_RESAMPLES + ".  Joinpoint will set the number of resamples to " + Module1.MAX_RESAMPLES + ".", "Error", MessageBoxButtons.OK);
-                        int num1 = Module1.MAX_RESAMPLES;
-                        this.edtResample.Text = num1.ToString();
+                        this.edtResample.Text = Module1.MAX_RESAMPLES.ToString();
                     }
                     else
                     {
                         MessageBox.Show(("Invalid resample value.  The number of resamples must be between " + Module1.MIN_RESAMPLES) + " and " + Module1.MAX_RESAMPLES + ".  Joinpoint will set the number of resamples to " + Module1.MIN_RESAMPLES + ".", "Error", MessageBoxButtons.OK);
-                        int num2 = Module1.MIN_RESAMPLES;
-                        this.edtResample.Text = num2.ToString();
+                        this.edtResample.Text = Module1.MIN_RESAMPLES.ToString();
                     }
                 }
             }
             else
             {
                 MessageBox.Show(("Invalid resample value.  The number of resamples must be between " + Module1.MIN_RESAMPLES) + " and " + Module1.MAX_RESAMPLES + ".  Joinpoint will set the number of resamples to " + Module1.MIN_RESAMPLES + ".", "Error", MessageBoxButtons.OK);
-                int num3 = Module1.MIN_RESAMPLES;
-                this.edtResample.Text = num3.ToString();
+                this.edtResample.Text = Module1.MIN_RESAMPLES.ToString();
             }
             GC.KeepAlive(this);
         }

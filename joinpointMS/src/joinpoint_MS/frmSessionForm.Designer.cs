@@ -86,8 +86,7 @@ namespace joinpoint_MS
 
         private void OnAboutClick()
         {
-            frmAbout frmAbout = null;
-            frmAbout = new frmAbout(gdFontFactor);
+            frmAbout frmAbout = new frmAbout(gdFontFactor);
             frmAbout.ShowDialog();
             GC.KeepAlive(this);
         }
@@ -604,9 +603,7 @@ namespace joinpoint_MS
 		private unsafe void SetDependentVariableType()
 		{
 			int DepVarType_depr;
-			string S = null;
-
-			S = cmbDependentVariableType.Text;
+			string S = cmbDependentVariableType.Text;
 
 			if (S == "Age-Adjusted Rate")
 			{

@@ -492,8 +492,7 @@ namespace joinpoint_MS
 
         public Label GetMainLabel()
         {
-            Label ret = this.lblMainTitle;
-            return ret;
+            return this.lblMainTitle;
         }
 
         /// <summary>
@@ -519,8 +518,7 @@ namespace joinpoint_MS
         [return: MarshalAs(UnmanagedType.U1)]
         public bool GetNeedsToSave()
         {
-            bool ret = gbNeedsToSave;
-            return ret;
+            return gbNeedsToSave;
         }
 
         public void SetFileMenuVisibility([MarshalAs(UnmanagedType.U1)] bool bVisible)

@@ -492,8 +492,7 @@ namespace joinpoint_MS
         /// </summary>
         public string GetGridText(jpOutputDisplayManager.GridControlsInvolved grid, int iCol, int iRow)
         {
-          string retString = null;
-          retString = "";
+          string retString = "";
           if (this.gvControlGrids[(int)grid] != null)
           {
             retString = (string)this.gvControlGrids[(int)grid][iCol, iRow].Value;
@@ -509,8 +508,7 @@ namespace joinpoint_MS
 
         public string GetLabelText(jpOutputDisplayManager.LabelControlsInvolved label)
         {
-          string retString = null;
-          retString = "";
+          string retString = "";
           if (this.gvControlLabels[(int)label] != null)
           {
             retString = this.gvControlLabels[(int)label].Text;
@@ -551,8 +549,7 @@ namespace joinpoint_MS
 
         public string GetGridColumnHeaderText(jpOutputDisplayManager.GridControlsInvolved grid, int iCol)
         {
-          string retString = null;
-          retString = "";
+          string retString = "";
           if (this.gvControlGrids[(int)grid] != null)
           {
             retString = this.gvControlGrids[(int)grid].Columns[iCol].HeaderText;
@@ -585,7 +582,6 @@ namespace joinpoint_MS
         private CultureInfo GetCulture()
         {
           CultureInfo retVal = null;
-          retVal = null;
           // Returns null for any regional setting other than the two handled below, so callers
           // must allow for no culture.
           switch (jpInterface.GetOutputOption(jpCalcHandler.GetOutputDisplayOptionsPtr(this.gpHandler), OutputDisplayOptions.OutputOption.outputRegionalSettings))
@@ -845,7 +841,6 @@ namespace joinpoint_MS
         private Font GetLabelFont(jpOutputDisplayManager.LabelControlsInvolved label)
         {
           Font returnFont = null;
-          returnFont = null;
           if (this.gvControlLabels[(int)label] != null)
           {
             returnFont = this.gvControlLabels[(int)label].Font;
@@ -974,8 +969,7 @@ namespace joinpoint_MS
 
         private string GetGridValue(jpOutputDisplayManager.GridControlsInvolved grid, int iCol, int iRow)
         {
-          string sReturn= null;
-          sReturn="";
+          string sReturn = "";
           if (this.gvControlGrids[(int)grid] != null)
           {
             sReturn = (string)this.gvControlGrids[(int)grid][iCol, iRow].Value;
@@ -1115,7 +1109,6 @@ namespace joinpoint_MS
         private Font GetGridFont(jpOutputDisplayManager.GridControlsInvolved grid)
         {
           Font returnFont = null;
-          returnFont = null;
           if (this.gvControlGrids[(int)grid] != null)
           {
             returnFont = this.gvControlGrids[(int)grid].Font;

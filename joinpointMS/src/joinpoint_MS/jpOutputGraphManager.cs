@@ -831,8 +831,7 @@ namespace joinpoint_MS
 
         public string GetJCRName(int iJCRIndex)
         {
-            string sName = null;
-            sName = "";
+            string sName = "";
             // An index outside 0 to 2 returns an empty string.
             switch (iJCRIndex)
             {
@@ -865,8 +864,7 @@ namespace joinpoint_MS
 
         public string GetJCRDelayNonDelayName(int iJCRDelayIndex)
         {
-            string sName = null;
-            sName = "";
+            string sName = "";
 
             // GetCohortOffsetForJCR returns 1, 2 or 3, so the sub-cohort offset is 0, 1 or 2. Each
             // value selects a naming table with 2, 4 or 6 entries: the delay variants come first
