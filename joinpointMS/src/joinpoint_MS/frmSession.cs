@@ -955,15 +955,15 @@ namespace joinpoint_MS
         {
             if (this.edtResample.Text.Length > 0)
             {
-                long num0;
-                if (!long.TryParse(this.edtResample.Text, out num0))
+                long lResamples;
+                if (!long.TryParse(this.edtResample.Text, out lResamples))
                 {
-                    double num4;
-                    num0 = (double.TryParse(this.edtResample.Text, out num4) && (num4 > Module1.MAX_RESAMPLES)) ? long.MaxValue : long.MinValue;
+                    double dResamples;
+                    lResamples = (double.TryParse(this.edtResample.Text, out dResamples) && (dResamples > Module1.MAX_RESAMPLES)) ? long.MaxValue : long.MinValue;
                 }
-                if ((num0 > Module1.MAX_RESAMPLES) || (num0 < Module1.MIN_RESAMPLES))
+                if ((lResamples > Module1.MAX_RESAMPLES) || (lResamples < Module1.MIN_RESAMPLES))
                 {
-                    if (num0 > Module1.MAX_RESAMPLES)
+                    if (lResamples > Module1.MAX_RESAMPLES)
                     {
                         MessageBox.Show(("Invalid resample value.  The number of resamples must be between " + Module1.MIN_RESAMPLES) + " and " + Module1.MAX_RESAMPLES + ".  Joinpoint will set the number of resamples to " + Module1.MAX_RESAMPLES + ".", "Error", MessageBoxButtons.OK);
                         this.edtResample.Text = Module1.MAX_RESAMPLES.ToString();
