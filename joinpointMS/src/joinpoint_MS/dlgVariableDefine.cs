@@ -318,11 +318,11 @@ public partial class dlgVariableDefine : Form
     public int GetLastIncludedPointIndex()
     {
         int num = -1;
-        for (int num2 = gvIncludeDataPoints.Length - 1; num2 >= 0; num2--)
+        for (int iPoint = gvIncludeDataPoints.Length - 1; iPoint >= 0; iPoint--)
         {
-            if (gvIncludeDataPoints[num2].Checked)
+            if (gvIncludeDataPoints[iPoint].Checked)
             {
-                return num2;
+                return iPoint;
             }
         }
         GC.KeepAlive(this);

@@ -229,8 +229,8 @@ namespace joinpoint_MS
 		/// </summary>
 		protected unsafe void ErrorMessage(JpException* x, global::System.Windows.Forms.Form Parent)
 		{
-			error_delegate @object = new error_delegate(ShowMessage);
-			@object.Invoke(x, Parent);
+			error_delegate showError = new error_delegate(ShowMessage);
+			showError.Invoke(x, Parent);
 			GC.KeepAlive(this);
 		}
 
@@ -255,8 +255,8 @@ namespace joinpoint_MS
 
 		protected unsafe void InvokeNagWin(string sTitle, string sText, int iType, [MarshalAs(UnmanagedType.U1)] bool bAllowCancel, bool* bContinue)
 		{
-			NagWinDelegate @object = new NagWinDelegate(ShowNagWin);
-			@object.Invoke(sTitle, sText, iType, bAllowCancel, bContinue);
+			NagWinDelegate showNagWin = new NagWinDelegate(ShowNagWin);
+			showNagWin.Invoke(sTitle, sText, iType, bAllowCancel, bContinue);
 		}
 
 		protected unsafe delegate global::System.Windows.Forms.DialogResult CohortErrorDelegate(std.bbd* pCalculationHandler, string sSessionLabel, int iSessionRunNumber);
@@ -267,8 +267,8 @@ namespace joinpoint_MS
 		/// </summary>
 		protected unsafe global::System.Windows.Forms.DialogResult InvokeCohortErrorList(std.bbd* pCalculationHandler, string sSessionLabel, int iSessionRunNumber)
 		{
-			CohortErrorDelegate @object = new CohortErrorDelegate(ShowCohortErrorWin);
-			global::System.Windows.Forms.DialogResult dialogResult = @object.Invoke(pCalculationHandler, gsSessionLabel, giSessionRunNumber);
+			CohortErrorDelegate showCohortErrors = new CohortErrorDelegate(ShowCohortErrorWin);
+			global::System.Windows.Forms.DialogResult dialogResult = showCohortErrors.Invoke(pCalculationHandler, gsSessionLabel, giSessionRunNumber);
 			global::System.GC.KeepAlive(this);
 			return dialogResult;
 		}
@@ -325,9 +325,9 @@ namespace joinpoint_MS
 			object[] array = null;
 			if (l.InvokeRequired)
 			{
-				SetTextDelegate @object = new SetTextDelegate(SetText);
+				SetTextDelegate setText = new SetTextDelegate(SetText);
 				array = new object[2] { text, l };
-				Invoke(@object, array);
+				Invoke(setText, array);
 			}
 			else
 			{

@@ -285,7 +285,7 @@ namespace joinpoint_MS
         /// </summary>
         private void rdoClusteringRun_CheckedChanged(object sender, EventArgs e)
         {
-            string text1 = this.lblModelSelectionMethod.Text;
+            string sModelSelection = this.lblModelSelectionMethod.Text;
             if (rdoClusteringRun.Checked)
             {
                 if (rdoPermutationTest.Checked || rdoBICTest.Checked)
@@ -294,7 +294,7 @@ namespace joinpoint_MS
                 }
                 else if (rdoDDCMethod.Checked || rdoBIC3.Checked || rdoMBICTest.Checked)
                 {
-                    MessageBox.Show("Multi" + "-" + "Group Clustering cannot be run with the Model Selection Method set to " + text1 + "\n\nThe Model Selection Method can be changed on the Method and Parameters tab." + "", "Multi - Group Clustering", MessageBoxButtons.OK);
+                    MessageBox.Show("Multi" + "-" + "Group Clustering cannot be run with the Model Selection Method set to " + sModelSelection + "\n\nThe Model Selection Method can be changed on the Method and Parameters tab." + "", "Multi - Group Clustering", MessageBoxButtons.OK);
                     rdoClusteringRun.Checked = false;
                     rdoStandardRun.Checked = true;
                 }
@@ -501,13 +501,13 @@ namespace joinpoint_MS
         /// </summary>
         private void edtPHI_KeyPress(object sender, KeyPressEventArgs e)
         {
-            int num2;
+            int iChar;
             e.KeyChar = this.OnIntegerFieldKeyPress(e.KeyChar, true);
             if (e.KeyChar == '.')
             {
-                for (num2 = 0; num2 < this.edtPHI.Text.Length; num2++)
+                for (iChar = 0; iChar < this.edtPHI.Text.Length; iChar++)
                 {
-                    if (this.edtPHI.Text[num2] == '.')
+                    if (this.edtPHI.Text[iChar] == '.')
                     {
                         e.KeyChar = '\0';
                     }
@@ -515,14 +515,14 @@ namespace joinpoint_MS
             }
             else if (e.KeyChar == '-')
             {
-                num2 = 0;
-                while (num2 < this.edtPHI.Text.Length)
+                iChar = 0;
+                while (iChar < this.edtPHI.Text.Length)
                 {
-                    if (this.edtPHI.Text[num2] == '-')
+                    if (this.edtPHI.Text[iChar] == '-')
                     {
                         e.KeyChar = '\0';
                     }
-                    num2++;
+                    iChar++;
                 }
             }
             GC.KeepAlive(this);
@@ -774,7 +774,7 @@ namespace joinpoint_MS
         private unsafe void tbcSession_SelectedIndexChanged(object sender, EventArgs e)
         {
             int num;
-            bool flag;
+            bool bAgeAdjusted;
             if (this.ddlIndependentVariable.SelectedIndex >= 0)
             {
                 if (this.gvsIndependentValues.Count <= 0)
@@ -806,25 +806,25 @@ namespace joinpoint_MS
                     Module1.vng(this.gpCohortManager, 1u);
                     this.gpCohortManager = null;
                 }
-                int num2 = this.gvsIndependentValues.Count;
-                // The flag is true only when both the run type and the dependent variable type are
+                int iNumObs = this.gvsIndependentValues.Count;
+                // bAgeAdjusted is true only when both the run type and the dependent variable type are
                 // at their first entries.
-                flag = ((this.cmbRunType.SelectedIndex == 0) && (this.cmbDependentVariableType.SelectedIndex == 0)) ? true : false;
-                this.CreateCohortManager(flag);
+                bAgeAdjusted = (this.cmbRunType.SelectedIndex == 0) && (this.cmbDependentVariableType.SelectedIndex == 0);
+                this.CreateCohortManager(bAgeAdjusted);
                 if (Module1.vnf(this.gpCohortManager))
                 {
-                    Module1.xny(this.gpCohortManager, flag);
+                    Module1.xny(this.gpCohortManager, bAgeAdjusted);
                     // When the manager reports true from vnf, its count replaces the number of
                     // independent values as the basis for the estimate.
-                    num2 = Module1.xnx(this.gpCohortManager);
+                    iNumObs = Module1.xnx(this.gpCohortManager);
                 }
                 // The estimated maximum joinpoints is written only while the user has not set one.
                 // Note that writing edtMaxJP here raises its TextChanged handler, which sets
                 // gbMaxJPSet, so the estimate is written at most once.
                 if (!this.gbMaxJPSet)
                 {
-                    short num3 = Module1.GetEstimatedMaxJPs((short)num2, false);
-                    this.edtMaxJP.Text = num3.ToString();
+                    short iMaxJP = Module1.GetEstimatedMaxJPs((short)iNumObs, false);
+                    this.edtMaxJP.Text = iMaxJP.ToString();
                 }
             }
             this.btnSelectCohortsToRun.Enabled = this.lvwByVars.Items.Count > 0;
@@ -866,7 +866,6 @@ namespace joinpoint_MS
 
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
-            BackgroundWorker worker1 = sender as BackgroundWorker;
             this.timerPreviewLines.Enabled = true;
             e.Result = null;
             this.timerPreviewLines.Enabled = false;
