@@ -2017,7 +2017,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// Destructor bodies of the array holders: each releases its array through the release
-	/// function of its type (rqz, rrl, ... above in Module1.2.cs).
+	/// function of its type (rqz, rrl, ... in Module1.Deallocation.cs).
 	/// </summary>
 	internal unsafe static void rkf(jf* a)
 	{

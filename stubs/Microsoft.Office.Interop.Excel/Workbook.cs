@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.Office.Interop.Excel (Excel through COM), with only the members this
-// program calls, written from its callers (Module1.10.cs). There is no COM and no Excel here.
+// program calls, written from its callers (Module1.VectorAppend.cs). There is no COM and no Excel here.
 
 namespace Microsoft.Office.Interop.Excel
 {
