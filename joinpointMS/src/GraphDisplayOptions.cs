@@ -105,7 +105,7 @@ public unsafe struct GraphDisplayOptions
         {
             return null;
         }
-        return Module1.xdw(first + (int)eOption);
+        return Module1.JpStringData(first + (int)eOption);
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 /// <summary>
 /// Engine string: one pointer-size header, then the std::string that holds the text
-/// (Module1.qxt, xdw, xdv reach it at +sizeof(void*)).
+/// (Module1.JpStringAssign, JpStringData, JpStringDestroy reach it at +sizeof(void*)).
 /// </summary>
 public unsafe struct JpString
 {

@@ -475,11 +475,11 @@ internal partial class Module1
 	/// returns 0. The writer pointer and bExcel start cleared, and the export methods below set
 	/// them.
 	/// </summary>
-	internal static unsafe global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* tpb(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, global::jpCalcHandler* Handler, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool bCompTest)
+	internal static unsafe global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* InitTextPermTest(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, global::jpCalcHandler* Handler, [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool bCompTest)
 	{
 		a->pHandler = Handler;
 		int c_1;
-		if (global::Module1.xhi(global::Module1.rdf(a->pHandler), global::jpSession.NumericVar.cl_AMay_level) == 0)
+		if (global::Module1.SessionGetNumVar(global::Module1.GetSession(a->pHandler), global::jpSession.NumericVar.cl_AMay_level) == 0)
 		{
 			c_1 =  1;
 		}
@@ -501,42 +501,42 @@ internal partial class Module1
 	{
 		a->pWriteExcel = pWriteExcel;
 		a->bExcel = true;
-		global::Module1.tpg(a, sFileName, ExportOptions);
+		global::Module1.ExportModelSelection(a, sFileName, ExportOptions);
 		return;
 	}
 	internal static unsafe void tpd(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions, global::jpWriteExcel* pWriteExcel)
 	{
 		a->pWriteExcel = pWriteExcel;
 		a->bExcel = true;
-		global::Module1.tph(a, sFileName, ExportOptions);
+		global::Module1.ExportSelectionResults(a, sFileName, ExportOptions);
 		return;
 	}
 	internal static unsafe void tpe(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions, global::jpWriteExcel* pWriteExcel)
 	{
 		a->pWriteExcel = pWriteExcel;
 		a->bExcel = true;
-		global::Module1.tpj(a, sFileName, ExportOptions);
+		global::Module1.ExportMadwdResults(a, sFileName, ExportOptions);
 		return;
 	}
 	internal static unsafe void tpf(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions, global::jpWriteExcel* pWriteExcel)
 	{
 		a->pWriteExcel = pWriteExcel;
 		a->bExcel = true;
-		global::Module1.tpi(a, sFileName, ExportOptions);
+		global::Module1.ExportFinalSelectedModel(a, sFileName, ExportOptions);
 		return;
 	}
 
 	/// <summary>
-	/// The model selection exporter's writers (tpb sets it up; tpc-tpf bind an Excel writer,
-	/// which needs Excel). tpg: the model selection (*.Export.Model.Selection): each cohort's
+	/// The model selection exporter's writers (InitTextPermTest sets it up; tpc-tpf bind an Excel writer,
+	/// which needs Excel). ExportModelSelection: the model selection (*.Export.Model.Selection): each cohort's
 	/// permutation tests, or with the other methods the fit and BIC of every model; for a
-	/// comparison exporter (bCompTest) the comparison tests (*.Export.Comparison). tph: the
+	/// comparison exporter (bCompTest) the comparison tests (*.Export.Comparison). ExportSelectionResults: the
 	/// selection results of the data-driven method (*.Export.Selection.Results), or the AAPC
-	/// comparisons of a comparison exporter. tpi: each cohort's final selected model
-	/// (*.Export.Final.Selected.Model). tpj: the MADWD results (*.Export.MADWD.Results). The
+	/// comparisons of a comparison exporter. ExportFinalSelectedModel: each cohort's final selected model
+	/// (*.Export.Final.Selected.Model). ExportMadwdResults: the MADWD results (*.Export.MADWD.Results). The
 	/// tables only some methods give are written when the run has them.
 	/// </summary>
-	internal static unsafe void tpg(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions)
+	internal static unsafe void ExportModelSelection(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions)
 	{
 		if (a->bExcel)
 		{
@@ -547,7 +547,7 @@ internal partial class Module1
 			TextExport.ResultTable(a->pHandler, "Comparison", sFileName, ExportOptions);
 			return;
 		}
-		global::jpSession* s = global::Module1.rdf(a->pHandler);
+		global::jpSession* s = global::Module1.GetSession(a->pHandler);
 		bool bFlag = TextExport.BestModelFlags(ExportOptions);
 		using (TextExport w = new TextExport(sFileName, ExportOptions, s))
 		{
@@ -573,7 +573,7 @@ internal partial class Module1
 			}
 		}
 	}
-	internal static unsafe void tph(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions)
+	internal static unsafe void ExportSelectionResults(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions)
 	{
 		if (a->bExcel)
 		{
@@ -581,13 +581,13 @@ internal partial class Module1
 		}
 		TextExport.ResultTable(a->pHandler, a->bCompTest ? "AAPC.Comparison" : "Selection.Results", sFileName, ExportOptions);
 	}
-	internal static unsafe void tpi(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions)
+	internal static unsafe void ExportFinalSelectedModel(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions)
 	{
 		if (a->bExcel)
 		{
 			global::Module1.ExportNotAvailable("to Excel");
 		}
-		using (TextExport w = new TextExport(sFileName, ExportOptions, global::Module1.rdf(a->pHandler)))
+		using (TextExport w = new TextExport(sFileName, ExportOptions, global::Module1.GetSession(a->pHandler)))
 		{
 			w.Table(true, "Model Selection Method", "Final Selected Model (Joinpoints)");
 			foreach (global::jpCalcData.Cohort c in TextExport.Cohorts(a->pHandler, false))
@@ -596,7 +596,7 @@ internal partial class Module1
 			}
 		}
 	}
-	internal static unsafe void tpj(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions)
+	internal static unsafe void ExportMadwdResults(global::Joinpoint_MS_ExcelFuncs.jpTextPermTest* a, sbyte* sFileName, global::DataExportOptions* ExportOptions)
 	{
 		if (a->bExcel)
 		{
@@ -621,9 +621,9 @@ internal partial class Module1
 		(*(byte*)(((global::System.IntPtr)a) + 66)) = ((*(byte*)(((global::System.IntPtr)A_0) + 66)));
 		(*(byte*)(((global::System.IntPtr)a) + 67)) = ((*(byte*)(((global::System.IntPtr)A_0) + 67)));
 		(*(byte*)(((global::System.IntPtr)a) + 68)) = ((*(byte*)(((global::System.IntPtr)A_0) + 68)));
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 72)), ((global::JpString*)(((global::System.IntPtr)A_0) + 72)));
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 100)), ((global::JpString*)(((global::System.IntPtr)A_0) + 100)));
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 128)), ((global::JpString*)(((global::System.IntPtr)A_0) + 128)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 72)), ((global::JpString*)(((global::System.IntPtr)A_0) + 72)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 100)), ((global::JpString*)(((global::System.IntPtr)A_0) + 100)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 128)), ((global::JpString*)(((global::System.IntPtr)A_0) + 128)));
 		global::Module1.tod(((global::hw*)(((global::System.IntPtr)a) + 156)), ((global::hw*)(((global::System.IntPtr)A_0) + 156)));
 		(*(double*)(((global::System.IntPtr)a) + 176)) = ((*(double*)(((global::System.IntPtr)A_0) + 176)));
 		(*(int*)(((global::System.IntPtr)a) + 184)) = ((*(int*)(((global::System.IntPtr)A_0) + 184)));
@@ -647,7 +647,7 @@ internal partial class Module1
 		global::Module1.tpz(((global::std.iw*)(((global::System.IntPtr)a) + 324)), ((global::std.iw*)(((global::System.IntPtr)A_0) + 324)));
 		global::Module1.xxl(((global::std.hy*)(((global::System.IntPtr)a) + 336)), ((global::std.hy*)(((global::System.IntPtr)A_0) + 336)));
 		global::Module1.tqi(((global::std.lf*)(((global::System.IntPtr)a) + 348)), ((global::std.lf*)(((global::System.IntPtr)A_0) + 348)));
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 360)), ((global::JpString*)(((global::System.IntPtr)A_0) + 360)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 360)), ((global::JpString*)(((global::System.IntPtr)A_0) + 360)));
 		(*(int*)(((global::System.IntPtr)a) + 388)) = ((*(int*)(((global::System.IntPtr)A_0) + 388)));
 		(*(int*)(((global::System.IntPtr)a) + 392)) = ((*(int*)(((global::System.IntPtr)A_0) + 392)));
 		(*(double*)(((global::System.IntPtr)a) + 400)) = ((*(double*)(((global::System.IntPtr)A_0) + 400)));
@@ -1051,7 +1051,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void trv(global::std.lf* a, global::JpString* _First, uint _Count)
 	{
-	    global::Module1.VecAssign(a, _First, _Count, (uint)sizeof(global::JpString), global::Module1.JpStringCopy, p => global::Module1.xdv((global::JpString*)p));
+	    global::Module1.VecAssign(a, _First, _Count, (uint)sizeof(global::JpString), global::Module1.JpStringCopy, p => global::Module1.JpStringDestroy((global::JpString*)p));
 	}
 	internal static unsafe global::std.th* tqj(global::std.iy* a)
 	{
@@ -1318,8 +1318,8 @@ internal partial class Module1
 		(*(byte*)(((global::System.IntPtr)a) + 256)) = ((*(byte*)(((global::System.IntPtr)A_0) + 256)));
 		(*(byte*)(((global::System.IntPtr)a) + 257)) = ((*(byte*)(((global::System.IntPtr)A_0) + 257)));
 		(*(byte*)(((global::System.IntPtr)a) + 258)) = ((*(byte*)(((global::System.IntPtr)A_0) + 258)));
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 260)), ((global::JpString*)(((global::System.IntPtr)A_0) + 260)));
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 288)), ((global::JpString*)(((global::System.IntPtr)A_0) + 288)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 260)), ((global::JpString*)(((global::System.IntPtr)A_0) + 260)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 288)), ((global::JpString*)(((global::System.IntPtr)A_0) + 288)));
 		global::Module1.qsy(((global::Matrix*)(((global::System.IntPtr)a) + 316)), ((global::Matrix*)(((global::System.IntPtr)A_0) + 316)));
 		(*(double*)(((global::System.IntPtr)a) + 344)) = ((*(double*)(((global::System.IntPtr)A_0) + 344)));
 		(*(int*)(((global::System.IntPtr)a) + 352)) = ((*(int*)(((global::System.IntPtr)A_0) + 352)));
@@ -1415,9 +1415,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::jpAdjustVarFormat* tsc(global::jpAdjustVarFormat* a, global::jpAdjustVarFormat* A_0)
 	{
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 0)), ((global::JpString*)(((global::System.IntPtr)A_0) + 0)));
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 28)), ((global::JpString*)(((global::System.IntPtr)A_0) + 28)));
-		global::Module1.qxt(((global::JpString*)(((global::System.IntPtr)a) + 56)), ((global::JpString*)(((global::System.IntPtr)A_0) + 56)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 0)), ((global::JpString*)(((global::System.IntPtr)A_0) + 0)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 28)), ((global::JpString*)(((global::System.IntPtr)A_0) + 28)));
+		global::Module1.JpStringAssign(((global::JpString*)(((global::System.IntPtr)a) + 56)), ((global::JpString*)(((global::System.IntPtr)A_0) + 56)));
 		(*(int*)(((global::System.IntPtr)a) + 84)) = ((*(int*)(((global::System.IntPtr)A_0) + 84)));
 		(*(int*)(((global::System.IntPtr)a) + 88)) = ((*(int*)(((global::System.IntPtr)A_0) + 88)));
 		global::Module1.rdw(((global::hv*)(((global::System.IntPtr)a) + 92)), ((global::hv*)(((global::System.IntPtr)A_0) + 92)));

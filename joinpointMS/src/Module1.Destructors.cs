@@ -159,9 +159,9 @@ internal partial class Module1
 	internal unsafe static void qyd(ExcludedDataPointValue* self)
 	{
 		JpString* text = (JpString*)self;
-		xdv(text + 2);
-		xdv(text + 1);
-		xdv(text);
+		JpStringDestroy(text + 2);
+		JpStringDestroy(text + 1);
+		JpStringDestroy(text);
 	}
 
 	/// <summary>
@@ -174,7 +174,7 @@ internal partial class Module1
 
 	internal unsafe static void rir(std.lf* self)
 	{
-		VecTidy(self, (uint)sizeof(JpString), p => xdv((JpString*)p));
+		VecTidy(self, (uint)sizeof(JpString), p => JpStringDestroy((JpString*)p));
 	}
 
 	internal unsafe static void rzr(std.ir* self)
@@ -388,7 +388,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void sma(std.oj* _Al, JpString* _Ptr)
 	{
-		xdv(_Ptr);
+		JpStringDestroy(_Ptr);
 	}
 
 	internal unsafe static void syn(std.od* _Al, int* _Ptr)

@@ -752,18 +752,18 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void tgi(jpPrintOptions* options)
     {
-        xdv(&options->sFileName);
+        JpStringDestroy(&options->sFileName);
     }
 
     /// <summary>
     /// The cancel flag is the first field of the options.
     /// </summary>
-    internal static unsafe void tgk(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bCancelPrinting)
+    internal static unsafe void SetCancelPrinting(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bCancelPrinting)
     {
         options->bCancelPrinting = bCancelPrinting;
     }
 
-    internal static unsafe void tgl(jpPrintOptions* options, jpPrintOptions.CohortSelection eCohortSelection)
+    internal static unsafe void SetPrintCohortSelection(jpPrintOptions* options, jpPrintOptions.CohortSelection eCohortSelection)
     {
         options->eCohortSelection = eCohortSelection;
     }
@@ -776,7 +776,7 @@ internal partial class Module1
         options->bIsSEPresent = bIsSEPresent;
     }
 
-    internal static unsafe void tgn(jpPrintOptions* options, jpPrintOptions.Models eModelSelection)
+    internal static unsafe void SetPrintModels(jpPrintOptions* options, jpPrintOptions.Models eModelSelection)
     {
         options->eModels = eModelSelection;
     }
@@ -786,49 +786,49 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void tgo(jpPrintOptions* options, sbyte* sFileName)
     {
-        qxt(&options->sFileName, sFileName);
+        JpStringAssign(&options->sFileName, sFileName);
     }
 
     /// <summary>
     /// The print content flags are single bools, one for each of graph, data,
     /// estimates, jump model, trends, permutation tests and comparisons.
     /// </summary>
-    internal static unsafe void tgp(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bGraph)
+    internal static unsafe void SetPrintGraph(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bGraph)
     {
         options->bGraph = bGraph;
     }
 
-    internal static unsafe void tgq(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bData)
+    internal static unsafe void SetPrintData(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bData)
     {
         options->bData = bData;
     }
 
-    internal static unsafe void tgr(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bModelEstimates)
+    internal static unsafe void SetPrintModelEstimates(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bModelEstimates)
     {
         options->bModelEstimates = bModelEstimates;
     }
 
-    internal static unsafe void tgs(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bJumpModel)
+    internal static unsafe void SetPrintJumpModel(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bJumpModel)
     {
         options->bJumpModel = bJumpModel;
     }
 
-    internal static unsafe void tgt(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bPrintSessionInfo)
+    internal static unsafe void SetPrintSessionInfo(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bPrintSessionInfo)
     {
         options->bPrintSessionInfo = bPrintSessionInfo;
     }
 
-    internal static unsafe void tgu(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bTrends)
+    internal static unsafe void SetPrintTrends(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool bTrends)
     {
         options->bTrends = bTrends;
     }
 
-    internal static unsafe void tgv(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool gbPermutationTests)
+    internal static unsafe void SetPrintPermutationTests(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool gbPermutationTests)
     {
         options->bPermutationTests = gbPermutationTests;
     }
 
-    internal static unsafe void tgw(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool gbComparisons)
+    internal static unsafe void SetPrintComparisons(jpPrintOptions* options, [MarshalAs(UnmanagedType.U1)] bool gbComparisons)
     {
         options->bComparisons = gbComparisons;
     }
@@ -842,7 +842,7 @@ internal partial class Module1
     /// Setting a size also sets bGraphSizeSet, which marks the width and height as
     /// given. Without it the sizes are not marked as set.
     /// </summary>
-    internal static unsafe void tgy(jpPrintOptions* options, int iGraphWidth, int iGraphHeight)
+    internal static unsafe void SetPrintGraphSize(jpPrintOptions* options, int iGraphWidth, int iGraphHeight)
     {
         options->bGraphSizeSet = true;
         options->iGraphWidth = iGraphWidth;
@@ -889,14 +889,14 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The writer is stored at +8 and the flag at +12 is set before tif runs, so tif sees Excel
+    /// The writer is stored at +8 and the flag at +12 is set before ExportData runs, so ExportData sees Excel
     /// output as selected.
     /// </summary>
     internal static unsafe void tie(Joinpoint_MS_ExcelFuncs.jpTextData* textData, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
     {
         textData->pWriteExcel = pWriteExcel;
         textData->bExcel = true;
-        tif(textData, sFileName, ExportOptions);
+        ExportData(textData, sFileName, ExportOptions);
     }
 
     /// <summary>
@@ -905,13 +905,13 @@ internal partial class Module1
     /// per number of joinpoints; flags mark the observations at a joinpoint and the final
     /// selected model unless the options remove them.
     /// </summary>
-    internal static unsafe void tif(Joinpoint_MS_ExcelFuncs.jpTextData* textData, sbyte* sFileName, DataExportOptions* ExportOptions)
+    internal static unsafe void ExportData(Joinpoint_MS_ExcelFuncs.jpTextData* textData, sbyte* sFileName, DataExportOptions* ExportOptions)
     {
         if (textData->bExcel)
         {
             ExportNotAvailable("to Excel");
         }
-        jpSession* s = rdf(textData->pHandler);
+        jpSession* s = GetSession(textData->pHandler);
         bool bSameColumn = !rdh(ExportOptions) || ExportOptions->bOutputAllModelsInSameColumn;
         bool bJoinpointFlags = !thz(ExportOptions);
         bool bBestFlags = TextExport.BestModelFlags(ExportOptions);

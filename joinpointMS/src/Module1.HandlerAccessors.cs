@@ -46,12 +46,12 @@ internal unsafe partial class Module1 {
 
 	/// <summary>@brief Reads 1-byte mixed-mode boolean from jpCohortManager+0.</summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vnf(jpCohortManager* a) {
+	internal static bool HasCohorts(jpCohortManager* a) {
 		return *(byte*)a != 0;
 	}
 
 	/// <summary>@brief jpCohortManager deleting destructor thunk (frees 120 bytes when requested).</summary>
-	internal static void* vng(jpCohortManager* a, uint A_0) {
+	internal static void* DeleteCohortManager(jpCohortManager* a, uint A_0) {
 		xnw(a);
 		if ((A_0 & 1u) != 0u) {
 			delete((void*)a, 120u);
@@ -75,13 +75,13 @@ internal unsafe partial class Module1 {
 	}
 
 	/// <summary>@brief Writes 1-byte bExceptionThrown at jpMultiProgressTracker+61.</summary>
-	internal static void voe(jpMultiProgressTracker* a, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExceptionThrown) {
+	internal static void SetMultiTrackerExceptionThrown(jpMultiProgressTracker* a, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bExceptionThrown) {
 		*(bool*)((nint)a + 61) = bExceptionThrown;
 	}
 
 	/// <summary>@brief Reads 1-byte bShowSubProgress at jpMultiProgressTracker+62.</summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vof(jpMultiProgressTracker* a) {
+	internal static bool GetShowSubProgress(jpMultiProgressTracker* a) {
 		return *(byte*)((nint)a + 62) != 0;
 	}
 
@@ -91,7 +91,7 @@ internal unsafe partial class Module1 {
 	}
 
 	/// <summary>@brief Returns the pointer held by a std::unique_ptr<jpCalculationHandler>.</summary>
-	internal static jpCalculationHandler* voj(std.bbd* a) {
+	internal static jpCalculationHandler* CalculationHandlerPtrGet(std.bbd* a) {
 		return vok(a);
 	}
 
@@ -161,7 +161,7 @@ internal unsafe partial class Module1 {
 		return &a->Combos;
 	}
 
-	internal static GraphDisplayOptions* vpu(jpCalcHandler* a) {
+	internal static GraphDisplayOptions* GetGraphOptions(jpCalcHandler* a) {
 		return &a->GraphOptions;
 	}
 
@@ -221,11 +221,11 @@ internal unsafe partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vqh(jpPrintOptions* a) {
+	internal static bool GetCancelPrinting(jpPrintOptions* a) {
 		return a->bCancelPrinting;
 	}
 
-	internal static jpPrintOptions.CohortSelection vqi(jpPrintOptions* a) {
+	internal static jpPrintOptions.CohortSelection GetPrintCohortSelection(jpPrintOptions* a) {
 		return a->eCohortSelection;
 	}
 
@@ -235,37 +235,37 @@ internal unsafe partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vqk(jpPrintOptions* a) {
+	internal static bool GetPrintGraph(jpPrintOptions* a) {
 		return a->bGraph;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vql(jpPrintOptions* a) {
+	internal static bool GetPrintData(jpPrintOptions* a) {
 		return a->bData;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vqm(jpPrintOptions* a) {
+	internal static bool GetPrintModelEstimates(jpPrintOptions* a) {
 		return a->bModelEstimates;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vqn(jpPrintOptions* a) {
+	internal static bool GetPrintJumpModel(jpPrintOptions* a) {
 		return a->bJumpModel;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vqo(jpPrintOptions* a) {
+	internal static bool GetPrintSessionInfo(jpPrintOptions* a) {
 		return a->bPrintSessionInfo;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vqp(jpPrintOptions* a) {
+	internal static bool GetPrintTrends(jpPrintOptions* a) {
 		return a->bTrends;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vqq(jpPrintOptions* a) {
+	internal static bool GetPrintPermutationTests(jpPrintOptions* a) {
 		return a->bPermutationTests;
 	}
 
@@ -275,15 +275,15 @@ internal unsafe partial class Module1 {
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool vqs(jpPrintOptions* a) {
+	internal static bool GetPrintGraphSizeSet(jpPrintOptions* a) {
 		return a->bGraphSizeSet;
 	}
 
-	internal static int vqt(jpPrintOptions* a) {
+	internal static int GetPrintGraphWidth(jpPrintOptions* a) {
 		return a->iGraphWidth;
 	}
 
-	internal static int vqu(jpPrintOptions* a) {
+	internal static int GetPrintGraphHeight(jpPrintOptions* a) {
 		return a->iGraphHeight;
 	}
 
@@ -307,7 +307,7 @@ internal unsafe partial class Module1 {
 	/// <summary>
 	/// Bit 0 set frees 1104 bytes after the destructor runs.
 	/// </summary>
-	internal static void* vqz(jpCalcHandler* a, uint A_0) {
+	internal static void* DeleteCalcHandler(jpCalcHandler* a, uint A_0) {
 		xot(a);
 		if ((A_0 & 1u) != 0u) {
 			delete((void*)a, 1104u);
@@ -335,7 +335,7 @@ internal unsafe partial class Module1 {
 	/// <summary>
 	/// Bit 0 set frees the options after the destructor runs.
 	/// </summary>
-	internal static void* vrd(jpPrintOptions* a, uint A_0) {
+	internal static void* DeletePrintOptions(jpPrintOptions* a, uint A_0) {
 		tgi(a);
 		if ((A_0 & 1u) != 0u) {
 			delete((void*)a, (uint)sizeof(jpPrintOptions));
@@ -367,18 +367,18 @@ internal unsafe partial class Module1 {
 		if (a->hApplication != System.IntPtr.Zero) {
 			wtx((boi*)&a->hApplication);
 		}
-		xdv(&a->sFileName);
+		JpStringDestroy(&a->sFileName);
 	}
 
 	/// <summary>
 	/// Copies the five strings (28-byte spacing from +4 with 4-byte pointers; the fields here).
 	/// </summary>
 	internal static JpFileName* vrh(JpFileName* a, JpFileName* A_0) {
-		qxt(&a->sFullName, &A_0->sFullName);
-		qxt(&a->sDrive, &A_0->sDrive);
-		qxt(&a->sDirectory, &A_0->sDirectory);
-		qxt(&a->sName, &A_0->sName);
-		qxt(&a->sExtension, &A_0->sExtension);
+		JpStringAssign(&a->sFullName, &A_0->sFullName);
+		JpStringAssign(&a->sDrive, &A_0->sDrive);
+		JpStringAssign(&a->sDirectory, &A_0->sDirectory);
+		JpStringAssign(&a->sName, &A_0->sName);
+		JpStringAssign(&a->sExtension, &A_0->sExtension);
 		JpFileName* z;
 		z = a;
 		return z;
@@ -967,15 +967,15 @@ internal unsafe partial class Module1 {
 	internal static void delete(void* A_0, void* A_1, ct.__clr_placement_new_t A_2) {
 	}
 
-	internal static sbyte* vvw(jpSession* a) {
+	internal static sbyte* SessionGetTempFileName(jpSession* a) {
 		return a->GetTempFileName();
 	}
 
 	/// <summary>
-	/// The text of a JpString (the same as xdw).
+	/// The text of a JpString (the same as JpStringData).
 	/// </summary>
-	internal static sbyte* xdz(JpString* a) {
-		return xdw(a);
+	internal static sbyte* JpStringGetChars(JpString* a) {
+		return JpStringData(a);
 	}
 
 	internal static void vvx(jpSession* a, sbyte* sTempFileName) {
@@ -987,7 +987,7 @@ internal unsafe partial class Module1 {
 	}
 
 	internal static sbyte* vvz(jpReadData* a) {
-		return xdz((JpString*)((nint)(jpReadData*)a + 172));
+		return JpStringGetChars((JpString*)((nint)(jpReadData*)a + 172));
 	}
 
 	internal static int vwa(jpReadData* a) {
@@ -995,7 +995,7 @@ internal unsafe partial class Module1 {
 	}
 
 	internal static sbyte* vwb(jpReadData* a) {
-		return xdz((JpString*)((nint)(jpReadData*)a + 144));
+		return JpStringGetChars((JpString*)((nint)(jpReadData*)a + 144));
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -1035,11 +1035,11 @@ internal unsafe partial class Module1 {
 	/// jpReadExcel destructor: releases the file name at +28.
 	/// </summary>
 	internal static void wsv(joinpoint_MS.jpReadExcel* a) {
-		xdv((JpString*)((nint)a + 28));
+		JpStringDestroy((JpString*)((nint)a + 28));
 	}
 
 	/// <summary>@brief unique_ptr<jpCalculationHandler> destructor helper - frees the unique_ptr's pointee via virtual dtor.</summary>
-	internal static void vwi(std.bbd* _This) {
+	internal static void CalculationHandlerPtrDestroy(std.bbd* _This) {
 		jpCalculationHandler* _Ptr = *(jpCalculationHandler**)_This;
 		if (_Ptr != null) {
 			vwk(_Ptr, 1u);
@@ -1047,7 +1047,7 @@ internal unsafe partial class Module1 {
 	}
 
 	/// <summary>@brief unique_ptr<jpCalculationHandler> member unique_ptr(_Ptr) constructor - sets the stored pointer.</summary>
-	internal static std.bbd* vwj(std.bbd* _This, jpCalculationHandler* _Ptr) {
+	internal static std.bbd* CalculationHandlerPtrInit(std.bbd* _This, jpCalculationHandler* _Ptr) {
 		*(jpCalculationHandler**)_This = _Ptr;
 		return _This;
 	}
@@ -1100,8 +1100,8 @@ internal unsafe partial class Module1 {
 	/// jpReadData destructor: releases its two strings (+144 and +172).
 	/// </summary>
 	internal static void xqq(jpReadData* a) {
-		xdv((JpString*)((nint)a + 144));
-		xdv((JpString*)((nint)a + 172));
+		JpStringDestroy((JpString*)((nint)a + 144));
+		JpStringDestroy((JpString*)((nint)a + 172));
 	}
 
 	/// <summary>@brief Placement new overload.</summary>
@@ -1121,12 +1121,12 @@ internal unsafe partial class Module1 {
 		return (int)rip((std.lf*)((nint)(jpSession*)a + 324 + 4));
 	}
 
-	internal static jpPrintOptions.Models vyh(jpPrintOptions* a) {
+	internal static jpPrintOptions.Models GetPrintModels(jpPrintOptions* a) {
 		return a->eModels;
 	}
 
 	internal static sbyte* vyi(jpCalcData* a) {
-		return xdz((JpString*)((nint)a + 100));
+		return JpStringGetChars((JpString*)((nint)a + 100));
 	}
 
 	internal static void* @new(uint __unnamed000, void* _Where, ab.__clr_placement_new_t __unnamed002) {
@@ -1148,7 +1148,7 @@ internal unsafe partial class Module1 {
 	}
 
 	internal static sbyte* wac(SSVariable* a) {
-		return xdw((JpString*)a);
+		return JpStringData((JpString*)a);
 	}
 
 	internal static sbyte* wad(SSExportDict* a) {
@@ -1159,7 +1159,7 @@ internal unsafe partial class Module1 {
 	/// The text of the first of the five names of a JpFileName (+4 with 4-byte pointers), the full name.
 	/// </summary>
 	internal static sbyte* xpr(JpFileName* a) {
-		return xdz(&a->sFullName);
+		return JpStringGetChars(&a->sFullName);
 	}
 
 	internal static sbyte wae(SSExportDict* a) {
@@ -1167,7 +1167,7 @@ internal unsafe partial class Module1 {
 	}
 
 	internal static sbyte* waf(SSExportDict* a) {
-		return xdw((JpString*)((nint)(SSExportDict*)a + 8));
+		return JpStringData((JpString*)((nint)(SSExportDict*)a + 8));
 	}
 
 	internal static int wag(SSExportDict* a) {
@@ -1232,7 +1232,7 @@ internal unsafe partial class Module1 {
 	/// </summary>
 	internal static void rqt(hw* a) {
 		nuint* v = (nuint*)((byte*)a + sizeof(void*));
-		VecDestroyRange((void*)v[0], (void*)v[1], (uint)sizeof(JpString), p => xdv((JpString*)p));
+		VecDestroyRange((void*)v[0], (void*)v[1], (uint)sizeof(JpString), p => JpStringDestroy((JpString*)p));
 		v[1] = v[0];
 	}
 

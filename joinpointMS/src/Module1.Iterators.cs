@@ -1338,7 +1338,7 @@ internal unsafe partial class Module1
         // element written.
         while ((nint)_First != (nint)_Last)
         {
-            qxt(_Dest, syg(_First));
+            JpStringAssign(_Dest, syg(_First));
             _Dest++;
             _First++;
         }

@@ -343,7 +343,7 @@ internal unsafe partial class Module1
     /// <summary>Destroys a vector of JpString (std.lf).</summary>
     internal static void LfDestroy(void* _Ptr)
     {
-        VecTidy(_Ptr, (uint)sizeof(JpString), p => xdv((JpString*)p));
+        VecTidy(_Ptr, (uint)sizeof(JpString), p => JpStringDestroy((JpString*)p));
     }
 
     /// <summary>Bytes of a two-letter wrapper (hv, hw, ii, ib, ...): a pointer-size header and a
@@ -353,16 +353,16 @@ internal unsafe partial class Module1
         get { return (uint)(4 * sizeof(void*)); }
     }
 
-    /// <summary>Copy-constructs a JpString on raw storage: zeroed, then assigned by qxt.</summary>
+    /// <summary>Copy-constructs a JpString on raw storage: zeroed, then assigned by JpStringAssign.</summary>
     internal static void JpStringCopy(void* _Dest, void* _Src)
     {
-        qxt((JpString*)memset(_Dest, 0, (uint)sizeof(JpString)), (JpString*)_Src);
+        JpStringAssign((JpString*)memset(_Dest, 0, (uint)sizeof(JpString)), (JpString*)_Src);
     }
 
     /// <summary>Destroys an hw (header and vector of JpStrings).</summary>
     internal static void HwDestroy(void* _Ptr)
     {
-        VecTidy((byte*)_Ptr + sizeof(void*), (uint)sizeof(JpString), p => xdv((JpString*)p));
+        VecTidy((byte*)_Ptr + sizeof(void*), (uint)sizeof(JpString), p => JpStringDestroy((JpString*)p));
     }
 
     internal static sbyte* StringData(std.hd* _Str)
@@ -444,7 +444,9 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// The export writers (tif, tpg-tpj, tzg, tzl, tzs, rdu) write the handler's results to a
+    /// The export writers (ExportData, ExportModelSelection, ExportSelectionResults,
+    /// ExportFinalSelectedModel, ExportMadwdResults, ExportRunSummary, ExportApc,
+    /// ExportModelEstimates, rdu) write the handler's results to a
     /// text file or, when their exporter is bound to an Excel writer, to a workbook. Excel is not
     /// installed here (the dialog's Excel page is removed), so that branch stops here rather than
     /// write a partial workbook.
@@ -572,13 +574,13 @@ internal unsafe partial class Module1
 
     internal static void set_JpString(JpString* text, sbyte* sText)
     {
-        qxt(text, sText);
+        JpStringAssign(text, sText);
     }
 
     /// <summary>Whether the session performs a comparison.</summary>
     internal static int jpPC(jpSession* pSession)
     {
-        return xhi(pSession, jpSession.NumericVar.VAR_PERFORM_COMPARISON);
+        return SessionGetNumVar(pSession, jpSession.NumericVar.VAR_PERFORM_COMPARISON);
     }
 
     /// <summary>

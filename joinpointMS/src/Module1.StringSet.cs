@@ -412,7 +412,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void xln(jpCohort* a)
     {
-        VecTidy((std.lf*)((nint)a + 120 + 4), (uint)sizeof(JpString), p => xdv((JpString*) p));
+        VecTidy((std.lf*)((nint)a + 120 + 4), (uint)sizeof(JpString), p => JpStringDestroy((JpString*) p));
     }
 
     /// <summary>
@@ -992,7 +992,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void uut(jpAAPCRanges* a, [MarshalAs(UnmanagedType.U1)] bool bUseFullRange)
+    internal static unsafe void SetUseFullRange(jpAAPCRanges* a, [MarshalAs(UnmanagedType.U1)] bool bUseFullRange)
     {
         *(bool*)a = bUseFullRange;
     }
@@ -1241,7 +1241,7 @@ internal partial class Module1
 
     internal static unsafe sbyte* ves(jpSession* a, int i)
     {
-        sbyte* result = xdz(rio((std.lf*)((nint)a + 472 + 4), (uint)i));
+        sbyte* result = JpStringGetChars(rio((std.lf*)((nint)a + 472 + 4), (uint)i));
         return result;
     }
 
@@ -1305,7 +1305,7 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe short vhi(jpVariable* a)
+    internal static unsafe short GetVariableIndex(jpVariable* a)
     {
         short result = a->iIndex;
         return result;
@@ -1439,7 +1439,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void rjf(std.iu* a)
     {
-        VecTidy(a, (uint)sizeof(std.lf), p => VecTidy(p, (uint)sizeof(JpString), q => xdv((JpString*) q)));
+        VecTidy(a, (uint)sizeof(std.lf), p => VecTidy(p, (uint)sizeof(JpString), q => JpStringDestroy((JpString*) q)));
     }
 
     internal static unsafe ays* vkc(ays* a, std.lf* _Parg, _Container_base0* _Pvector)

@@ -152,8 +152,8 @@ internal partial class Module1
         {
             VecTidy(t + offset + 4, 1u, null);
         }
-        xdv((JpString*)(t + 260));
-        xdv((JpString*)(t + 288));
+        JpStringDestroy((JpString*)(t + 260));
+        JpStringDestroy((JpString*)(t + 288));
         foreach (int offset in new int[] { 356, 428, 452, 476 })
         {
             StringDestroy((std.hd*)(t + offset));
@@ -207,7 +207,7 @@ internal partial class Module1
 
     internal unsafe static void xkf(JpStringTokenizer* tokenizer, sbyte* sDelimiter)
     {
-        qxt(&tokenizer->sDelimiter, sDelimiter);
+        JpStringAssign(&tokenizer->sDelimiter, sDelimiter);
     }
     /// <summary>
     /// Writes zero at offset 4 of the matrix and leaves everything else in place.
@@ -257,15 +257,15 @@ internal partial class Module1
         return report;
     }
     /// <summary>
-    /// The writer pointer and the flag bExcel are set before tzg runs, so the export
-    /// sees a report that is already bound to pWriteExcel. The same two steps come before tzl and
-    /// tzs in the other exports.
+    /// The writer pointer and the flag bExcel are set before ExportRunSummary runs, so the export
+    /// sees a report that is already bound to pWriteExcel. The same two steps come before ExportApc and
+    /// ExportModelEstimates in the other exports.
     /// </summary>
     internal unsafe static void ExportToExcel(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
     {
         report->pWriteExcel = pWriteExcel;
         report->bExcel = true;
-        tzg(report, sFileName, ExportOptions, true);
+        ExportRunSummary(report, sFileName, ExportOptions, true);
     }
     internal unsafe static void ClearString(JpString* text)
     {
@@ -286,7 +286,7 @@ internal partial class Module1
     {
         report->pWriteExcel = pWriteExcel;
         report->bExcel = true;
-        tzl(report, sFileName, ExportOptions);
+        ExportApc(report, sFileName, ExportOptions);
     }
     /// <summary>
     /// Only the string sFileName is torn down here; the block itself is released by
@@ -294,13 +294,13 @@ internal partial class Module1
     /// </summary>
     internal unsafe static void DestroyDataExportOptions(DataExportOptions* options)
     {
-        xdv(&options->sFileName);
+        JpStringDestroy(&options->sFileName);
     }
     internal unsafe static void ExportModelAndApcToExcel(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, [MarshalAs(UnmanagedType.U1)] bool bCombineModelAndAPC, jpWriteExcel* pWriteExcel)
     {
         report->pWriteExcel = pWriteExcel;
         report->bExcel = true;
-        tzs(report, sFileName, ExportOptions, bCombineModelAndAPC);
+        ExportModelEstimates(report, sFileName, ExportOptions, bCombineModelAndAPC);
     }
 
     /// <summary>
@@ -308,13 +308,13 @@ internal partial class Module1
     /// observations and final selected model, or why it has none. ExportToExcel passes bExcel
     /// for the whole workbook, which needs Excel (see ExportNotAvailable).
     /// </summary>
-    internal unsafe static void tzg(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, [MarshalAs(UnmanagedType.U1)] bool bExcel)
+    internal unsafe static void ExportRunSummary(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, [MarshalAs(UnmanagedType.U1)] bool bExcel)
     {
         if (bExcel || report->bExcel)
         {
             ExportNotAvailable("to Excel");
         }
-        jpSession* s = rdf(report->pHandler);
+        jpSession* s = GetSession(report->pHandler);
         jpSession.ModelSelection eSelection = (jpSession.ModelSelection)s->getNumVar(jpSession.NumericVar.nvModelSelection);
         double dAlpha = s->GetNumVarValue(jpSession.NumericVar.nvOverallAlpha);
         using (TextExport w = new TextExport(sFileName, ExportOptions, s))
@@ -354,13 +354,13 @@ internal partial class Module1
     /// The APCs (*.Export.APC): each exported model's segments with their APC (the slope for
     /// the linear model), its confidence interval, test statistic and p-value.
     /// </summary>
-    internal unsafe static void tzl(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions)
+    internal unsafe static void ExportApc(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions)
     {
         if (report->bExcel)
         {
             ExportNotAvailable("to Excel");
         }
-        using (TextExport w = new TextExport(sFileName, ExportOptions, rdf(report->pHandler)))
+        using (TextExport w = new TextExport(sFileName, ExportOptions, GetSession(report->pHandler)))
         {
             TextExport.APCTable(w, report->pHandler, ExportOptions);
         }
@@ -371,13 +371,13 @@ internal partial class Module1
     /// coefficients with standard error, t and p, and the joinpoints with their confidence
     /// intervals; with bCombineModelAndAPC the APC table follows in the same file.
     /// </summary>
-    internal unsafe static void tzs(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, [MarshalAs(UnmanagedType.U1)] bool bCombineModelAndAPC)
+    internal unsafe static void ExportModelEstimates(Joinpoint_MS_ExcelFuncs.jpTextReport* report, sbyte* sFileName, DataExportOptions* ExportOptions, [MarshalAs(UnmanagedType.U1)] bool bCombineModelAndAPC)
     {
         if (report->bExcel)
         {
             ExportNotAvailable("to Excel");
         }
-        using (TextExport w = new TextExport(sFileName, ExportOptions, rdf(report->pHandler)))
+        using (TextExport w = new TextExport(sFileName, ExportOptions, GetSession(report->pHandler)))
         {
             bool bFlag = TextExport.BestModelFlags(ExportOptions);
             System.Collections.Generic.List<string> vsHeader = new System.Collections.Generic.List<string> { "Number of Joinpoints" };
@@ -648,7 +648,7 @@ internal partial class Module1
             {
                 return;
             }
-            using (TextExport w = new TextExport(sFileName, options, rdf(h)))
+            using (TextExport w = new TextExport(sFileName, options, GetSession(h)))
             {
                 w.Table(true, Array.ConvertAll(vRows[0], o => Convert.ToString(o)));
                 for (int i = 1; i < vRows.Count; i++)

@@ -720,9 +720,9 @@ internal partial class Module1
     /// </summary>
     internal static unsafe ExcludedDataPointValue* wrr(ExcludedDataPointValue* self, ExcludedDataPointValue* source)
     {
-        qxt((JpString*)self, (JpString*)source);
-        qxt((JpString*)((byte*)self+28U), (JpString*)((byte*)source+28U));
-        qxt((JpString*)((byte*)self+56U), (JpString*)((byte*)source+56U));
+        JpStringAssign((JpString*)self, (JpString*)source);
+        JpStringAssign((JpString*)((byte*)self+28U), (JpString*)((byte*)source+28U));
+        JpStringAssign((JpString*)((byte*)self+56U), (JpString*)((byte*)source+56U));
         ExcludedDataPointValue* returnValue;
         returnValue=self;
         return returnValue;
@@ -884,7 +884,7 @@ internal partial class Module1
 
     internal static unsafe void wtc(joinpoint_MS.jpReadExcel* self, sbyte* sFileName)
     {
-        qxt((JpString*)((byte*)self+28U), sFileName);
+        JpStringAssign((JpString*)((byte*)self+28U), sFileName);
     }
 
     /// <summary>
@@ -1201,7 +1201,7 @@ internal partial class Module1
 
     internal static unsafe void wuz(jpWriteExcel* self, sbyte* sFileName)
     {
-        qxt(&self->sFileName, sFileName);
+        JpStringAssign(&self->sFileName, sFileName);
     }
 
     /// <summary>
@@ -1518,9 +1518,9 @@ internal partial class Module1
     }
 
 
-    internal static unsafe void wxs(jpRegistry* self)
+    internal static unsafe void JpRegistryDestroy(jpRegistry* self)
     {
-        xdv((JpString*)self);
+        JpStringDestroy((JpString*)self);
     }
 
     internal static unsafe int wyg(jpRegistry* self, int iLocation)

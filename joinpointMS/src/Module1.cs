@@ -659,7 +659,7 @@ internal partial class Module1
 		return a;
 	}
 
-	internal unsafe static JpString* qxt(JpString* a, JpString* A_1)
+	internal unsafe static JpString* JpStringAssign(JpString* a, JpString* A_1)
 	{
 		riv(&a->_Str, &A_1->_Str);
 		JpString* result = a;
@@ -669,7 +669,7 @@ internal partial class Module1
 	/// <summary>
 	/// Assignment from NUL-terminated text.
 	/// </summary>
-	internal unsafe static JpString* qxt(JpString* a, sbyte* A_1)
+	internal unsafe static JpString* JpStringAssign(JpString* a, sbyte* A_1)
 	{
 		riv(&a->_Str, A_1);
 		JpString* result = a;
@@ -679,7 +679,7 @@ internal partial class Module1
 	/// <summary>
 	/// The text of the string, NUL-terminated: the inline buffer or the heap block.
 	/// </summary>
-	internal unsafe static sbyte* xdw(JpString* a)
+	internal unsafe static sbyte* JpStringData(JpString* a)
 	{
 		sbyte* result = StringData(&a->_Str);
 		return result;
@@ -688,7 +688,7 @@ internal partial class Module1
 	/// <summary>
 	/// Destructor: frees the heap block of a long text and leaves the string empty.
 	/// </summary>
-	internal unsafe static void xdv(JpString* a)
+	internal unsafe static void JpStringDestroy(JpString* a)
 	{
 		StringDestroy(&a->_Str);
 	}
@@ -713,20 +713,20 @@ internal partial class Module1
 	internal unsafe static sbyte* qxu(jpVariable* a, int wValue, JpString* sLabel)
 	{
 		sbyte* chars = StringToChars(a->GetLabelOfValue(wValue.ToString()));
-		qxt(sLabel, chars);
+		JpStringAssign(sLabel, chars);
 		Marshal.FreeHGlobal((System.IntPtr)chars);
-		sbyte* result = xdw(sLabel);
+		sbyte* result = JpStringData(sLabel);
 		return result;
 	}
 
-	internal unsafe static sbyte* qxv(jpVariable* a)
+	internal unsafe static sbyte* GetVariableName(jpVariable* a)
 	{
 		sbyte* result = a->GetName();
 		return result;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool qxw(jpVariable* a)
+	internal unsafe static bool VariableHasFormats(jpVariable* a)
 	{
 		int num;
 		// True when the variable's format count is not zero. Any nonzero value counts, including
@@ -744,7 +744,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal unsafe static bool qxy(jpAAPCRanges* a)
+	internal unsafe static bool GetUseFullRange(jpAAPCRanges* a)
 	{
 		bool result = (*(byte*)a != 0) ? true : false;
 		return result;
@@ -757,7 +757,7 @@ internal partial class Module1
 	/// Element _Pos of the doubles of an ii (its vector follows the pointer-size header); no
 	/// bounds check.
 	/// </summary>
-	internal unsafe static double* uiw(ii* a, uint _Pos)
+	internal unsafe static double* DoubleVecAt(ii* a, uint _Pos)
 	{
 		return (double*)a->_Vec._Myfirst + _Pos;
 	}
@@ -765,7 +765,7 @@ internal partial class Module1
 	/// <summary>
 	/// The number of doubles in a vector of doubles.
 	/// </summary>
-	internal unsafe static uint rhz(std.hy* a)
+	internal unsafe static uint DoubleVecCount(std.hy* a)
 	{
 		return (uint)((double*)a->_Mylast - (double*)a->_Myfirst);
 	}
@@ -781,7 +781,7 @@ internal partial class Module1
 	/// The by-variables as the output's by-variable filter counts them: the analysis (jump/CR;
 	/// delay-adjusted and not) counts as one more for those runs, which keep it as sub-cohorts.
 	/// </summary>
-	internal unsafe static int qyc(jpSession* a)
+	internal unsafe static int GetFilterByVarCount(jpSession* a)
 	{
 		int value = a->GetNumByVars() + (a->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) != 0 ? 1 : 0)
 			+ (a->getNumVar(jpSession.NumericVar.VAR_DELAY) == 1 && a->getNumVar(jpSession.NumericVar.VAR_DELAY_TYPE) == 2 ? 1 : 0);
@@ -1320,7 +1320,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal unsafe static OutputDisplayOptions* rde(jpCalcHandler* a)
+	internal unsafe static OutputDisplayOptions* GetOutputOptions(jpCalcHandler* a)
 	{
 		OutputDisplayOptions* result = &a->OutputOptions;
 		return result;
@@ -1330,7 +1330,7 @@ internal partial class Module1
 	/// The session pointer is a field of the handler (pSession), not embedded like the display
 	/// options. The returned session is not owned by the caller. xxg reads the same field.
 	/// </summary>
-	internal unsafe static jpSession* rdf(jpCalcHandler* a)
+	internal unsafe static jpSession* GetSession(jpCalcHandler* a)
 	{
 		jpSession* result = a->pSession;
 		return result;
@@ -1387,7 +1387,7 @@ internal partial class Module1
 	/// The flag is cleared so rdu writes to a file and does not reuse a writer left by an earlier
 	/// Excel export.
 	/// </summary>
-	internal unsafe static void rds(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
+	internal unsafe static void ExportAapc(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
 		cop = false;
 		rdu(pHandler, sFileName, ExportOptions);
@@ -1397,14 +1397,14 @@ internal partial class Module1
 	/// The flag is cleared before rea for the same reason. A stale Excel writer must not be picked
 	/// up.
 	/// </summary>
-	internal unsafe static void rdt(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
+	internal unsafe static void ExportJumpModel(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
 		cop = false;
 		rea(pHandler, sFileName, ExportOptions);
 	}
 
 	/// <summary>
-	/// The AAPCs (*.Export.AAPC) behind rdr and rds: each exported model's AAPC over each of the
+	/// The AAPCs (*.Export.AAPC) behind rdr and ExportAapc: each exported model's AAPC over each of the
 	/// session's ranges (the AAC, average slope, for the linear model), with its confidence
 	/// interval, test statistic and p-value. rdr's Excel writer (cop) needs Excel.
 	/// </summary>
@@ -1415,7 +1415,7 @@ internal partial class Module1
 			ExportNotAvailable("to Excel");
 		}
 		string[] vsRanges = { "Full Range", "End Range 1", "End Range 2", "Custom Range" };
-		using (TextExport w = new TextExport(sFileName, ExportOptions, rdf(pHandler)))
+		using (TextExport w = new TextExport(sFileName, ExportOptions, GetSession(pHandler)))
 		{
 			bool bFlag = TextExport.BestModelFlags(ExportOptions);
 			System.Collections.Generic.List<string> vsHeader = new System.Collections.Generic.List<string> { "Number of Joinpoints" };
@@ -1439,7 +1439,7 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The jump / comparability ratio model's results (*.Export.Jump.Model) behind rdt, when the
+	/// The jump / comparability ratio model's results (*.Export.Jump.Model) behind ExportJumpModel, when the
 	/// run has them (jpCalcHandler.Results.Tables).
 	/// </summary>
 	internal unsafe static void rea(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
@@ -1503,7 +1503,7 @@ internal partial class Module1
 		qyy((JoinPTActionData*)(p + 424));
 		rhb((jw*)(p + 416));
 		rgm((jn*)(p + 408));
-		xdv((JpString*)(p + 360));
+		JpStringDestroy((JpString*)(p + 360));
 		rir((std.lf*)(p + 348));
 		rib((std.hy*)(p + 336));
 		VecTidy(p + 324, (uint)sizeof(std.ir), v => scp((std.ir*)v));
@@ -1513,9 +1513,9 @@ internal partial class Module1
 		rgv((std.jt*)(p + 256));
 		rfe((std.ix*)(p + 224 + 4));
 		rir((std.lf*)(p + 156 + 4));
-		xdv((JpString*)(p + 128));
-		xdv((JpString*)(p + 100));
-		xdv((JpString*)(p + 72));
+		JpStringDestroy((JpString*)(p + 128));
+		JpStringDestroy((JpString*)(p + 100));
+		JpStringDestroy((JpString*)(p + 72));
 		VecTidy(p + 48 + 4, 88u, v => DestroyFTest((jpFTest*)v, 0u));
 		VecTidy(p + 32 + 4, 536u, v => DestroyTable((jpTable*)v, 0u));
 		xhm((GeneralMatrix*)a);
@@ -1528,7 +1528,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static int rdy(int iJPIndex, jpCalcHandler* pHandler)
 	{
-		int num = iJPIndex - xhi(xxg(pHandler), (jpSession.NumericVar)3);
+		int num = iJPIndex - SessionGetNumVar(xxg(pHandler), (jpSession.NumericVar)3);
 		if (iJPIndex < 0 || num < 0)
 		{
 			num = 0;
@@ -1561,7 +1561,7 @@ internal partial class Module1
 		// Same offset as rdy, but only a negative difference is clamped. A negative
 		// iJoinpointIndex whose difference is still negative also ends up at 0 before it reaches
 		// ren.
-		int num = iJoinpointIndex - xhi(rdf(pHandler), (jpSession.NumericVar)3);
+		int num = iJoinpointIndex - SessionGetNumVar(GetSession(pHandler), (jpSession.NumericVar)3);
 		if (num < 0)
 		{
 			num = 0;

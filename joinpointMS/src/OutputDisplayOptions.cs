@@ -115,7 +115,7 @@ public unsafe struct OutputDisplayOptions
 internal unsafe partial class Module1
 {
     /// <summary>Sets an output option (dlgDisplayOptions).</summary>
-    internal static void xlv(OutputDisplayOptions* a, OutputDisplayOptions.OutputOption eOption, int iValue)
+    internal static void SetOutputOption(OutputDisplayOptions* a, OutputDisplayOptions.OutputOption eOption, int iValue)
     {
         a->setOutputOption(eOption, iValue);
     }

@@ -6,7 +6,7 @@ public unsafe struct jpAAPCRanges
 {
     public const int MAX_CUSTOM_RANGES = 7;
 
-    /// <summary>The AAPC over the full range (Module1.qxy/uut read it at +0).</summary>
+    /// <summary>The AAPC over the full range (Module1.GetUseFullRange/SetUseFullRange read it at +0).</summary>
     public bool bUseFullRange;
 
     public bool bEndRange1;

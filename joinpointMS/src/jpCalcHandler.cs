@@ -9,7 +9,7 @@ using System.Text;
 public unsafe struct jpCalcHandler
 {
     // The results of one execution and the options they are shown with. Module1 reaches the
-    // fields through vpx, vcc, vps/vpz, rdf/xxg, vcb/vqc, vpu, rde, vpv/vpw/thy, toz/vqb, vpt;
+    // fields through vpx, vcc, vps/vpz, GetSession/xxg, vcb/vqc, GetGraphOptions, GetOutputOptions, vpv/vpw/thy, toz/vqb, vpt;
     // xot releases them.
     public JpIO_File* pIOFile;
     public State eState;
@@ -27,26 +27,26 @@ public unsafe struct jpCalcHandler
     public IntPtr hResults;
 
     /// <summary>
-    /// The session the results were computed for (Module1.rdf).
+    /// The session the results were computed for (Module1.GetSession).
     /// </summary>
     public static jpSession* GetValuesPtr(jpCalcHandler* pHandler)
     {
-        return Module1.rdf(pHandler);
+        return Module1.GetSession(pHandler);
     }
 
     /// <summary>
-    /// The output table options held inside the handler (Module1.rde).
+    /// The output table options held inside the handler (Module1.GetOutputOptions).
     /// </summary>
     public static OutputDisplayOptions* GetOutputDisplayOptionsPtr(jpCalcHandler* pHandler)
     {
-        return Module1.rde(pHandler);
+        return Module1.GetOutputOptions(pHandler);
     }
 
     public int getNumVar(jpSession.NumericVar eVar)
     {
         fixed (jpCalcHandler* self = &this)
         {
-            return Module1.rdf(self)->getNumVar(eVar);
+            return Module1.GetSession(self)->getNumVar(eVar);
         }
     }
 
@@ -54,7 +54,7 @@ public unsafe struct jpCalcHandler
     {
         fixed (jpCalcHandler* self = &this)
         {
-            return Module1.rde(self)->getOutputOption(eOption);
+            return Module1.GetOutputOptions(self)->getOutputOption(eOption);
         }
     }
 
@@ -62,7 +62,7 @@ public unsafe struct jpCalcHandler
     {
         fixed (jpCalcHandler* self = &this)
         {
-            return Module1.vpu(self)->getGraphOption(eOption);
+            return Module1.GetGraphOptions(self)->getGraphOption(eOption);
         }
     }
 
@@ -70,7 +70,7 @@ public unsafe struct jpCalcHandler
     {
         fixed (jpCalcHandler* self = &this)
         {
-            return Module1.vpu(self)->getGraphOption(eOption);
+            return Module1.GetGraphOptions(self)->getGraphOption(eOption);
         }
     }
 
@@ -78,13 +78,13 @@ public unsafe struct jpCalcHandler
     {
         fixed (jpCalcHandler* self = &this)
         {
-            return Module1.vpu(self)->getString(eOption);
+            return Module1.GetGraphOptions(self)->getString(eOption);
         }
     }
 
     /// <summary>
     /// A new handler holding the results kept in an output file (.jpo), with a copy of the session
-    /// they were computed for (the handler owns both; Module1.vqz frees them). A file that is not
+    /// they were computed for (the handler owns both; Module1.DeleteCalcHandler frees them). A file that is not
     /// an output file of this program ends with a message (JpExceptionError).
     /// </summary>
     public static jpCalcHandler* ReadOutputFile(sbyte* sFileName, jpProgressTracker* pTracker)
@@ -151,7 +151,7 @@ public unsafe struct jpCalcHandler
     }
 
     /// <summary>
-    /// A new handler (1104 bytes, freed by Module1.vqz) over a session it takes over and the
+    /// A new handler (1104 bytes, freed by Module1.DeleteCalcHandler) over a session it takes over and the
     /// cohorts' results, indexed as the session's cohorts (null for a cohort that did not run).
     /// </summary>
     public static jpCalcHandler* Create(jpSession* pSession, List<jpCalcData.Cohort> vCohorts)

@@ -289,7 +289,7 @@ public unsafe struct jpCalculationHandler
     {
         try
         {
-            jpCalcHandler.WriteOutputFile(new string(Module1.xdw(self->psOutputFileName)), self->GetRun().pSessionCopy != IntPtr.Zero ? (jpSession*)self->GetRun().pSessionCopy : self->pSession, self->GetRun().vResults, self->GetRun().Tables);
+            jpCalcHandler.WriteOutputFile(new string(Module1.JpStringData(self->psOutputFileName)), self->GetRun().pSessionCopy != IntPtr.Zero ? (jpSession*)self->GetRun().pSessionCopy : self->pSession, self->GetRun().vResults, self->GetRun().Tables);
         }
         catch (IOException x)
         {

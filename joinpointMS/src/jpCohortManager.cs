@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 
 /// <summary>
 /// Counts the cohorts of a session (the combinations of its by-variables' values) and the
-/// observations of each. Allocated with Module1.@new (Create); Module1.vng destroys and frees it.
+/// observations of each. Allocated with Module1.@new (Create); Module1.DeleteCohortManager destroys and frees it.
 /// </summary>
 public unsafe struct jpCohortManager
 {
-    /// <summary>True when the session has by-variables, so there are cohorts to count (Module1.vnf reads it at +0).</summary>
+    /// <summary>True when the session has by-variables, so there are cohorts to count (Module1.HasCohorts reads it at +0).</summary>
     public bool bHasCohorts;
 
     /// <summary>Set by Build: the adjustment variable is left out of the cohorts (age-adjusted rates).</summary>
@@ -89,13 +89,13 @@ public unsafe struct jpCohortManager
 internal unsafe partial class Module1
 {
     /// <summary>Counts the cohorts and their observations.</summary>
-    internal static void xny(jpCohortManager* a, [MarshalAs(UnmanagedType.U1)] bool bAgeAdjusted)
+    internal static void CohortManagerBuild(jpCohortManager* a, [MarshalAs(UnmanagedType.U1)] bool bAgeAdjusted)
     {
         a->Build(bAgeAdjusted);
     }
 
     /// <summary>The fewest observations of any cohort.</summary>
-    internal static int xnx(jpCohortManager* a)
+    internal static int CohortManagerGetMinObs(jpCohortManager* a)
     {
         return a->iMinObs;
     }

@@ -2,7 +2,7 @@
 /// What dlgPrintOptions sets for a print. The fields follow the order of the 32-bit offsets that
 /// Module1 used: the cancel, SE-present and session flags at +0..+2, eCohortSelection +4, eModels +8,
 /// eLocation +12, a JpString at +16 (tgi destroys it), the seven section flags at +44..+50, the
-/// size-set flag +51 and the graph size at +52/+56 (setters tgk..tgy, getters vqh..vqu, vyh).
+/// size-set flag +51 and the graph size at +52/+56 (setters SetCancelPrinting..SetPrintGraphSize, getters GetCancelPrinting..GetPrintGraphHeight, GetPrintModels).
 /// </summary>
 public unsafe struct jpPrintOptions
 {

@@ -20,13 +20,13 @@ public unsafe struct jpRegistry
     /// <summary>The stored text of the setting at iLocation, or null when it is not set.</summary>
     public static string ReadValue(jpRegistry* self, int iLocation)
     {
-        return ReadValue(new string(Module1.xdz(&self->sName)), iLocation);
+        return ReadValue(new string(Module1.JpStringGetChars(&self->sName)), iLocation);
     }
 
     /// <summary>Stores sValue as the setting at iLocation, replacing an earlier value.</summary>
     public static void WriteValue(jpRegistry* self, int iLocation, string sValue)
     {
-        WriteValue(new string(Module1.xdz(&self->sName)), iLocation, sValue);
+        WriteValue(new string(Module1.JpStringGetChars(&self->sName)), iLocation, sValue);
     }
 
     /// <summary>The stored text of the setting sName at iLocation, or null when it is not set.</summary>

@@ -160,7 +160,7 @@ public unsafe struct jpSession
         Comparability_Ratio_Run
     }
 
-    /// <summary>The read options that Module1.xmx sets.</summary>
+    /// <summary>The read options that Module1.SessionSetReadOption sets.</summary>
     public enum ReadOption
     {
         Delimiter,
@@ -1099,71 +1099,71 @@ public unsafe struct jpSession
 internal unsafe partial class Module1
 {
     /// <summary>A numeric setting as an int.</summary>
-    internal static int xhi(jpSession* a, jpSession.NumericVar eVar)
+    internal static int SessionGetNumVar(jpSession* a, jpSession.NumericVar eVar)
     {
         return a->getNumVar(eVar);
     }
 
     /// <summary>A numeric setting as a flag (non-zero).</summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xhf(jpSession* a, jpSession.NumericVar eVar)
+    internal static bool SessionGetNumVarFlag(jpSession* a, jpSession.NumericVar eVar)
     {
         return a->GetNumVarValue(eVar) != 0.0;
     }
 
     /// <summary>True when the session runs a pairwise comparison.</summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xlh(jpSession* a)
+    internal static bool SessionIsComparison(jpSession* a)
     {
         return a->getNumVar(jpSession.NumericVar.VAR_PERFORM_COMPARISON) != 0;
     }
 
     /// <summary>True when the session fits a jump or comparability ratio model.</summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xli(jpSession* a)
+    internal static bool SessionIsJumpCompRatio(jpSession* a)
     {
         return a->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) != 0;
     }
 
     /// <summary>True when the session runs multi-group clustering.</summary>
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool xit(jpSession* a)
+    internal static bool SessionIsClustering(jpSession* a)
     {
         return a->getNumVar(jpSession.NumericVar.nvClustering) != 0;
     }
 
     /// <summary>The variable that has a role (null when none).</summary>
-    internal static jpVariable* ybe(jpSession* a, jpSession.jpVars eVar)
+    internal static jpVariable* SessionGetVarOfRole(jpSession* a, jpSession.jpVars eVar)
     {
         return a->GetVarOfRole(eVar);
     }
 
     /// <summary>The variable of by-variable iByVar.</summary>
-    internal static jpVariable* ybd(jpSession* a, short iByVar)
+    internal static jpVariable* SessionGetByVar(jpSession* a, short iByVar)
     {
         return a->GetByVar(iByVar);
     }
 
     /// <summary>The variable of a 0-based column.</summary>
-    internal static jpVariable* xkm(jpSession* a, short iColumn)
+    internal static jpVariable* SessionGetVariable(jpSession* a, short iColumn)
     {
         return a->GetVariable(iColumn);
     }
 
     /// <summary>The number of cohorts excluded from the run.</summary>
-    internal static int xnz(jpSession* a)
+    internal static int SessionGetNumExcludedCohorts(jpSession* a)
     {
         return a->GetNumExcludedCohorts();
     }
 
     /// <summary>Sets a read option (jpSession.ReadOption) of the data file.</summary>
-    internal static void xmx(jpSession* a, int iOption, int iValue)
+    internal static void SessionSetReadOption(jpSession* a, int iOption, int iValue)
     {
         a->SetReadOption((jpSession.ReadOption)iOption, iValue);
     }
 
     /// <summary>Reads the variables again after the read options changed.</summary>
-    internal static void xrr(jpSession* a)
+    internal static void SessionReadVariables(jpSession* a)
     {
         a->ReadVariables();
     }

@@ -9,13 +9,13 @@ using System.Runtime.InteropServices;
 /// </summary>
 public unsafe struct jpVariable
 {
-    /// <summary>The variable's name (Module1.qxv, SetVariableName).</summary>
+    /// <summary>The variable's name (Module1.GetVariableName, SetVariableName).</summary>
     public sbyte* sName;
 
-    /// <summary>The 1-based column in the data file (Module1.vhi).</summary>
+    /// <summary>The 1-based column in the data file (Module1.GetVariableIndex).</summary>
     public short iIndex;
 
-    /// <summary>The number of format lines; non-zero means the variable has formats (Module1.qxw).</summary>
+    /// <summary>The number of format lines; non-zero means the variable has formats (Module1.VariableHasFormats).</summary>
     public int iNumFormats;
 
     /// <summary>Key of the owning session.</summary>
@@ -136,14 +136,5 @@ public unsafe struct jpVariable
             Marshal.FreeHGlobal((IntPtr)sName);
             sName = null;
         }
-    }
-}
-
-internal unsafe partial class Module1
-{
-    /// <summary>Sets a variable's name (jpVariable_SetvByVarname).</summary>
-    internal static void uca(jpVariable* a, sbyte* sName)
-    {
-        SetVariableName(a, sName);
     }
 }

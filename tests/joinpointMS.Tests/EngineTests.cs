@@ -90,7 +90,7 @@ public unsafe class EngineTests
             Assert.True(h->GetCalcData(1) == null);
             Assert.Contains("positive", h->GetCohort(1).Error);
             Assert.Contains("2: ", sErrors);
-            Module1.vqz(h, 1u);
+            Module1.DeleteCalcHandler(h, 1u);
             jpSession.Delete(s);
         }
     }
@@ -125,7 +125,7 @@ public unsafe class EngineTests
         Assert.Equal(0.8 - 3.182446305 * dSE, m.Segments[0].APC.Lower, 8);
         Assert.Equal(0.8 + 3.182446305 * dSE, m.Segments[0].APC.Upper, 8);
         Assert.Equal(new[] { 1.4, 2.2, 3.0, 3.8, 4.6 }, m.Fitted.Select(v => Math.Round(v, 10)));
-        Module1.vqz(h, 1u);
+        Module1.DeleteCalcHandler(h, 1u);
         jpSession.Delete(s);
     }
 

@@ -210,7 +210,7 @@ public unsafe class ExportTests
             // The final selected model only, the by-variable as its number, the names before
             // each by-group, DOS line ends and semicolons.
             o->bOutputByGroupHeaders = true;
-            Module1.tif(&data, Module1.StringToChars(sFile), o);
+            Module1.ExportData(&data, Module1.StringToChars(sFile), o);
             string[][] v = Rows(sFile, ';');
             string[] vsHeader = { "sex", "year", "Crude Rate", "Standard Error", "Number of Joinpoints", "Modeled Crude Rate", "Joinpoint" };
             Assert.Equal(2 + c0.X.Length + c1.X.Length, v.Length);
@@ -226,7 +226,7 @@ public unsafe class ExportTests
             o->eModels = DataExportOptions.Models.eAll;
             o->bRemoveJoinpointFlags = true;
             o->bRemoveBestModelFlags = true;
-            Module1.tif(&data, Module1.StringToChars(sFile), o);
+            Module1.ExportData(&data, Module1.StringToChars(sFile), o);
             v = Rows(sFile, ';');
             Assert.Equal(new[] { "sex", "year", "Crude Rate", "Standard Error", "Modeled Crude Rate (0 Joinpoints)", "Modeled Crude Rate (1 Joinpoints)", "Modeled Crude Rate (2 Joinpoints)" }, v[0]);
             Assert.Equal(1 + c0.X.Length + c1.X.Length, v.Length);
@@ -236,7 +236,7 @@ public unsafe class ExportTests
             // final selected model.
             o->bRemoveJoinpointFlags = false;
             o->bRemoveBestModelFlags = false;
-            Module1.tif(&data, Module1.StringToChars(sFile), o);
+            Module1.ExportData(&data, Module1.StringToChars(sFile), o);
             v = Rows(sFile, ';');
             Assert.Equal(new[] { "Joinpoint (1 Joinpoints)", "Final Selected Model" }, new[] { v[0][7], v[0][10] });
             int iAtJoinpoint = Array.IndexOf(c0.X, c0.GetModelWithJoinpoints(1).Joinpoints[0].Estimate);
@@ -245,7 +245,7 @@ public unsafe class ExportTests
         }
         finally
         {
-            Module1.vqz(h, 1);
+            Module1.DeleteCalcHandler(h, 1);
             Module1.DeleteExportOptions(o, 1u);
             Directory.Delete(sFolder, true);
         }
@@ -259,18 +259,18 @@ public unsafe class ExportTests
         string sFile = Path.Combine(sFolder, "comparison.txt");
         DataExportOptions* o = Options(DataExportOptions.FieldDelimiter.eTab, DataExportOptions.MissingString.eSpace, DataExportOptions.ByVarFormat.eLabelsNoQuotes, DataExportOptions.Models.eAll);
         Joinpoint_MS_ExcelFuncs.jpTextPermTest comparison;
-        Module1.tpb(&comparison, h, true);
+        Module1.InitTextPermTest(&comparison, h, true);
         try
         {
-            Module1.tpg(&comparison, Module1.StringToChars(sFile), o);
+            Module1.ExportModelSelection(&comparison, Module1.StringToChars(sFile), o);
             Assert.False(File.Exists(sFile));
             h->GetResults().Tables["Comparison"] = new List<object[]> { new object[] { "Test", "P-Value" }, new object[] { 1, "Parallel", double.NaN } };
-            Module1.tpg(&comparison, Module1.StringToChars(sFile), o);
+            Module1.ExportModelSelection(&comparison, Module1.StringToChars(sFile), o);
             Assert.Equal("sex\tTest\tP-Value\r\nFemale\tParallel\t \r\n", File.ReadAllText(sFile));
         }
         finally
         {
-            Module1.vqz(h, 1);
+            Module1.DeleteCalcHandler(h, 1);
             Module1.DeleteExportOptions(o, 1u);
             Directory.Delete(sFolder, true);
         }

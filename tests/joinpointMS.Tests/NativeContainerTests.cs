@@ -16,7 +16,7 @@ public unsafe class NativeContainerTests
             double value = i * 1.5;
             Module1.xxk(&doubles, &value);
         }
-        Assert.Equal(100u, Module1.rhz(&doubles));
+        Assert.Equal(100u, Module1.DoubleVecCount(&doubles));
         Assert.Equal(0.0, *Module1.rhy(&doubles, 0));
         Assert.Equal(99 * 1.5, *Module1.rhy(&doubles, 99));
         Module1.rib(&doubles);
@@ -42,14 +42,14 @@ public unsafe class NativeContainerTests
         IntPtr longText = Marshal.StringToHGlobalAnsi(LongText);
         try
         {
-            Module1.qxt(js, (sbyte*)shortText);
-            Assert.Equal("short", new string(Module1.xdw(js)));
-            Module1.qxt(js, (sbyte*)longText);
-            Assert.Equal(LongText, new string(Module1.xdw(js)));
+            Module1.JpStringAssign(js, (sbyte*)shortText);
+            Assert.Equal("short", new string(Module1.JpStringData(js)));
+            Module1.JpStringAssign(js, (sbyte*)longText);
+            Assert.Equal(LongText, new string(Module1.JpStringData(js)));
             Module1.qsh(copy, js);
-            Module1.qxt(js, (sbyte*)shortText);
-            Assert.Equal("short", new string(Module1.xdw(js)));
-            Assert.Equal(LongText, new string(Module1.xdw(copy)));
+            Module1.JpStringAssign(js, (sbyte*)shortText);
+            Assert.Equal("short", new string(Module1.JpStringData(js)));
+            Assert.Equal(LongText, new string(Module1.JpStringData(copy)));
 
             Module1.riv(s, (sbyte*)longText);
             Assert.Equal((uint)LongText.Length, Module1.GetStringLength(s));
@@ -60,8 +60,8 @@ public unsafe class NativeContainerTests
         }
         finally
         {
-            Module1.xdv(js);
-            Module1.xdv(copy);
+            Module1.JpStringDestroy(js);
+            Module1.JpStringDestroy(copy);
             Module1.riw(s);
             Marshal.FreeHGlobal(shortText);
             Marshal.FreeHGlobal(longText);

@@ -108,7 +108,7 @@ public unsafe class PrintTests
         {
             using (dlgPrintOptions dlg = new dlgPrintOptions(pOptions, pSession))
             {
-                Assert.True(Module1.vqh(pOptions));
+                Assert.True(Module1.GetCancelPrinting(pOptions));
                 ((CheckBox)Field(dlg, "chkPrintSession")).Checked = true;
                 ((CheckBox)Field(dlg, "chkPrintData")).Checked = true;
                 ((RadioButton)Field(dlg, "rbCurrentModel")).Checked = true;
@@ -117,17 +117,17 @@ public unsafe class PrintTests
                 ((TextBox)Field(dlg, "edtHighResHeight")).Text = "800";
                 CallEventHandler(dlg, "btnPrint_Click");
             }
-            Assert.False(Module1.vqh(pOptions));
-            Assert.Equal(jpPrintOptions.CohortSelection.csCurrentCohort, Module1.vqi(pOptions));
-            Assert.Equal(jpPrintOptions.Models.mCurrentModel, Module1.vyh(pOptions));
-            Assert.True(Module1.vqo(pOptions));
-            Assert.True(Module1.vqk(pOptions));
-            Assert.True(Module1.vql(pOptions));
-            Assert.False(Module1.vqm(pOptions));
-            Assert.False(Module1.vqp(pOptions));
-            Assert.True(Module1.vqs(pOptions));
-            Assert.Equal(1000, Module1.vqt(pOptions));
-            Assert.Equal(800, Module1.vqu(pOptions));
+            Assert.False(Module1.GetCancelPrinting(pOptions));
+            Assert.Equal(jpPrintOptions.CohortSelection.csCurrentCohort, Module1.GetPrintCohortSelection(pOptions));
+            Assert.Equal(jpPrintOptions.Models.mCurrentModel, Module1.GetPrintModels(pOptions));
+            Assert.True(Module1.GetPrintSessionInfo(pOptions));
+            Assert.True(Module1.GetPrintGraph(pOptions));
+            Assert.True(Module1.GetPrintData(pOptions));
+            Assert.False(Module1.GetPrintModelEstimates(pOptions));
+            Assert.False(Module1.GetPrintTrends(pOptions));
+            Assert.True(Module1.GetPrintGraphSizeSet(pOptions));
+            Assert.Equal(1000, Module1.GetPrintGraphWidth(pOptions));
+            Assert.Equal(800, Module1.GetPrintGraphHeight(pOptions));
 
             // A size that Print refuses gives its warning, and the dialog stays open for the choice.
             using (dlgPrintOptions dlg = new dlgPrintOptions(pOptions, pSession))
@@ -144,11 +144,11 @@ public unsafe class PrintTests
             {
                 CallEventHandler(dlg, "btnCancel_Click");
             }
-            Assert.True(Module1.vqh(pOptions));
+            Assert.True(Module1.GetCancelPrinting(pOptions));
         }
         finally
         {
-            Module1.vrd(pOptions, 1u);
+            Module1.DeletePrintOptions(pOptions, 1u);
             jpSession.Delete(pSession);
             File.Delete(file);
         }

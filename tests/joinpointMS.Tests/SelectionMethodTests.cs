@@ -128,7 +128,7 @@ public unsafe class SelectionMethodTests
         Assert.True(c.Selection.DValue >= 0.5);
         Assert.Equal("BIC3", vRows[1][7]);
         Assert.Equal(1, vRows[1][8]);
-        Module1.vqz(pResults, 1u);
+        Module1.DeleteCalcHandler(pResults, 1u);
         jpSession.Delete(s);
     }
 }

@@ -158,19 +158,19 @@ public unsafe class SessionTests
             Assert.Equal("Smith, J", a->GetRow(0)[1]);
             Assert.Equal(new[] { "1.5", "2.5" }, a->GetDistinctValues(2));
             Assert.Equal(new[] { "NA", "Smith, J" }, a->GetDistinctValues(1));
-            Module1.xmx(a, (int)jpSession.ReadOption.MissingValue, (int)jpSession.MissingValue.NA);
+            Module1.SessionSetReadOption(a, (int)jpSession.ReadOption.MissingValue, (int)jpSession.MissingValue.NA);
             Assert.Equal(new[] { ".", "Smith, J" }, a->GetDistinctValues(1));
 
             double dValue;
             Assert.Equal((int)jpSession.Delimiter.SemiColon, b->GetReadOption(jpSession.ReadOption.Delimiter));
-            Module1.xmx(b, (int)jpSession.ReadOption.ThousandsSeparator, '.');
-            Module1.xmx(b, (int)jpSession.ReadOption.DecimalSeparator, ',');
+            Module1.SessionSetReadOption(b, (int)jpSession.ReadOption.ThousandsSeparator, '.');
+            Module1.SessionSetReadOption(b, (int)jpSession.ReadOption.DecimalSeparator, ',');
             Assert.True(b->ParseValue(b->GetRow(0)[1], out dValue));
             Assert.Equal(1234.5, dValue);
 
             Assert.Equal((int)jpSession.Delimiter.Space, c->GetReadOption(jpSession.ReadOption.Delimiter));
-            Module1.xmx(c, (int)jpSession.ReadOption.HasHeaders, 0);
-            Module1.xrr(c);
+            Module1.SessionSetReadOption(c, (int)jpSession.ReadOption.HasHeaders, 0);
+            Module1.SessionReadVariables(c);
             Assert.Equal(new[] { "V1", "V2", "V3" }, Enumerable.Range(0, 3).Select(i => c->GetVariable(i)->GetNameString()));
             Assert.Equal(2, c->GetNumRows());
             Assert.Equal(new[] { "2000", "10", "100" }, c->GetRow(0));

@@ -15,7 +15,7 @@ namespace joinpoint_MS
 
         public static jpVariable* jpSession_GetByVar(jpSession* pSession, short iByVar)
         {
-            return Module1.ybd(pSession, iByVar);
+            return Module1.SessionGetByVar(pSession, iByVar);
         }
 
         /// <summary>The 1-based column of a variable role, 0 when none is chosen.</summary>
@@ -31,18 +31,18 @@ namespace joinpoint_MS
 
         public static jpVariable* jpSession_GetNumericVar_P(jpSession* pSession, jpSession.jpVars eVar)
         {
-            return Module1.ybe(pSession, eVar);
+            return Module1.SessionGetVarOfRole(pSession, eVar);
         }
 
         public static jpVariable* jpSession_GetVariable_P(jpSession* pSession, short iColumn)
         {
-            return Module1.xkm(pSession, iColumn);
+            return Module1.SessionGetVariable(pSession, iColumn);
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool jpSession_GetBoolSetting(jpSession* pSession, jpSession.NumericVar eVar)
         {
-            return Module1.xhf(pSession, eVar);
+            return Module1.SessionGetNumVarFlag(pSession, eVar);
         }
 
         public static void jpSession_SetBoolSetting(jpSession* pSession, jpSession.NumericVar eVar, [MarshalAs(UnmanagedType.U1)] bool bValue)
@@ -52,7 +52,7 @@ namespace joinpoint_MS
 
         public static int jpSession_GetIntSetting(jpSession* pSession, jpSession.NumericVar eVar)
         {
-            return Module1.xhi(pSession, eVar);
+            return Module1.SessionGetNumVar(pSession, eVar);
         }
 
         public static void jpSession_SetIntSetting(jpSession* pSession, jpSession.NumericVar eVar, int iValue)
@@ -63,7 +63,7 @@ namespace joinpoint_MS
         /// <summary>The session's temporary data file.</summary>
         public static sbyte* jpSession_GetData(jpSession* pSession)
         {
-            return Module1.vvw(pSession);
+            return Module1.SessionGetTempFileName(pSession);
         }
 
         public static void jpSession_SetChecksumOfInputFile(jpSession* pSession, sbyte* sChecksum)
@@ -73,22 +73,22 @@ namespace joinpoint_MS
 
         public static sbyte* JpString_GetChars(JpString* pString)
         {
-            return Module1.xdz(pString);
+            return Module1.JpStringGetChars(pString);
         }
 
         public static int jpVariable_GetIndex(jpVariable* pVariable)
         {
-            return Module1.vhi(pVariable);
+            return Module1.GetVariableIndex(pVariable);
         }
 
         public static sbyte* jpVariable_GetvByVarname(jpVariable* pVariable)
         {
-            return Module1.qxv(pVariable);
+            return Module1.GetVariableName(pVariable);
         }
 
         public static void jpVariable_SetvByVarname(jpVariable* pVariable, sbyte* sName)
         {
-            Module1.uca(pVariable, sName);
+            Module1.SetVariableName(pVariable, sName);
         }
     }
 }

@@ -186,7 +186,7 @@ namespace joinpoint_MS
         {
             int iNum = 0;
 
-            iNum = Module1.qyc(mpSession);
+            iNum = Module1.GetFilterByVarCount(mpSession);
 
             // Subtracts one for each of gbJCR and gbDelay that is set. A raw count of 5 gives 3
             // when both are set.

@@ -155,10 +155,10 @@ namespace joinpoint_MS
 				this.InitializeComponent();
 				this.gbCreatedFromOutput = bCreatedFromOutput;
 				this.gdJumpLocation = dJumpLocation;
-				this.gsFirstXValue = (*Module1.uiw(vValues, 0U)).ToString();
-				// The last x value is read at index rhz(...) - 1, with rhz reading the vector inside
+				this.gsFirstXValue = (*Module1.DoubleVecAt(vValues, 0U)).ToString();
+				// The last x value is read at index DoubleVecCount(...) - 1, with DoubleVecCount reading the vector inside
 				// vValues. The end-range handlers rebuild the same index from gvdXAxisValues.
-				this.gsLastXValue = (*Module1.uiw(vValues, Module1.rhz(&vValues->_Vec) - 1U)).ToString();
+				this.gsLastXValue = (*Module1.DoubleVecAt(vValues, Module1.DoubleVecCount(&vValues->_Vec) - 1U)).ToString();
 				this.Constructor(vValues);
 				flag = true;
 			}
@@ -182,7 +182,7 @@ namespace joinpoint_MS
 		/// </summary>
 		private unsafe void Constructor(ii* vValues)
 		{
-			uint nValues = Module1.rhz(&vValues->_Vec);
+			uint nValues = Module1.DoubleVecCount(&vValues->_Vec);
 
 			this.gvdXAxisValues = vValues;
 			this.gpRanges = this.gpSession->GetAAPCRanges();
@@ -194,7 +194,7 @@ namespace joinpoint_MS
 			this.gvsXAxisValues = new List<string>();
 			for (uint i = 0; i < nValues; i++)
 			{
-				this.gvsXAxisValues.Add((*Module1.uiw(vValues, i)).ToString());
+				this.gvsXAxisValues.Add((*Module1.DoubleVecAt(vValues, i)).ToString());
 			}
 			this.LoadAAPCRangeControls();
 
@@ -971,12 +971,12 @@ namespace joinpoint_MS
 
 		private unsafe void cmbEndRanges1_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			// The upper bound index is rhz(...) - 1, the same expression the constructor uses for
+			// The upper bound index is DoubleVecCount(...) - 1, the same expression the constructor uses for
 			// the last x value. The lower index is that minus (SelectedIndex + 1). For example, if
-			// rhz gives 20, the upper index is 19 and the first combo entry (index 0) gives 18.
+			// DoubleVecCount gives 20, the upper index is 19 and the first combo entry (index 0) gives 18.
 			// All of this is unsigned arithmetic.
-			this.txtEndRanges1Lower.Text = (*Module1.uiw(this.gvdXAxisValues, Module1.rhz(&this.gvdXAxisValues->_Vec) - 1U - (uint)(checked(this.cmbEndRanges1.SelectedIndex + 1)))).ToString();
-			this.txtEndRanges1Upper.Text = (*Module1.uiw(this.gvdXAxisValues, Module1.rhz(&this.gvdXAxisValues->_Vec) - 1U)).ToString();
+			this.txtEndRanges1Lower.Text = (*Module1.DoubleVecAt(this.gvdXAxisValues, Module1.DoubleVecCount(&this.gvdXAxisValues->_Vec) - 1U - (uint)(checked(this.cmbEndRanges1.SelectedIndex + 1)))).ToString();
+			this.txtEndRanges1Upper.Text = (*Module1.DoubleVecAt(this.gvdXAxisValues, Module1.DoubleVecCount(&this.gvdXAxisValues->_Vec) - 1U)).ToString();
 			this.EnableDefaultButtons();
 		}
 
@@ -984,9 +984,9 @@ namespace joinpoint_MS
 		private unsafe void cmbEndRanges2_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			// The second "Last" span uses the same index rule as the first: the upper index is
-			// rhz(...) - 1 and the lower one is (SelectedIndex + 1) below it.
-			this.txtEndRanges2Lower.Text = (*Module1.uiw(this.gvdXAxisValues, Module1.rhz(&this.gvdXAxisValues->_Vec) - 1U - (uint)(checked(this.cmbEndRanges2.SelectedIndex + 1)))).ToString();
-			this.txtEndRanges2Upper.Text = (*Module1.uiw(this.gvdXAxisValues, Module1.rhz(&this.gvdXAxisValues->_Vec) - 1U)).ToString();
+			// DoubleVecCount(...) - 1 and the lower one is (SelectedIndex + 1) below it.
+			this.txtEndRanges2Lower.Text = (*Module1.DoubleVecAt(this.gvdXAxisValues, Module1.DoubleVecCount(&this.gvdXAxisValues->_Vec) - 1U - (uint)(checked(this.cmbEndRanges2.SelectedIndex + 1)))).ToString();
+			this.txtEndRanges2Upper.Text = (*Module1.DoubleVecAt(this.gvdXAxisValues, Module1.DoubleVecCount(&this.gvdXAxisValues->_Vec) - 1U)).ToString();
 			this.EnableDefaultButtons();
 		}
 

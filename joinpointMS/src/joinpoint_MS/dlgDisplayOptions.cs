@@ -595,7 +595,7 @@ namespace joinpoint_MS
             }
             foreach (KeyValuePair<Control, OutputDisplayOptions.OutputOption> entry in gDataMap)
             {
-                Module1.xlv(gOptions, entry.Value, (int)GetControlValue(entry.Key));
+                Module1.SetOutputOption(gOptions, entry.Value, (int)GetControlValue(entry.Key));
             }
             GeneralTabOK();
             SetStringOption(GraphDisplayOptions.StringOptions.Graph_Title, txtGraphTitle.Text);
@@ -967,11 +967,11 @@ namespace joinpoint_MS
             {
                 // The setting is stored as 0 when the period radio button is checked and 1 for
                 // anything else. If neither radio button is checked, the comma value 1 is written.
-                Module1.xlv(gOptions, OutputDisplayOptions.OutputOption.ssoDecSep, 0);
+                Module1.SetOutputOption(gOptions, OutputDisplayOptions.OutputOption.ssoDecSep, 0);
             }
             else
             {
-                Module1.xlv(gOptions, OutputDisplayOptions.OutputOption.ssoDecSep, 1);
+                Module1.SetOutputOption(gOptions, OutputDisplayOptions.OutputOption.ssoDecSep, 1);
             };
 
             Result = true;

@@ -2445,7 +2445,7 @@ namespace joinpoint_MS
 			bool bLogLinear, bool bComparison, int iJumpType, bool bDontAllowAllGraphExport,
 			bool bSelectionResults, bool bMADWDEnabled, JpString* sIntervalName)
 		{
-			string sOutput = new string(Module1.xdw(sOutputFilename));
+			string sOutput = new string(Module1.JpStringData(sOutputFilename));
 
 			gExportOptions = (DataExportOptions*)Module1.calloc(1u, (uint)sizeof(DataExportOptions));
 			gsDefaultExportName = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(sOutput)), Path.GetFileNameWithoutExtension(sOutput));
@@ -2453,7 +2453,7 @@ namespace joinpoint_MS
 
 			// The interval's initial letter names its percent changes: "apc" gives the APC and
 			// AAPC sections, a quarterly interval "qpc" the QPC and AQPC ones.
-			gsIntervalName = sIntervalName == null ? "" : new string(Module1.xdw(sIntervalName));
+			gsIntervalName = sIntervalName == null ? "" : new string(Module1.JpStringData(sIntervalName));
 			gsIntervalPC = (gsIntervalName.Length > 0 ? gsIntervalName.Substring(0, 1).ToLower() : "a") + "pc";
 			SetIntervalNames();
 

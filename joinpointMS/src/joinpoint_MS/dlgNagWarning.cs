@@ -273,9 +273,9 @@ namespace joinpoint_MS
             if (this.chkNoShowInFuture.Checked)
             {
                 jpRegistry theRegistry = default(jpRegistry);
-                Module1.qxt(&theRegistry.sName, Module1.StringToChars(HIDE_NAG_WARNING));
+                Module1.JpStringAssign(&theRegistry.sName, Module1.StringToChars(HIDE_NAG_WARNING));
                 jpRegistry.WriteValue(&theRegistry, this.giRegistryOption, "1");
-                Module1.wxs(&theRegistry);
+                Module1.JpRegistryDestroy(&theRegistry);
             }
             GC.KeepAlive(this);
         }

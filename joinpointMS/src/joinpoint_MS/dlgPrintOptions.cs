@@ -26,7 +26,7 @@ public unsafe partial class dlgPrintOptions : System.Windows.Forms.Form
                 InitializeComponent();
                 // When this check fails, Trends is cleared and disabled. Print All copies each
                 // box's Enabled state into Checked, so it leaves Trends off too.
-                if( ! Module1.xhf(pSession, jpSession.NumericVar.nvTimeCount) )	
+                if( ! Module1.SessionGetNumVarFlag(pSession, jpSession.NumericVar.nvTimeCount) )	
                 {
                    chkPrintTrends.Checked = false;
 		           chkPrintTrends.Enabled = false;
@@ -57,7 +57,7 @@ public unsafe partial class dlgPrintOptions : System.Windows.Forms.Form
         /// </summary>
         private void Init()
         {
-            Module1.tgk(gpPrintOptions, true);
+            Module1.SetCancelPrinting(gpPrintOptions, true);
             chkPrintJumpModel.Enabled = gpSession->getNumVar(jpSession.NumericVar.VAR_MODEL_TYPE) != 0;
             if (!chkPrintJumpModel.Enabled)
             {
@@ -587,7 +587,7 @@ public unsafe partial class dlgPrintOptions : System.Windows.Forms.Form
         private void btnCancel_Click(object sender, System.EventArgs e)
         {
             // Cancel passes true here, while Print passes false.
-            Module1.tgk(gpPrintOptions, true);
+            Module1.SetCancelPrinting(gpPrintOptions, true);
 
             this.Close();
         }
@@ -606,7 +606,7 @@ public unsafe partial class dlgPrintOptions : System.Windows.Forms.Form
 
             // All Models stays available only while all three session checks return false. It is
             // disabled, not unchecked, so a choice made earlier can remain selected.
-            this.rbAllModels.Enabled = !Module1.xlh(gpSession) && !Module1.xli(gpSession) && !Module1.xit(gpSession);
+            this.rbAllModels.Enabled = !Module1.SessionIsComparison(gpSession) && !Module1.SessionIsJumpCompRatio(gpSession) && !Module1.SessionIsClustering(gpSession);
 
             GC.KeepAlive(this);
         }
@@ -628,42 +628,42 @@ public unsafe partial class dlgPrintOptions : System.Windows.Forms.Form
             {
                 // The options are written only after validation passes, so a rejected dialog
                 // leaves the shared settings untouched.
-                Module1.tgk(gpPrintOptions, false);
-                Module1.tgt(gpPrintOptions, chkPrintSession.Checked);
+                Module1.SetCancelPrinting(gpPrintOptions, false);
+                Module1.SetPrintSessionInfo(gpPrintOptions, chkPrintSession.Checked);
                 if (this.rdCurrentCohort.Checked)
                 {
-                    Module1.tgl(gpPrintOptions, jpPrintOptions.CohortSelection.csCurrentCohort);
+                    Module1.SetPrintCohortSelection(gpPrintOptions, jpPrintOptions.CohortSelection.csCurrentCohort);
                 }
                 else
                 {
-                    Module1.tgl(gpPrintOptions, jpPrintOptions.CohortSelection.csAllCohorts);
+                    Module1.SetPrintCohortSelection(gpPrintOptions, jpPrintOptions.CohortSelection.csAllCohorts);
                 }
 
                 if (rbCurrentModel.Checked)
                 {
-                    Module1.tgn(gpPrintOptions, jpPrintOptions.Models.mCurrentModel);
+                    Module1.SetPrintModels(gpPrintOptions, jpPrintOptions.Models.mCurrentModel);
                 }
                 else if (rbBestFitModel.Checked)
                 {
-                    Module1.tgn(gpPrintOptions, jpPrintOptions.Models.mBestFitModel);
+                    Module1.SetPrintModels(gpPrintOptions, jpPrintOptions.Models.mBestFitModel);
                 }
                 else
                 {
-                    Module1.tgn(gpPrintOptions, jpPrintOptions.Models.mAllModels);
+                    Module1.SetPrintModels(gpPrintOptions, jpPrintOptions.Models.mAllModels);
                 }
-                Module1.tgk(gpPrintOptions, false);
-                Module1.tgp(gpPrintOptions, chkPrintGraph.Checked);
-                Module1.tgq(gpPrintOptions, chkPrintData.Checked);
-                Module1.tgr(gpPrintOptions, chkPrintModelEstimates.Checked);
-                Module1.tgs(gpPrintOptions, chkPrintJumpModel.Checked);
-	            Module1.tgu(gpPrintOptions, chkPrintTrends.Checked);
-                Module1.tgv(gpPrintOptions, chkPrintPermTests.Checked);
-                Module1.tgw(gpPrintOptions, chkPrintComparison.Checked);
+                Module1.SetCancelPrinting(gpPrintOptions, false);
+                Module1.SetPrintGraph(gpPrintOptions, chkPrintGraph.Checked);
+                Module1.SetPrintData(gpPrintOptions, chkPrintData.Checked);
+                Module1.SetPrintModelEstimates(gpPrintOptions, chkPrintModelEstimates.Checked);
+                Module1.SetPrintJumpModel(gpPrintOptions, chkPrintJumpModel.Checked);
+	            Module1.SetPrintTrends(gpPrintOptions, chkPrintTrends.Checked);
+                Module1.SetPrintPermutationTests(gpPrintOptions, chkPrintPermTests.Checked);
+                Module1.SetPrintComparisons(gpPrintOptions, chkPrintComparison.Checked);
                 if (chkUseHighRes.Checked)
                 {
                     // The size is written only when high resolution is ticked. Otherwise the
                     // values already in the print options are left unchanged.
-                    Module1.tgy(gpPrintOptions, Module1.atoi(Module1.StringToChars(edtHighResWidth.Text)), Module1.atoi(Module1.StringToChars(edtHighResHeight.Text)));
+                    Module1.SetPrintGraphSize(gpPrintOptions, Module1.atoi(Module1.StringToChars(edtHighResWidth.Text)), Module1.atoi(Module1.StringToChars(edtHighResHeight.Text)));
                 }
 
                 this.DialogResult = System.Windows.Forms.DialogResult.OK;

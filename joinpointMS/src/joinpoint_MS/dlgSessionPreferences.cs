@@ -104,18 +104,18 @@ namespace joinpoint_MS
         internal static unsafe string ReadDefault(string sName)
         {
             jpRegistry theRegistry = default(jpRegistry);
-            Module1.qxt(&theRegistry.sName, Module1.StringToChars("SessionDefault." + sName));
+            Module1.JpStringAssign(&theRegistry.sName, Module1.StringToChars("SessionDefault." + sName));
             string sValue = jpRegistry.ReadValue(&theRegistry, SESSION_DEFAULTS_LOCATION);
-            Module1.wxs(&theRegistry);
+            Module1.JpRegistryDestroy(&theRegistry);
             return sValue;
         }
 
         private static unsafe void WriteDefault(string sName, string sValue)
         {
             jpRegistry theRegistry = default(jpRegistry);
-            Module1.qxt(&theRegistry.sName, Module1.StringToChars("SessionDefault." + sName));
+            Module1.JpStringAssign(&theRegistry.sName, Module1.StringToChars("SessionDefault." + sName));
             jpRegistry.WriteValue(&theRegistry, SESSION_DEFAULTS_LOCATION, sValue);
-            Module1.wxs(&theRegistry);
+            Module1.JpRegistryDestroy(&theRegistry);
         }
 
         /// <summary> Puts each stored default in its box; a value never stored is left as it is. </summary>

@@ -96,7 +96,7 @@ public partial class frmDisplayMessage : Form
     {
         JpString* p = (JpString*)Module1.calloc(1u, (uint)sizeof(JpString));
         Module1.StringInit(&p->_Str);
-        Module1.qxt(p, Module1.StringToChars(s));
+        Module1.JpStringAssign(p, Module1.StringToChars(s));
         return p;
     }
 
@@ -104,7 +104,7 @@ public partial class frmDisplayMessage : Form
     {
         if (p != null)
         {
-            Module1.xdv(p);
+            Module1.JpStringDestroy(p);
             Module1.delete(p, (uint)sizeof(JpString));
             p = null;
         }
@@ -243,12 +243,12 @@ public partial class frmDisplayMessage : Form
         {
             if (gbReadFile)
             {
-                gpHandler = jpCalcHandler.ReadOutputFile(Module1.xdw(gpsJPOutputFileName), gpProgressTracker);
+                gpHandler = jpCalcHandler.ReadOutputFile(Module1.JpStringData(gpsJPOutputFileName), gpProgressTracker);
             }
             else
             {
                 jpCalcHandler* pHandler = gpOutputForm.GetCalcHandler();
-                jpCalcHandler.WriteOutputFile(new string(Module1.xdw(gpsNewOutFileName)), pHandler->pSession, pHandler->GetResults().Cohorts, pHandler->GetResults().Tables);
+                jpCalcHandler.WriteOutputFile(new string(Module1.JpStringData(gpsNewOutFileName)), pHandler->pSession, pHandler->GetResults().Cohorts, pHandler->GetResults().Tables);
                 gbSaved = true;
             }
             gbJobEndedWithoutError = gpProgressTracker == null || !gpProgressTracker->bCancel;

@@ -152,14 +152,14 @@ namespace joinpoint_MS
         private void InitDisplayOptions()
         {
             OutputDisplayOptions* pOutputOptions = jpCalcHandler.GetOutputDisplayOptionsPtr(this.gpHandler);
-            GraphDisplayOptions* pGraphOptions = Module1.vpu(this.gpHandler);
+            GraphDisplayOptions* pGraphOptions = Module1.GetGraphOptions(this.gpHandler);
             int i;
 
             if (pOutputOptions->vOptions._Vec._Myfirst == null)
             {
                 for (i = 0; i < (int)OutputDisplayOptions.OutputOption.enNumOutputOptions; i++)
                 {
-                    Module1.xlv(pOutputOptions, (OutputDisplayOptions.OutputOption)i, jpInterface.GetDefault(dlgDisplayOptions.DEFAULTS_DATA, ((OutputDisplayOptions.OutputOption)i).ToString(), OUTPUT_OPTION_DEFAULTS[i]));
+                    Module1.SetOutputOption(pOutputOptions, (OutputDisplayOptions.OutputOption)i, jpInterface.GetDefault(dlgDisplayOptions.DEFAULTS_DATA, ((OutputDisplayOptions.OutputOption)i).ToString(), OUTPUT_OPTION_DEFAULTS[i]));
                 }
             }
             if (pGraphOptions->vRegistryOptions._Vec._Myfirst == null)
@@ -560,7 +560,7 @@ namespace joinpoint_MS
         /// </summary>
         private void SetGraphTitles()
         {
-            GraphDisplayOptions* pOptions = Module1.vpu(this.gpHandler);
+            GraphDisplayOptions* pOptions = Module1.GetGraphOptions(this.gpHandler);
             sbyte* sTitle = pOptions->getString(GraphDisplayOptions.StringOptions.Graph_Title);
             sbyte* sXLabel = pOptions->getString(GraphDisplayOptions.StringOptions.X_Axis_Label);
             sbyte* sYLabel = pOptions->getString(GraphDisplayOptions.StringOptions.Y_Axis_Label);
@@ -743,7 +743,7 @@ namespace joinpoint_MS
             {
                 using (dlgPrintOptions dlg = new dlgPrintOptions(pPrintOptions, jpCalcHandler.GetValuesPtr(this.gpHandler)))
                 {
-                    if (dlg.ShowDialog(this) == DialogResult.OK && !Module1.vqh(pPrintOptions))
+                    if (dlg.ShowDialog(this) == DialogResult.OK && !Module1.GetCancelPrinting(pPrintOptions))
                     {
                         using (frmReportCohort frm = new frmReportCohort(this.gpHandler, pPrintOptions, this.jpGraph))
                         {
@@ -758,7 +758,7 @@ namespace joinpoint_MS
             }
             finally
             {
-                Module1.vrd(pPrintOptions, 1u);
+                Module1.DeletePrintOptions(pPrintOptions, 1u);
             }
             return bPrinted;
         }
@@ -794,8 +794,8 @@ namespace joinpoint_MS
             }
             finally
             {
-                Module1.xdv(sFileName);
-                Module1.xdv(sIntervalName);
+                Module1.JpStringDestroy(sFileName);
+                Module1.JpStringDestroy(sIntervalName);
                 Module1.delete(sFileName, (uint)sizeof(JpString));
                 Module1.delete(sIntervalName, (uint)sizeof(JpString));
                 Marshal.FreeHGlobal(pFileChars);
@@ -886,8 +886,8 @@ namespace joinpoint_MS
             Joinpoint_MS_ExcelFuncs.jpTextReport report;
             Joinpoint_MS_ExcelFuncs.jpTextPermTest selection, comparison;
             Module1.InitTextReport(&report, this.gpHandler);
-            Module1.tpb(&selection, this.gpHandler, false);
-            Module1.tpb(&comparison, this.gpHandler, true);
+            Module1.InitTextPermTest(&selection, this.gpHandler, false);
+            Module1.InitTextPermTest(&comparison, this.gpHandler, true);
             ExportFiles[] veFiles = { ExportFiles.eDataFile, ExportFiles.eModelEstimatesFile, ExportFiles.eAPCFile, ExportFiles.eAAPCFile, ExportFiles.ePermTestFile,
                 ExportFiles.eComparisonFile, ExportFiles.eAAPCComparisonFile, ExportFiles.eJumpCRFile, ExportFiles.eSelectionResultsFile,
                 ExportFiles.eFinalSelectedModelFile, ExportFiles.eMADWDFile, ExportFiles.eRunSummaryFile };
@@ -906,18 +906,18 @@ namespace joinpoint_MS
                 {
                     switch (veFiles[i])
                     {
-                        case ExportFiles.eDataFile: Module1.tif(&data, pFile, pOptions); break;
-                        case ExportFiles.eModelEstimatesFile: Module1.tzs(&report, pFile, pOptions, false); break;
-                        case ExportFiles.eAPCFile: Module1.tzl(&report, pFile, pOptions); break;
-                        case ExportFiles.eAAPCFile: Module1.rds(this.gpHandler, pFile, pOptions); break;
-                        case ExportFiles.ePermTestFile: Module1.tpg(&selection, pFile, pOptions); break;
-                        case ExportFiles.eComparisonFile: Module1.tpg(&comparison, pFile, pOptions); break;
-                        case ExportFiles.eAAPCComparisonFile: Module1.tph(&comparison, pFile, pOptions); break;
-                        case ExportFiles.eJumpCRFile: Module1.rdt(this.gpHandler, pFile, pOptions); break;
-                        case ExportFiles.eSelectionResultsFile: Module1.tph(&selection, pFile, pOptions); break;
-                        case ExportFiles.eFinalSelectedModelFile: Module1.tpi(&selection, pFile, pOptions); break;
-                        case ExportFiles.eMADWDFile: Module1.tpj(&selection, pFile, pOptions); break;
-                        default: Module1.tzg(&report, pFile, pOptions, false); break;
+                        case ExportFiles.eDataFile: Module1.ExportData(&data, pFile, pOptions); break;
+                        case ExportFiles.eModelEstimatesFile: Module1.ExportModelEstimates(&report, pFile, pOptions, false); break;
+                        case ExportFiles.eAPCFile: Module1.ExportApc(&report, pFile, pOptions); break;
+                        case ExportFiles.eAAPCFile: Module1.ExportAapc(this.gpHandler, pFile, pOptions); break;
+                        case ExportFiles.ePermTestFile: Module1.ExportModelSelection(&selection, pFile, pOptions); break;
+                        case ExportFiles.eComparisonFile: Module1.ExportModelSelection(&comparison, pFile, pOptions); break;
+                        case ExportFiles.eAAPCComparisonFile: Module1.ExportSelectionResults(&comparison, pFile, pOptions); break;
+                        case ExportFiles.eJumpCRFile: Module1.ExportJumpModel(this.gpHandler, pFile, pOptions); break;
+                        case ExportFiles.eSelectionResultsFile: Module1.ExportSelectionResults(&selection, pFile, pOptions); break;
+                        case ExportFiles.eFinalSelectedModelFile: Module1.ExportFinalSelectedModel(&selection, pFile, pOptions); break;
+                        case ExportFiles.eMADWDFile: Module1.ExportMadwdResults(&selection, pFile, pOptions); break;
+                        default: Module1.ExportRunSummary(&report, pFile, pOptions, false); break;
                     }
                 }
                 catch (Exception ex)
@@ -941,7 +941,7 @@ namespace joinpoint_MS
             // The comparison tab belongs to every run but a comparability ratio one (model types
             // 2 and 5 are the comparability ratio runs without a jump model).
             jpSession.AdvancedAnalysisType eAAType = (iModelType == 2 || iModelType == 5) ? jpSession.AdvancedAnalysisType.Comparability_Ratio_Run : (jpSession.AdvancedAnalysisType)(-1);
-            using (dlgDisplayOptions dlg = new dlgDisplayOptions(this, pSession, this.jpGraph, Module1.vpu(this.gpHandler), jpCalcHandler.GetOutputDisplayOptionsPtr(this.gpHandler), null,
+            using (dlgDisplayOptions dlg = new dlgDisplayOptions(this, pSession, this.jpGraph, Module1.GetGraphOptions(this.gpHandler), jpCalcHandler.GetOutputDisplayOptionsPtr(this.gpHandler), null,
                 pSession->getNumVar(jpSession.NumericVar.nvLogTransform) != 0, this.tbcOutput.SelectedIndex == 0 ? 0 : 1,
                 pSession->getNumVar(jpSession.NumericVar.nvModelSelection) != (int)jpSession.ModelSelection.PermutationTest, eAAType, this.gbComparison,
                 pSession->getNumVar(jpSession.NumericVar.nvVarianceMethod) != (int)jpSession.VarianceMethod.ConstantVariance,
@@ -1119,7 +1119,7 @@ namespace joinpoint_MS
                     // The form owns the handler: its destructor runs and its memory is freed.
                     if (this.gpHandler != null)
                     {
-                        Module1.vqz(this.gpHandler, 1u);
+                        Module1.DeleteCalcHandler(this.gpHandler, 1u);
                         this.gpHandler = null;
                     }
                 }

@@ -472,15 +472,15 @@ namespace joinpoint_MS
 			{
 				if (!this.gbJobEndedWithoutError)
 				{
-					Module1.DeleteTmpFile(Module1.xdw(this.gpsTempOutputFileName));
+					Module1.DeleteTmpFile(Module1.JpStringData(this.gpsTempOutputFileName));
 				}
-				Module1.xdv(this.gpsTempOutputFileName);
+				Module1.JpStringDestroy(this.gpsTempOutputFileName);
 				Module1.delete(this.gpsTempOutputFileName, (uint)sizeof(JpString));
 				this.gpsTempOutputFileName = null;
 			}
 			if (this.gpsSessionFileName != null)
 			{
-				Module1.xdv(this.gpsSessionFileName);
+				Module1.JpStringDestroy(this.gpsSessionFileName);
 				Module1.delete(this.gpsSessionFileName, (uint)sizeof(JpString));
 				this.gpsSessionFileName = null;
 			}
@@ -524,7 +524,7 @@ namespace joinpoint_MS
 		protected unsafe global::System.Windows.Forms.DialogResult ShowCohortErrorWin(std.bbd* pCalculationHandler, string sSessionLabel, int iSessionRunNumber)
 		{
 			global::System.Windows.Forms.DialogResult result = global::System.Windows.Forms.DialogResult.OK;
-			jpCalculationHandler* pHandler = Module1.voj(pCalculationHandler);
+			jpCalculationHandler* pHandler = Module1.CalculationHandlerPtrGet(pCalculationHandler);
 			if (!this.gbSuppressErrorWindows && pHandler->GetNumDataErrors() > 0)
 			{
 				dlgSessionError dlg = new dlgSessionError(pHandler->GetDataErrors());
@@ -549,10 +549,10 @@ namespace joinpoint_MS
 			int iNumThreads = Math.Max(1, this.gMainForm.GetNumThreads());
 			string sTempOutputFile = Path.Combine(Path.GetTempPath(), "jp" + Guid.NewGuid().ToString("N") + ".jpo");
 			Module1.set_JpString(this.gpsTempOutputFileName, Module1.StringToChars(sTempOutputFile));
-			Module1.vwj(handler, jpCalculationHandler.Create(this.gpSession, this.gpsSessionFileName, this.gpsTempOutputFileName, this.gpProgressTracker));
+			Module1.CalculationHandlerPtrInit(handler, jpCalculationHandler.Create(this.gpSession, this.gpsSessionFileName, this.gpsTempOutputFileName, this.gpProgressTracker));
 			try
 			{
-				jpCalculationHandler* pHandler = Module1.voj(handler);
+				jpCalculationHandler* pHandler = Module1.CalculationHandlerPtrGet(handler);
 				// ReadData counts the cohorts that run (checking every value when asked); Execute
 				// calculates them on up to iNumThreads threads, keeping the tracker's progress and
 				// stopping on its cancel request. The errors of each step are listed after it.
@@ -576,13 +576,13 @@ namespace joinpoint_MS
 			catch (JpExceptionError x)
 			{
 				this.gpException = x.GetException();
-				Module1.voe(this.gpProgressTracker, true);
+				Module1.SetMultiTrackerExceptionThrown(this.gpProgressTracker, true);
 				this.ErrorMessage(this.gpException, this);
 			}
 			finally
 			{
-				Module1.voj(handler)->Release();
-				Module1.vwi(handler);
+				Module1.CalculationHandlerPtrGet(handler)->Release();
+				Module1.CalculationHandlerPtrDestroy(handler);
 			}
 		}
 
@@ -593,9 +593,9 @@ namespace joinpoint_MS
 		private static unsafe bool IsNagHidden(int iRegistryOption)
 		{
 			jpRegistry theRegistry = default(jpRegistry);
-			Module1.qxt(&theRegistry.sName, Module1.StringToChars(global::joinpoint_MS.dlgNagWarning.HIDE_NAG_WARNING));
+			Module1.JpStringAssign(&theRegistry.sName, Module1.StringToChars(global::joinpoint_MS.dlgNagWarning.HIDE_NAG_WARNING));
 			string sValue = jpRegistry.ReadValue(&theRegistry, iRegistryOption);
-			Module1.wxs(&theRegistry);
+			Module1.JpRegistryDestroy(&theRegistry);
 			return sValue == "1";
 		}
 
@@ -635,11 +635,11 @@ namespace joinpoint_MS
 			if (this.gbJobEndedWithoutError)
 			{
 				int iOpenFileIndex = this.gMainForm.GetNextFileIndex();
-				frmStart theOutput = new frmStart(StartType.eNewOutput, new string(Module1.xdw(this.gpsTempOutputFileName)), this.gMainForm, iOpenFileIndex, new string(Module1.xdw(this.gpsSessionFileName)), this.Location);
+				frmStart theOutput = new frmStart(StartType.eNewOutput, new string(Module1.JpStringData(this.gpsTempOutputFileName)), this.gMainForm, iOpenFileIndex, new string(Module1.JpStringData(this.gpsSessionFileName)), this.Location);
 				if (theOutput.gbStartSuccess)
 				{
 					this.gMainForm.AddFileOpenIndex(iOpenFileIndex);
-					this.gMainForm.AddOpenFile(new openFiles(iOpenFileIndex, theOutput, new string(Module1.xdw(this.gpsTempOutputFileName))));
+					this.gMainForm.AddOpenFile(new openFiles(iOpenFileIndex, theOutput, new string(Module1.JpStringData(this.gpsTempOutputFileName))));
 					theOutput.Show();
 					this.Close();
 					return;
@@ -677,7 +677,7 @@ namespace joinpoint_MS
 					this.gProgressBars[i].Value = iCohort >= 0 ? Math.Max(0, Math.Min(100, pTracker->GetThreadProgress(i))) : 0;
 				}
 			}
-			this.progressBarSub.Visible = Module1.vof(pTracker);
+			this.progressBarSub.Visible = Module1.GetShowSubProgress(pTracker);
 			if (iNumOfCohorts > 0 && this.btnCancel.Text != "Close")
 			{
 				this.lblProgessText.Text = iDone + " of " + iNumOfCohorts + " cohorts calculated";

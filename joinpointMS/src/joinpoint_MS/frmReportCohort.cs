@@ -162,17 +162,17 @@ namespace joinpoint_MS
             this.m_session_info = new ReportDataSources.Session_Info_Main();
             this.m_session_by_vars = new ReportDataSources.Session_ByVars_Main();
             this.m_cohorts = new ReportDataSources.Cohort_List_Main();
-            if (!this.gbSessionPrint && Module1.vqk(this.gpPrintOptions))
+            if (!this.gbSessionPrint && Module1.GetPrintGraph(this.gpPrintOptions))
             {
                 this.m_graph_images = new ReportDataSources.GraphImageList();
                 this.m_graph_series = new ReportDataSources.Series_DataPoints();
             }
-            if (!this.gbSessionPrint && Module1.vql(this.gpPrintOptions))
+            if (!this.gbSessionPrint && Module1.GetPrintData(this.gpPrintOptions))
             {
                 this.m_datapoints = new ReportDataSources.DataPoints();
                 this.m_datapoints_string = new ReportDataSources.DataPoints_String();
             }
-            if (!this.gbSessionPrint && Module1.vqm(this.gpPrintOptions))
+            if (!this.gbSessionPrint && Module1.GetPrintModelEstimates(this.gpPrintOptions))
             {
                 this.m_model_est_gen_param_table = new ReportDataSources.ModelEst_GenParam_List();
                 this.m_model_est_model_statistics_table = new ReportDataSources.ModelEst_ModelStatistics_List();
@@ -181,13 +181,13 @@ namespace joinpoint_MS
                 this.m_model_est_corr_matrix_table = new ReportDataSources.ModelEst_CorrMatrixBeta_List();
                 this.m_model_est_covar_matrix_table = new ReportDataSources.ModelEst_CovarMatrixBeta_List();
             }
-            if (!this.gbSessionPrint && Module1.vqp(this.gpPrintOptions))
+            if (!this.gbSessionPrint && Module1.GetPrintTrends(this.gpPrintOptions))
             {
                 this.m_trend_tab_estimated_jps_table = new ReportDataSources.Trend_EstJP_List();
                 this.m_trends_tab_apc_table = new ReportDataSources.Trend_APC_List();
                 this.m_trends_tab_aapc_table = new ReportDataSources.Trend_AAPC_List();
             }
-            if (!this.gbSessionPrint && Module1.vqq(this.gpPrintOptions))
+            if (!this.gbSessionPrint && Module1.GetPrintPermutationTests(this.gpPrintOptions))
             {
                 this.m_model_sel_meth_tab_table = new ReportDataSources.ModelSelMeth_List();
                 this.m_bic_tab_table = new ReportDataSources.BIC_TestNumJP_List();
@@ -195,7 +195,7 @@ namespace joinpoint_MS
                 this.m_dds_sel_table = new ReportDataSources.DDS_SelResults_List();
                 this.m_madwd_tab_table = new ReportDataSources.MADWD_TestNumJP_List();
             }
-            if (!this.gbSessionPrint && Module1.vqn(this.gpPrintOptions))
+            if (!this.gbSessionPrint && Module1.GetPrintJumpModel(this.gpPrintOptions))
             {
                 this.m_model_est_jump_model_table = new ReportDataSources.ModelEst_JumpModel_List();
                 this.m_model_est_comp_ratio_table = new ReportDataSources.ModelEst_CompRatio_List();
@@ -205,14 +205,14 @@ namespace joinpoint_MS
             {
                 this.m_session_by_vars.AddSessionByVar(pSession->GetByVar(iByVar)->GetNameString());
             }
-            if (this.gbSessionPrint || Module1.vqo(this.gpPrintOptions))
+            if (this.gbSessionPrint || Module1.GetPrintSessionInfo(this.gpPrintOptions))
             {
                 this.AddSessionInfo(pSession);
             }
             if (!this.gbSessionPrint)
             {
                 this.AddCohorts(pSession);
-                if (Module1.vqk(this.gpPrintOptions))
+                if (Module1.GetPrintGraph(this.gpPrintOptions))
                 {
                     this.AddGraphImage();
                     this.AddGraphSeries();
@@ -283,11 +283,11 @@ namespace joinpoint_MS
         {
             List<string[]> vCohorts = pSession->GetCohorts();
             List<bool> vbUse = pSession->GetUseCohorts();
-            jpPrintOptions.Models eModels = Module1.vyh(this.gpPrintOptions);
+            jpPrintOptions.Models eModels = Module1.GetPrintModels(this.gpPrintOptions);
 
             for (int i = 0; i < vCohorts.Count; i++)
             {
-                bool bPrinted = Module1.vqi(this.gpPrintOptions) == jpPrintOptions.CohortSelection.csAllCohorts ? (vbUse.Count == 0 || (i < vbUse.Count && vbUse[i])) : i == this.giCurrentCohort;
+                bool bPrinted = Module1.GetPrintCohortSelection(this.gpPrintOptions) == jpPrintOptions.CohortSelection.csAllCohorts ? (vbUse.Count == 0 || (i < vbUse.Count && vbUse[i])) : i == this.giCurrentCohort;
                 if (bPrinted)
                 {
                     List<string> lstLabels = new List<string>();
@@ -317,7 +317,7 @@ namespace joinpoint_MS
                         this.m_cohorts.AddCohort(i, model.NumJoinpoints, this.giComparisonCohort, this.giComparisonJP, this.giComparisonRelationship, sCohort);
                         this.AddModelResults(pSession, i, sCohort, lstLabels, pCohort, model);
                     }
-                    if (Module1.vqq(this.gpPrintOptions))
+                    if (Module1.GetPrintPermutationTests(this.gpPrintOptions))
                     {
                         this.AddModelSelection(i, sCohort, pCohort);
                     }
@@ -331,9 +331,9 @@ namespace joinpoint_MS
         /// </summary>
         private unsafe void AddGraphImage()
         {
-            if (Module1.vqs(this.gpPrintOptions) && Module1.vqt(this.gpPrintOptions) > 0 && Module1.vqu(this.gpPrintOptions) > 0)
+            if (Module1.GetPrintGraphSizeSet(this.gpPrintOptions) && Module1.GetPrintGraphWidth(this.gpPrintOptions) > 0 && Module1.GetPrintGraphHeight(this.gpPrintOptions) > 0)
             {
-                this.gReportGraph.Size = new System.Drawing.Size(Module1.vqt(this.gpPrintOptions), Module1.vqu(this.gpPrintOptions));
+                this.gReportGraph.Size = new System.Drawing.Size(Module1.GetPrintGraphWidth(this.gpPrintOptions), Module1.GetPrintGraphHeight(this.gpPrintOptions));
             }
             using (MemoryStream ms = new MemoryStream())
             {

@@ -245,7 +245,7 @@ namespace joinpoint_MS
                     MessageBox.Show("Cannot run Hudson's Method with Pairwise Comparison option set.", "Notice!!", MessageBoxButtons.OK);
                     rdoStandardRun.Checked = true;
                 }
-                else if (Module1.xnz(gpSession) > 0)
+                else if (Module1.SessionGetNumExcludedCohorts(gpSession) > 0)
                 {
                     MessageBox.Show("Cannot exclude any cohorts with Pairwise Comparison option set.", "Notice!!", MessageBoxButtons.OK);
                     rdoStandardRun.Checked = true;
@@ -779,7 +779,7 @@ namespace joinpoint_MS
             {
                 if (this.gvsIndependentValues.Count <= 0)
                 {
-                    if (Module1.qxw(Module1.ybe(this.gpSession, jpSession.jpVars.IndepIndex)))
+                    if (Module1.VariableHasFormats(Module1.SessionGetVarOfRole(this.gpSession, jpSession.jpVars.IndepIndex)))
                     {
                         this.ReadIndependentFormats();
                     }
@@ -803,7 +803,7 @@ namespace joinpoint_MS
                 // one is built, so a tab switch never leaves two managers alive.
                 if (this.gpCohortManager != null)
                 {
-                    Module1.vng(this.gpCohortManager, 1u);
+                    Module1.DeleteCohortManager(this.gpCohortManager, 1u);
                     this.gpCohortManager = null;
                 }
                 int iNumObs = this.gvsIndependentValues.Count;
@@ -811,12 +811,12 @@ namespace joinpoint_MS
                 // at their first entries.
                 bAgeAdjusted = (this.cmbRunType.SelectedIndex == 0) && (this.cmbDependentVariableType.SelectedIndex == 0);
                 this.CreateCohortManager(bAgeAdjusted);
-                if (Module1.vnf(this.gpCohortManager))
+                if (Module1.HasCohorts(this.gpCohortManager))
                 {
-                    Module1.xny(this.gpCohortManager, bAgeAdjusted);
-                    // When the manager reports true from vnf, its count replaces the number of
+                    Module1.CohortManagerBuild(this.gpCohortManager, bAgeAdjusted);
+                    // When the manager reports true from HasCohorts, its count replaces the number of
                     // independent values as the basis for the estimate.
-                    iNumObs = Module1.xnx(this.gpCohortManager);
+                    iNumObs = Module1.CohortManagerGetMinObs(this.gpCohortManager);
                 }
                 // The estimated maximum joinpoints is written only while the user has not set one.
                 // Note that writing edtMaxJP here raises its TextChanged handler, which sets

@@ -859,7 +859,7 @@ namespace joinpoint_MS
             gbLoadingControls = true;
             gsDataFileName = (JpString*)Module1.calloc(1u, (uint)sizeof(JpString));
             Module1.StringInit(&gsDataFileName->_Str);
-            Module1.qxt(gsDataFileName, pSession->GetDataFileChars());
+            Module1.JpStringAssign(gsDataFileName, pSession->GetDataFileChars());
             edtInputFile.Text = pSession->GetDataFileName();
             dlgOpenDataFile.FileName = pSession->GetDataFileName();
             LoadReadOptionControls();
@@ -900,7 +900,7 @@ namespace joinpoint_MS
                 return;
             }
             edtInputFile.Text = sNewFile;
-            Module1.qxt(gsDataFileName, gpSession->GetDataFileChars());
+            Module1.JpStringAssign(gsDataFileName, gpSession->GetDataFileChars());
             gvsExcludedValuesFromVariableDefine.Clear();
             glstLstSelectedCohortNodes = null;
             ReloadPreviewDisplay();
@@ -978,10 +978,10 @@ namespace joinpoint_MS
             {
                 return;
             }
-            Module1.xmx(gpSession, (int)jpSession.ReadOption.Delimiter, iDelimiter);
-            Module1.xmx(gpSession, (int)jpSession.ReadOption.HasHeaders, chkHasColumnHeaders.Checked ? 1 : 0);
+            Module1.SessionSetReadOption(gpSession, (int)jpSession.ReadOption.Delimiter, iDelimiter);
+            Module1.SessionSetReadOption(gpSession, (int)jpSession.ReadOption.HasHeaders, chkHasColumnHeaders.Checked ? 1 : 0);
             StoreReadOptions();
-            Module1.xrr(gpSession);
+            Module1.SessionReadVariables(gpSession);
             LoadColumns();
             LoadVariableDropDownLists();
             DrawPreview();
@@ -992,9 +992,9 @@ namespace joinpoint_MS
         private unsafe void StoreReadOptions()
         {
             int iMissing = rdoMCSpace.Checked ? (int)jpSession.MissingValue.Space : rdoNA.Checked ? (int)jpSession.MissingValue.NA : (int)jpSession.MissingValue.Period;
-            Module1.xmx(gpSession, (int)jpSession.ReadOption.MissingValue, iMissing);
-            Module1.xmx(gpSession, (int)jpSession.ReadOption.ThousandsSeparator, GetThousandsCharFromForm());
-            Module1.xmx(gpSession, (int)jpSession.ReadOption.DecimalSeparator, GetDecimalCharFromForm());
+            Module1.SessionSetReadOption(gpSession, (int)jpSession.ReadOption.MissingValue, iMissing);
+            Module1.SessionSetReadOption(gpSession, (int)jpSession.ReadOption.ThousandsSeparator, GetThousandsCharFromForm());
+            Module1.SessionSetReadOption(gpSession, (int)jpSession.ReadOption.DecimalSeparator, GetDecimalCharFromForm());
         }
 
         /// <summary>Shows the first giPreviewLines data rows of the file, one grid column a variable.</summary>
@@ -1175,7 +1175,7 @@ namespace joinpoint_MS
             if (ddlIndependentVariable.SelectedIndex >= 0 && gpSession != null)
             {
                 giInDepIndex = ddlIndependentVariable.SelectedIndex;
-                if (Module1.qxw(Module1.ybe(gpSession, jpSession.jpVars.IndepIndex)))
+                if (Module1.VariableHasFormats(Module1.SessionGetVarOfRole(gpSession, jpSession.jpVars.IndepIndex)))
                 {
                     ReadIndependentFormats();
                 }
@@ -1213,7 +1213,7 @@ namespace joinpoint_MS
         private unsafe void ReadIndependentFormats()
         {
             gvsIndependentValues.Clear();
-            jpVariable* pVar = Module1.ybe(gpSession, jpSession.jpVars.IndepIndex);
+            jpVariable* pVar = Module1.SessionGetVarOfRole(gpSession, jpSession.jpVars.IndepIndex);
             List<double> vdValues = new List<double>();
             for (int i = 0; pVar != null && i < pVar->GetNumFormats(); i++)
             {
@@ -1588,7 +1588,7 @@ namespace joinpoint_MS
             }
             txtEntireRangeLowerBound.Text = nValues > 0 ? gvsIndependentValues[0] : "";
             txtEntireRangeUpperBound.Text = nValues > 0 ? gvsIndependentValues[nValues - 1] : "";
-            chkFullRange.Checked = Module1.qxy(pRanges);
+            chkFullRange.Checked = Module1.GetUseFullRange(pRanges);
             chkEndRanges1.Checked = pRanges->bEndRange1;
             chkEndRanges2.Checked = pRanges->bEndRange2;
             SetComboSelectedIndex(cmbEndRanges1, Math.Min(pRanges->iEndRange1, cmbEndRanges1.Items.Count - 1));
@@ -1609,7 +1609,7 @@ namespace joinpoint_MS
         private unsafe void StoreAAPCRanges()
         {
             jpAAPCRanges* pRanges = gpSession->GetAAPCRanges();
-            Module1.uut(pRanges, chkFullRange.Checked);
+            Module1.SetUseFullRange(pRanges, chkFullRange.Checked);
             pRanges->bEndRange1 = chkEndRanges1.Checked;
             pRanges->bEndRange2 = chkEndRanges2.Checked;
             if (cmbEndRanges1.SelectedIndex >= 0)
@@ -1829,7 +1829,7 @@ namespace joinpoint_MS
         private unsafe void OnSelectCohortsToRunClick()
         {
             UpdateControls(true);
-            dlgSelectCohorts frmSelect = new dlgSelectCohorts(gpSession, false, Module1.xnz(gpSession) > 0, glstLstSelectedCohortNodes);
+            dlgSelectCohorts frmSelect = new dlgSelectCohorts(gpSession, false, Module1.SessionGetNumExcludedCohorts(gpSession) > 0, glstLstSelectedCohortNodes);
             if (frmSelect.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 gpSession->SetUseCohorts(frmSelect.GetUserCohortsVector());
@@ -1841,7 +1841,7 @@ namespace joinpoint_MS
 
         private unsafe void UpdateCohortsSelectedLabel()
         {
-            int nExcluded = Module1.xnz(gpSession);
+            int nExcluded = Module1.SessionGetNumExcludedCohorts(gpSession);
             if (nExcluded == 0)
             {
                 lblCohortsSelected.Text = "All cohorts selected";
@@ -2304,18 +2304,18 @@ namespace joinpoint_MS
         private static unsafe string RegistryValue(string sName)
         {
             jpRegistry theRegistry = default(jpRegistry);
-            Module1.qxt(&theRegistry.sName, Module1.StringToChars(sName));
+            Module1.JpStringAssign(&theRegistry.sName, Module1.StringToChars(sName));
             string sValue = jpRegistry.ReadValue(&theRegistry, 0);
-            Module1.wxs(&theRegistry);
+            Module1.JpRegistryDestroy(&theRegistry);
             return sValue;
         }
 
         private static unsafe void SetRegistryValue(string sName, string sValue)
         {
             jpRegistry theRegistry = default(jpRegistry);
-            Module1.qxt(&theRegistry.sName, Module1.StringToChars(sName));
+            Module1.JpStringAssign(&theRegistry.sName, Module1.StringToChars(sName));
             jpRegistry.WriteValue(&theRegistry, 0, sValue);
-            Module1.wxs(&theRegistry);
+            Module1.JpRegistryDestroy(&theRegistry);
         }
 
         /// <summary>

@@ -32,7 +32,7 @@ namespace joinpoint_MS
 				}
 				if (bRemainingVar) {
 					for (int n = 0; n < gpSession->GetNumByVars(); n++) {
-						if (i == Module1.vhi(Module1.ybd(gpSession, (short)n)) - 1) {
+						if (i == Module1.GetVariableIndex(Module1.SessionGetByVar(gpSession, (short)n)) - 1) {
 							bRemainingVar = false;
 							n = gpSession->GetNumByVars();
 						}
@@ -889,8 +889,8 @@ namespace joinpoint_MS
 			if (rdoTab.Checked == true)
 			{
 				SetDelimiter(Delimiters.Tab);
-				Module1.xmx(gpSession, 0, 0);
-				Module1.xrr(gpSession);
+				Module1.SessionSetReadOption(gpSession, 0, 0);
+				Module1.SessionReadVariables(gpSession);
 			}
 
 			DrawPreview();
@@ -904,8 +904,8 @@ namespace joinpoint_MS
 			if (rdoSpace.Checked == true)
 			{
 				SetDelimiter(Delimiters.Space);
-				Module1.xmx(gpSession, 0, 1);
-				Module1.xrr(gpSession);
+				Module1.SessionSetReadOption(gpSession, 0, 1);
+				Module1.SessionReadVariables(gpSession);
 			}
 
 			DrawPreview();
@@ -919,8 +919,8 @@ namespace joinpoint_MS
 			if (rdoComma.Checked == true)
 			{
 				SetDelimiter(Delimiters.Comma);
-				Module1.xmx(gpSession, 0, 2);
-				Module1.xrr(gpSession);
+				Module1.SessionSetReadOption(gpSession, 0, 2);
+				Module1.SessionReadVariables(gpSession);
 			}
 
 			DrawPreview();
@@ -934,8 +934,8 @@ namespace joinpoint_MS
 			if (rdoSemiColon.Checked == true)
 			{
 				SetDelimiter(Delimiters.SemiColon);
-				Module1.xmx(gpSession, 0, 3);
-				Module1.xrr(gpSession);
+				Module1.SessionSetReadOption(gpSession, 0, 3);
+				Module1.SessionReadVariables(gpSession);
 			}
 
 			DrawPreview();
@@ -983,7 +983,7 @@ namespace joinpoint_MS
 		{
 			DrawPreview();
 			for (short i = 0; i < this.gvsColumns.Count; i++) {
-				Module1.uca(Module1.xkm(this.gpSession, i), Module1.StringToChars(this.gvsColumns[i]));
+				Module1.SetVariableName(Module1.SessionGetVariable(this.gpSession, i), Module1.StringToChars(this.gvsColumns[i]));
 			}
 			this.UpdateRemainingVariableLabels();
 		}
@@ -1231,7 +1231,7 @@ namespace joinpoint_MS
 			{
 				return;
 			}
-			string sFileName = new string(Module1.xdw(this.gsInputFileName));
+			string sFileName = new string(Module1.JpStringData(this.gsInputFileName));
 			this.txtFilename.Text = sFileName;
 			List<string[]> vvsLines = new List<string[]>();
 			if (File.Exists(sFileName))
@@ -1294,7 +1294,7 @@ namespace joinpoint_MS
 				bool bRemainingVar = i != this.ddlIndependentVariable.SelectedIndex;
 				for (int n = 0; bRemainingVar && this.gpSession != null && n < gpSession->GetNumByVars(); n++)
 				{
-					if (i == Module1.vhi(Module1.ybd(gpSession, (short)n)) - 1) bRemainingVar = false;
+					if (i == Module1.GetVariableIndex(Module1.SessionGetByVar(gpSession, (short)n)) - 1) bRemainingVar = false;
 				}
 				if (!bRemainingVar) continue;
 				Label label = new Label();

@@ -648,7 +648,7 @@ namespace joinpoint_MS
         /// </summary>
         public void ApplyDisplayOptions()
         {
-            GraphDisplayOptions* pOptions = Module1.vpu(gpHandler);
+            GraphDisplayOptions* pOptions = Module1.GetGraphOptions(gpHandler);
             jpSession* pSession = jpCalcHandler.GetValuesPtr(gpHandler);
             int iSeriesPerCohort = gpHandler->getNumVar(jpSession.NumericVar.VAR_MAX_JOINPOINTS) + 2;
             ChartArea area = gpGraph.ChartAreas[0];
