@@ -19,7 +19,7 @@ namespace joinpoint_MS
 			{
 				try
 				{
-					xws();
+					ReleaseResources();
 				}
 				finally
 				{
