@@ -1323,11 +1323,11 @@ internal partial class Module1
 		global::Module1.qsy(((global::Matrix*)(((global::System.IntPtr)a) + 316)), ((global::Matrix*)(((global::System.IntPtr)A_0) + 316)));
 		(*(double*)(((global::System.IntPtr)a) + 344)) = ((*(double*)(((global::System.IntPtr)A_0) + 344)));
 		(*(int*)(((global::System.IntPtr)a) + 352)) = ((*(int*)(((global::System.IntPtr)A_0) + 352)));
-		global::Module1.riv(((global::std.hd*)(((global::System.IntPtr)a) + 356)), ((global::std.hd*)(((global::System.IntPtr)A_0) + 356)));
+		global::Module1.StdStringAssign(((global::std.hd*)(((global::System.IntPtr)a) + 356)), ((global::std.hd*)(((global::System.IntPtr)A_0) + 356)));
 		global::Module1.xcq(((global::JoinPTActionData*)(((global::System.IntPtr)a) + 380)), ((global::JoinPTActionData*)(((global::System.IntPtr)A_0) + 380)));
-		global::Module1.riv(((global::std.hd*)(((global::System.IntPtr)a) + 428)), ((global::std.hd*)(((global::System.IntPtr)A_0) + 428)));
-		global::Module1.riv(((global::std.hd*)(((global::System.IntPtr)a) + 452)), ((global::std.hd*)(((global::System.IntPtr)A_0) + 452)));
-		global::Module1.riv(((global::std.hd*)(((global::System.IntPtr)a) + 476)), ((global::std.hd*)(((global::System.IntPtr)A_0) + 476)));
+		global::Module1.StdStringAssign(((global::std.hd*)(((global::System.IntPtr)a) + 428)), ((global::std.hd*)(((global::System.IntPtr)A_0) + 428)));
+		global::Module1.StdStringAssign(((global::std.hd*)(((global::System.IntPtr)a) + 452)), ((global::std.hd*)(((global::System.IntPtr)A_0) + 452)));
+		global::Module1.StdStringAssign(((global::std.hd*)(((global::System.IntPtr)a) + 476)), ((global::std.hd*)(((global::System.IntPtr)A_0) + 476)));
 		(*(int*)(((global::System.IntPtr)a) + 500)) = ((*(int*)(((global::System.IntPtr)A_0) + 500)));
 		(*(int*)(((global::System.IntPtr)a) + 504)) = ((*(int*)(((global::System.IntPtr)A_0) + 504)));
 		(*(int*)(((global::System.IntPtr)a) + 508)) = ((*(int*)(((global::System.IntPtr)A_0) + 508)));

@@ -755,7 +755,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint rqp(hv* self)
 	{
-		uint result = rih(&self->_Vec);
+		uint result = IntVecCount(&self->_Vec);
 		return result;
 	}
 

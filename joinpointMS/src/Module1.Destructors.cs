@@ -149,7 +149,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void xhn(jpClusterFormat* self)
 	{
-		riw((std.hd*)((nint)self + 20));
+		StringDestroy((std.hd*)((nint)self + 20));
 		VecTidy((void*)((nint)self + 8), 160u, null);
 	}
 
@@ -167,7 +167,7 @@ internal partial class Module1
 	/// <summary>
 	/// Vector destructors: the elements end, the block is freed and the vector is left empty.
 	/// </summary>
-	internal unsafe static void rib(std.hy* self)
+	internal unsafe static void DoubleVecDestroy(std.hy* self)
 	{
 		VecTidy(self, 8u, null);
 	}
@@ -180,14 +180,6 @@ internal partial class Module1
 	internal unsafe static void rzr(std.ir* self)
 	{
 		scp(self);
-	}
-
-	/// <summary>
-	/// Destructor of a std::string: a heap block of a long text is freed.
-	/// </summary>
-	internal unsafe static void riw(std.hd* self)
-	{
-		StringDestroy(self);
 	}
 
 	/// <summary>
@@ -291,7 +283,7 @@ internal partial class Module1
 
 	internal unsafe static void* spl(std.hy* self, uint flags)
 	{
-		rib(self);
+		DoubleVecDestroy(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self, 12u);
@@ -301,7 +293,7 @@ internal partial class Module1
 
 	internal unsafe static void* spm(std.hd* self, uint flags)
 	{
-		riw(self);
+		StringDestroy(self);
 		if ((flags & 1) != 0)
 		{
 			delete(self, 24u);
@@ -517,7 +509,7 @@ internal partial class Module1
 	{
 		for (; _First != _Last; _First++)
 		{
-			rib(&smt(_First)->_Vec);
+			DoubleVecDestroy(&smt(_First)->_Vec);
 		}
 	}
 

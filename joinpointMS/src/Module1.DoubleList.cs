@@ -107,14 +107,14 @@ internal partial class Module1
 
     internal static unsafe void tca(JpStringAllocator* allocator, JpString* _Ptr, JpString* value)
     {
-        qsh((JpString*)@new(28u, (void*)_Ptr), tbz(value));
+        JpStringCopyConstruct((JpString*)@new(28u, (void*)_Ptr), tbz(value));
     }
 
     /// <summary>
     /// Copy constructor of a JpString: the header is copied and the text is copied into a new
     /// string (inline when it fits in 15 characters, else a heap block of its own).
     /// </summary>
-    internal static unsafe void qsh(JpString* _Dest, JpString* _Src)
+    internal static unsafe void JpStringCopyConstruct(JpString* _Dest, JpString* _Src)
     {
         _Dest->_Header = _Src->_Header;
         StringInit(&_Dest->_Str);
@@ -126,7 +126,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void syj(JpStringAllocator* allocator, JpString* _Ptr, JpString* value)
     {
-        qsh(_Ptr, value);
+        JpStringCopyConstruct(_Ptr, value);
     }
 
     /// <summary>
@@ -1151,7 +1151,7 @@ internal partial class Module1
     /// <summary>
     /// No bounds check. The stride is 4 bytes per int.
     /// </summary>
-    internal static unsafe int* xxn(IntVectorB* vector, uint _Pos)
+    internal static unsafe int* IntVectorBAt(IntVectorB* vector, uint _Pos)
     {
         var val = (IntVectorBVal*)vector;
         var result = *(int**)val + _Pos;

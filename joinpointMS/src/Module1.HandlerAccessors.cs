@@ -52,7 +52,7 @@ internal unsafe partial class Module1 {
 
 	/// <summary>@brief jpCohortManager deleting destructor thunk (frees 120 bytes when requested).</summary>
 	internal static void* DeleteCohortManager(jpCohortManager* a, uint A_0) {
-		xnw(a);
+		CohortManagerDestroy(a);
 		if ((A_0 & 1u) != 0u) {
 			delete((void*)a, 120u);
 		}
@@ -150,7 +150,7 @@ internal unsafe partial class Module1 {
 
 	internal static int vpq(jpSession* a) {
 		// The count comes from the container that starts 4 bytes into the member at +204.
-		return (int)rih((std.hx*)((nint)(jpSession*)a + 204 + 4));
+		return (int)IntVecCount((std.hx*)((nint)(jpSession*)a + 204 + 4));
 	}
 
 	internal static int vps(jpCalcHandler* a) {
@@ -189,13 +189,13 @@ internal unsafe partial class Module1 {
 	}
 
 	internal static void vqc(jpCalcHandler* a, jpCalcHandler.NumericData eIndex, double dVal) {
-		*rhy(&a->vNumericData._Vec, (uint)(int)eIndex) = dVal;
+		*DoubleVecItem(&a->vNumericData._Vec, (uint)(int)eIndex) = dVal;
 	}
 
 	/// <summary>
 	/// Address of element _Pos; there is no bounds check (same as xxj).
 	/// </summary>
-	internal static double* rhy(std.hy* _This, uint _Pos) {
+	internal static double* DoubleVecItem(std.hy* _This, uint _Pos) {
 		return xxj(_This, _Pos);
 	}
 

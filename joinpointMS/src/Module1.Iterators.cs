@@ -1059,7 +1059,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void sxf(std.oj* _Al, JpString* _Dest, JpString* _Val)
     {
-        qsh(_Dest, _Val);
+        JpStringCopyConstruct(_Dest, _Val);
     }
 
     internal static std.oj* smg(std.oj* _Arg)

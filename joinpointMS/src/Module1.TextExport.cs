@@ -269,13 +269,13 @@ internal partial class Module1
     }
     internal unsafe static void ClearString(JpString* text)
     {
-        qsh(text, 0);
+        JpStringCopyConstruct(text, 0);
     }
 
     /// <summary>
     /// Cuts the text at _Off (erase from _Off to the end).
     /// </summary>
-    internal unsafe static void qsh(JpString* text, uint _Off)
+    internal unsafe static void JpStringCopyConstruct(JpString* text, uint _Off)
     {
         if (_Off < text->_Str._Mysize)
         {
@@ -1041,7 +1041,7 @@ internal partial class Module1
     }
     internal unsafe static int GetSessionValue(jpSession* session)
     {
-        return (int)(*rhy((std.hy*)session, 32u));
+        return (int)(*DoubleVecItem((std.hy*)session, 32u));
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool IsExceptionThrown(jpProgressTracker* tracker)
@@ -1116,7 +1116,7 @@ internal partial class Module1
     {
         *(int*)target = *(int*)source;
         AssignAdjustFormatList((ia*)((byte*)target + 4), (ia*)((byte*)source + 4));
-        riv((std.hd*)((byte*)target + 20), (std.hd*)((byte*)source + 20));
+        StdStringAssign((std.hd*)((byte*)target + 20), (std.hd*)((byte*)source + 20));
         *(int*)((byte*)target + 44) = *(int*)((byte*)source + 44);
         return target;
     }

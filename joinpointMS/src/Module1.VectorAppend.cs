@@ -157,7 +157,7 @@ internal partial class Module1
         wpe(self, _Val);
     }
 
-    internal static unsafe void xxk(std.hy* self, double* _Val)
+    internal static unsafe void DoubleVecPushBack(std.hy* self, double* _Val)
     {
         wpf(self, _Val);
     }
@@ -222,7 +222,7 @@ internal partial class Module1
         return returnValue;
     }
 
-    internal static unsafe std.hd* riv(std.hd* self, sbyte* _Ptr)
+    internal static unsafe std.hd* StdStringAssign(std.hd* self, sbyte* _Ptr)
     {
         std.hd* returnValue = rmq(self, _Ptr);
         return returnValue;

@@ -661,7 +661,7 @@ internal partial class Module1
 
 	internal unsafe static JpString* JpStringAssign(JpString* a, JpString* A_1)
 	{
-		riv(&a->_Str, &A_1->_Str);
+		StdStringAssign(&a->_Str, &A_1->_Str);
 		JpString* result = a;
 		return result;
 	}
@@ -671,7 +671,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static JpString* JpStringAssign(JpString* a, sbyte* A_1)
 	{
-		riv(&a->_Str, A_1);
+		StdStringAssign(&a->_Str, A_1);
 		JpString* result = a;
 		return result;
 	}
@@ -696,7 +696,7 @@ internal partial class Module1
 	/// <summary>
 	/// Copy assignment of a std::string; assigning a string to itself changes nothing.
 	/// </summary>
-	internal unsafe static std.hd* riv(std.hd* self, std.hd* _Right)
+	internal unsafe static std.hd* StdStringAssign(std.hd* self, std.hd* _Right)
 	{
 		if (self != _Right)
 		{
@@ -770,7 +770,7 @@ internal partial class Module1
 		return (uint)((double*)a->_Mylast - (double*)a->_Myfirst);
 	}
 
-	internal unsafe static uint rih(std.hx* a)
+	internal unsafe static uint IntVecCount(std.hx* a)
 	{
 		int** first = (int**)a;
 		uint result = (uint)(*(first + 1) - *first);
@@ -1468,7 +1468,7 @@ internal partial class Module1
 	{
 		if (a != __that1)
 		{
-			VecAssign(a, *(int**)__that1, rih(__that1), 4u, null, null);
+			VecAssign(a, *(int**)__that1, IntVecCount(__that1), 4u, null, null);
 		}
 		std.hx* result = a;
 		return result;
@@ -1505,7 +1505,7 @@ internal partial class Module1
 		rgm((jn*)(p + 408));
 		JpStringDestroy((JpString*)(p + 360));
 		rir((std.lf*)(p + 348));
-		rib((std.hy*)(p + 336));
+		DoubleVecDestroy((std.hy*)(p + 336));
 		VecTidy(p + 324, (uint)sizeof(std.ir), v => scp((std.ir*)v));
 		VecTidy(p + 304, 160u, null);
 		VecTidy(p + 292, 160u, null);
@@ -1651,7 +1651,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void rjo(std.ix* a)
 	{
-		VecTidy(a, (uint)sizeof(ii), p => rib(&((ii*)p)->_Vec));
+		VecTidy(a, (uint)sizeof(ii), p => DoubleVecDestroy(&((ii*)p)->_Vec));
 	}
 
 	internal unsafe static void rfb(std.iv* a)
@@ -1741,12 +1741,12 @@ internal partial class Module1
 
 	internal unsafe static void rkv(std.jt* a)
 	{
-		VecTidy(a, (uint)sizeof(std.hy), p => rib((std.hy*)p));
+		VecTidy(a, (uint)sizeof(std.hy), p => DoubleVecDestroy((std.hy*)p));
 	}
 
 	internal unsafe static void rlc(std.jz* a)
 	{
-		VecTidy(a, (uint)sizeof(std.hd), p => riw((std.hd*)p));
+		VecTidy(a, (uint)sizeof(std.hd), p => StringDestroy((std.hd*)p));
 	}
 
 	internal unsafe static void rfk(std.ja* a)

@@ -101,7 +101,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The destructor: the manager owns nothing besides itself.</summary>
-    internal static void xnw(jpCohortManager* a)
+    internal static void CohortManagerDestroy(jpCohortManager* a)
     {
         a->pSession = null;
     }

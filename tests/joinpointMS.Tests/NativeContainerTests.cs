@@ -14,12 +14,12 @@ public unsafe class NativeContainerTests
         for (int i = 0; i < 100; i++)
         {
             double value = i * 1.5;
-            Module1.xxk(&doubles, &value);
+            Module1.DoubleVecPushBack(&doubles, &value);
         }
         Assert.Equal(100u, Module1.DoubleVecCount(&doubles));
-        Assert.Equal(0.0, *Module1.rhy(&doubles, 0));
-        Assert.Equal(99 * 1.5, *Module1.rhy(&doubles, 99));
-        Module1.rib(&doubles);
+        Assert.Equal(0.0, *Module1.DoubleVecItem(&doubles, 0));
+        Assert.Equal(99 * 1.5, *Module1.DoubleVecItem(&doubles, 99));
+        Module1.DoubleVecDestroy(&doubles);
 
         std.hx ints = default;
         for (int i = 0; i < 1000; i++)
@@ -27,9 +27,9 @@ public unsafe class NativeContainerTests
             int value = i * 3;
             Module1.AddInt(&ints, &value);
         }
-        Assert.Equal(1000u, Module1.rih(&ints));
-        Assert.Equal(2997, *Module1.xxn(&ints, 999));
-        Assert.Equal(30, *Module1.xxn(&ints, 10));
+        Assert.Equal(1000u, Module1.IntVecCount(&ints));
+        Assert.Equal(2997, *Module1.IntVectorBAt(&ints, 999));
+        Assert.Equal(30, *Module1.IntVectorBAt(&ints, 10));
     }
 
     [Fact]
@@ -46,15 +46,15 @@ public unsafe class NativeContainerTests
             Assert.Equal("short", new string(Module1.JpStringData(js)));
             Module1.JpStringAssign(js, (sbyte*)longText);
             Assert.Equal(LongText, new string(Module1.JpStringData(js)));
-            Module1.qsh(copy, js);
+            Module1.JpStringCopyConstruct(copy, js);
             Module1.JpStringAssign(js, (sbyte*)shortText);
             Assert.Equal("short", new string(Module1.JpStringData(js)));
             Assert.Equal(LongText, new string(Module1.JpStringData(copy)));
 
-            Module1.riv(s, (sbyte*)longText);
+            Module1.StdStringAssign(s, (sbyte*)longText);
             Assert.Equal((uint)LongText.Length, Module1.GetStringLength(s));
             Assert.Equal(LongText, new string(Module1.GetStringChars(s)));
-            Module1.riv(s, (sbyte*)shortText);
+            Module1.StdStringAssign(s, (sbyte*)shortText);
             Assert.Equal(5u, Module1.GetStringLength(s));
             Assert.Equal("short", new string(Module1.GetStringChars(s)));
         }
@@ -62,7 +62,7 @@ public unsafe class NativeContainerTests
         {
             Module1.JpStringDestroy(js);
             Module1.JpStringDestroy(copy);
-            Module1.riw(s);
+            Module1.StringDestroy(s);
             Marshal.FreeHGlobal(shortText);
             Marshal.FreeHGlobal(longText);
         }
