@@ -87,8 +87,7 @@ internal partial class Module1
 	internal static unsafe uint tmb(global::std.sg* a)
 	{
 		global::std.yz* b = ((global::std.yz*)a);
-		uint c = ((uint)((((int)(*(global::hv**)(((global::System.IntPtr)b) + 8))) - ((int)(*(global::hv**)(((global::System.IntPtr)b) + 0)))) >> (int)(4)));
-		return c;
+		return ((uint)((((int)(*(global::hv**)(((global::System.IntPtr)b) + 8))) - ((int)(*(global::hv**)(((global::System.IntPtr)b) + 0)))) >> (int)(4)));
 	}
 	/// <summary>
 	/// The maximum number of 16-byte entries a list may hold. 268435455 * 16 stays just under 2^32,
@@ -96,8 +95,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint tmc(global::std.tj* A_0)
 	{
-		uint a = 268435455u;
-		return a;
+		return 268435455u;
 	}
 	internal static unsafe global::std.tj* yab(global::std.tt* a)
 	{
@@ -234,8 +232,7 @@ internal partial class Module1
         {
             c =  0;
         }
-        bool b = global::System.Convert.ToBoolean(c);
-        return b;
+        return global::System.Convert.ToBoolean(c);
     }
     internal static unsafe global::hv** tmw(global::hv** _Arg)
     {
@@ -375,38 +372,31 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe global::System.Int16 toi(global::jpFTest* a)
 	{
-		global::System.Int16 b = (*(short*)(((global::System.IntPtr)a) + 72));
-		return b;
+		return (*(short*)(((global::System.IntPtr)a) + 72));
 	}
 	internal static unsafe double toj(global::jpFTest* a)
 	{
-		double b = (*(double*)(((global::System.IntPtr)a) + 8));
-		return b;
+		return (*(double*)(((global::System.IntPtr)a) + 8));
 	}
 	internal static unsafe int tok(global::jpFTest* a)
 	{
-		int b = (*(int*)(((global::System.IntPtr)a) + 56));
-		return b;
+		return (*(int*)(((global::System.IntPtr)a) + 56));
 	}
 	internal static unsafe global::System.Int16 tol(global::jpFTest* a)
 	{
-		global::System.Int16 b = (*(short*)(((global::System.IntPtr)a) + 74));
-		return b;
+		return (*(short*)(((global::System.IntPtr)a) + 74));
 	}
 	internal static unsafe int tom(global::jpFTest* a)
 	{
-		int b = (*(int*)(((global::System.IntPtr)a) + 68));
-		return b;
+		return (*(int*)(((global::System.IntPtr)a) + 68));
 	}
 	internal static unsafe double ton(global::jpFTest* a)
 	{
-		double b = (*(double*)(((global::System.IntPtr)a) + 48));
-		return b;
+		return (*(double*)(((global::System.IntPtr)a) + 48));
 	}
 	internal static unsafe int too(global::jpFTest* a)
 	{
-		int b = (*(int*)(((global::System.IntPtr)a) + 60));
-		return b;
+		return (*(int*)(((global::System.IntPtr)a) + 60));
 	}
 	/// <summary>
 	/// Returns a count, not a stored field: it is the number of 88-byte entries in the list at
@@ -414,43 +404,35 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int toq(global::jpCalcData* a)
 	{
-		int b = ((int)global::Module1.tqb(((global::std.iy*)(((global::System.IntPtr)a) + 48 + 4))));
-		return b;
+		return ((int)global::Module1.tqb(((global::std.iy*)(((global::System.IntPtr)a) + 48 + 4))));
 	}
 	internal static unsafe int tor(global::jpCalcData* a)
 	{
-		int b = (*(int*)(((global::System.IntPtr)a) + 184));
-		return b;
+		return (*(int*)(((global::System.IntPtr)a) + 184));
 	}
 	internal static unsafe global::System.Int16 tos(global::jpCalcData* a)
 	{
-		global::System.Int16 b = (*(short*)(((global::System.IntPtr)a) + 188));
-		return b;
+		return (*(short*)(((global::System.IntPtr)a) + 188));
 	}
 	internal static unsafe global::System.Int16 tot(global::jpCalcData* a)
 	{
-		global::System.Int16 b = (*(short*)(((global::System.IntPtr)a) + 190));
-		return b;
+		return (*(short*)(((global::System.IntPtr)a) + 190));
 	}
 	internal static unsafe double tou(global::jpCalcData* a)
 	{
-		double b = (*(double*)(((global::System.IntPtr)a) + 192));
-		return b;
+		return (*(double*)(((global::System.IntPtr)a) + 192));
 	}
 	internal static unsafe double tov(global::jpCalcData* a)
 	{
-		double b = (*(double*)(((global::System.IntPtr)a) + 200));
-		return b;
+		return (*(double*)(((global::System.IntPtr)a) + 200));
 	}
 	internal static unsafe double tow(global::jpCalcData* a)
 	{
-		double b = (*(double*)(((global::System.IntPtr)a) + 208));
-		return b;
+		return (*(double*)(((global::System.IntPtr)a) + 208));
 	}
 	internal static unsafe double tox(global::jpCalcData* a)
 	{
-		double b = (*(double*)(((global::System.IntPtr)a) + 216));
-		return b;
+		return (*(double*)(((global::System.IntPtr)a) + 216));
 	}
 	internal static unsafe global::ih* toy(global::ih* a, global::ih* A_0)
 	{
@@ -460,8 +442,7 @@ internal partial class Module1
 	}
 	internal static unsafe int toz(global::jpCalcHandler* a)
 	{
-		int b = a->iNumLastByVarCategories;
-		return b;
+		return a->iNumLastByVarCategories;
 	}
 	internal static unsafe global::ii* tpa(global::ii* a, global::ii* A_0)
 	{
@@ -850,8 +831,7 @@ internal partial class Module1
 		global::std.aaa* b = ((global::std.aaa*)(((global::System.IntPtr)a) + 0));
 		// The entries are 88 bytes. For example, a span of 264 bytes holds 3 entries. The division
 		// is signed, so the pointers are taken as ints.
-		uint c = ((uint)(((*(int*)(((global::System.IntPtr)b) + 4)) - (*(int*)(((global::System.IntPtr)b) + 0))) / 88));
-		return c;
+		return ((uint)(((*(int*)(((global::System.IntPtr)b) + 4)) - (*(int*)(((global::System.IntPtr)b) + 0))) / 88));
 	}
 	internal static unsafe global::std.iy* tqc(global::std.iy* a, global::std.iy* _Right)
 	{
@@ -925,8 +905,7 @@ internal partial class Module1
 	internal static unsafe uint tqf(global::std.jt* a)
 	{
 		global::std.sn* b = ((global::std.sn*)(((global::System.IntPtr)a) + 0));
-		uint c = ((uint)(((*(int*)(((global::System.IntPtr)b) + 4)) - (*(int*)(((global::System.IntPtr)b) + 0))) / 12));
-		return c;
+		return ((uint)(((*(int*)(((global::System.IntPtr)b) + 4)) - (*(int*)(((global::System.IntPtr)b) + 0))) / 12));
 	}
 	internal static unsafe global::std.jt* tqg(global::std.jt* a, global::std.jt* _Right)
 	{

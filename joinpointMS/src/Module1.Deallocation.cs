@@ -566,8 +566,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool rpv(std.ml* self)
 	{
-		bool result = *(uint*)((byte*)self + 20) > 7;
-		return result;
+		return *(uint*)((byte*)self + 20) > 7;
 	}
 
 	internal static unsafe std.om* rpw(std.om* self, std.om* _Al)
@@ -622,8 +621,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool rqc(std.mm* self)
 	{
-		bool result = self->_Myres > 15;
-		return result;
+		return self->_Myres > 15;
 	}
 
 	/// <summary>
@@ -737,8 +735,7 @@ internal partial class Module1
 	/// </summary>
 	internal static int rqk()
 	{
-		int result = int.MaxValue;
-		return result;
+		return int.MaxValue;
 	}
 
 	/// <summary>
@@ -755,14 +752,12 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint rqp(hv* self)
 	{
-		uint result = IntVecCount(&self->_Vec);
-		return result;
+		return IntVecCount(&self->_Vec);
 	}
 
 	internal static unsafe uint rqs(hw* self)
 	{
-		uint result = rip(&self->_Vec);
-		return result;
+		return rip(&self->_Vec);
 	}
 
 	/// <summary>
@@ -771,8 +766,7 @@ internal partial class Module1
 	internal static unsafe uint rip(std.lf* self)
 	{
 		JpString** first = (JpString**)self;
-		uint result = (uint)(*(first + 1) - *first);
-		return result;
+		return (uint)(*(first + 1) - *first);
 	}
 
 	/// <summary>
@@ -791,8 +785,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool xho(OneDimensionSize* size)
 	{
-		bool result = *(int*)size == 0;
-		return result;
+		return *(int*)size == 0;
 	}
 
 	/// <summary>
@@ -1564,20 +1557,17 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint rsy(ie* self)
 	{
-		uint result = rfh((std.ja*)((byte*)self + sizeof(void*)));
-		return result;
+		return rfh((std.ja*)((byte*)self + sizeof(void*)));
 	}
 
 	internal static unsafe uint rtd(ik* self)
 	{
-		uint result = rey((std.it*)((byte*)self + sizeof(void*)));
-		return result;
+		return rey((std.it*)((byte*)self + sizeof(void*)));
 	}
 
 	internal static unsafe uint rtg(ij* self)
 	{
-		uint result = rev((std.iq*)((byte*)self + sizeof(void*)));
-		return result;
+		return rev((std.iq*)((byte*)self + sizeof(void*)));
 	}
 
 	/// <summary>

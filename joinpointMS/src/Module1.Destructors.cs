@@ -1148,8 +1148,7 @@ internal partial class Module1
 	internal unsafe static uint suf(std.iq* self)
 	{
 		jpRange** first = (jpRange**)self;
-		uint result = (uint)(*(first + 2) - *first);
-		return result;
+		return (uint)(*(first + 2) - *first);
 	}
 
 	/// <summary>
@@ -1157,8 +1156,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint ssx(std.iq* self)
 	{
-		uint result = 268435455u;
-		return result;
+		return 268435455u;
 	}
 
 	internal unsafe static std.sa* ssy(std.sa* allocator)

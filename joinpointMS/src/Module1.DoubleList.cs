@@ -244,14 +244,12 @@ internal partial class Module1
             qqs();
         }
 
-        var result = (uint)((ulong)_Count * 140uL);
-        return result;
+        return (uint)((ulong)_Count * 140uL);
     }
 
     internal static uint tcs(uint _Count)
     {
-        var result = _Count;
-        return result;
+        return _Count;
     }
 
     /// <summary>
@@ -350,14 +348,12 @@ internal partial class Module1
 
     internal static unsafe IntAllocator* tdf(IntAllocator* allocator, IntAllocator* _Al)
     {
-        var result = allocator;
-        return result;
+        return allocator;
     }
 
     internal static unsafe FormatRangeAllocator* tdg(FormatRangeVector* vector)
     {
-        var result = tdl((FormatRangePair*)vector);
-        return result;
+        return tdl((FormatRangePair*)vector);
     }
 
     /// <summary>
@@ -387,8 +383,7 @@ internal partial class Module1
 
     internal static unsafe FormatRangeAllocator* tdi(FormatRangeAllocator* allocator, FormatRangeAllocator* _Al)
     {
-        var result = allocator;
-        return result;
+        return allocator;
     }
 
     [SpecialName]
@@ -405,14 +400,12 @@ internal partial class Module1
 
     internal static unsafe FormatRangeAllocator* tdl(FormatRangePair* pair)
     {
-        var result = (FormatRangeAllocator*)pair;
-        return result;
+        return (FormatRangeAllocator*)pair;
     }
 
     internal static unsafe FormatRangeAllocator* xzw(FormatRangeVector* vector)
     {
-        var result = xzx((FormatRangePair*)vector);
-        return result;
+        return xzx((FormatRangePair*)vector);
     }
 
     internal static unsafe void tdm(FormatRangeAllocator* allocator, JpFormatRange* _Ptr, uint _Count)
@@ -422,8 +415,7 @@ internal partial class Module1
 
     internal static unsafe FormatRangeAllocator* xzx(FormatRangePair* pair)
     {
-        var result = (FormatRangeAllocator*)pair;
-        return result;
+        return (FormatRangeAllocator*)pair;
     }
 
     internal static unsafe jpRange* tdn(jpRange* _Arg)
@@ -596,8 +588,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint tem(FormatRangeAllocator* other)
     {
-        var result = 44739242u;
-        return result;
+        return 44739242u;
     }
 
     internal static unsafe IntAllocator* ten(IntAllocator* _Arg)
@@ -632,8 +623,7 @@ internal partial class Module1
 
     internal static unsafe JpFormatRange* tew(FormatRangeAllocator* _Al, uint* _Count)
     {
-        var result = tfa(_Al, (uint)(*(int*)_Count));
-        return result;
+        return tfa(_Al, (uint)(*(int*)_Count));
     }
 
     /// <summary>
@@ -643,8 +633,7 @@ internal partial class Module1
     internal static unsafe JpFormatRange* tex(FormatRangeBackout* backout)
     {
         *(int*)backout = *(int*)((nint)backout + 4);
-        var result = (JpFormatRange*)(*(int*)((nint)backout + 4));
-        return result;
+        return (JpFormatRange*)(*(int*)((nint)backout + 4));
     }
 
     /// <summary>
@@ -669,8 +658,7 @@ internal partial class Module1
 
     internal static unsafe JpFormatRange* tfa(FormatRangeAllocator* allocator, uint _Count)
     {
-        var result = (JpFormatRange*)syr(tfe(_Count));
-        return result;
+        return (JpFormatRange*)syr(tfe(_Count));
     }
 
     internal static unsafe JpFormatRange** tfc(JpFormatRange** _Arg)
@@ -699,8 +687,7 @@ internal partial class Module1
             qqs();
         }
 
-        var result = (uint)((ulong)_Count * 96uL);
-        return result;
+        return (uint)((ulong)_Count * 96uL);
     }
 
     internal static unsafe JpFormatRange* tff(JpFormatRange* _Arg)
@@ -860,15 +847,13 @@ internal partial class Module1
 
     internal static unsafe int tgz(GeneralMatrix* matrix)
     {
-        var result = *(int*)((nint)matrix + 12);
-        return result;
+        return *(int*)((nint)matrix + 12);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool thx(jpCalcData* calcData)
     {
-        var result = *(byte*)((nint)calcData + 64) != 0;
-        return result;
+        return *(byte*)((nint)calcData + 64) != 0;
     }
 
     /// <summary>
@@ -877,15 +862,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int thy(jpCalcHandler* handler)
     {
-        var result = (int)(tiz((IntVector*)((nint)handler + 788 + 4)) + tiz((IntVector*)((nint)handler + 804 + 4)));
-        return result;
+        return (int)(tiz((IntVector*)((nint)handler + 788 + 4)) + tiz((IntVector*)((nint)handler + 804 + 4)));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool thz(DataExportOptions* options)
     {
-        var result = options->bRemoveJoinpointFlags;
-        return result;
+        return options->bRemoveJoinpointFlags;
     }
 
     /// <summary>
@@ -987,8 +970,7 @@ internal partial class Module1
 
     internal static unsafe int* tik(IntVectorBIterator* iterator)
     {
-        var result = tjj((IntVectorBConstIterator*)iterator);
-        return result;
+        return tjj((IntVectorBConstIterator*)iterator);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1008,8 +990,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double* tio(DoubleListConstIterator* iterator)
     {
-        var result = (double*)(*(int*)iterator + 8);
-        return result;
+        return (double*)(*(int*)iterator + 8);
     }
 
     internal static unsafe DoubleListIteratorBase* tip(DoubleListIteratorBase* _Arg)
@@ -1023,15 +1004,13 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint tit(DoubleList* list)
     {
-        var result = (uint)(*(int*)((nint)list + 4));
-        return result;
+        return (uint)(*(int*)((nint)list + 4));
     }
 
     internal static unsafe DoubleListIterator* tiu(DoubleList* list, DoubleListIterator* iterator)
     {
         tjg(iterator, (DoubleListNode*)(*(int*)list), tjz((DoubleListVal*)list));
-        var result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe void tiw(DoubleList* list)
@@ -1098,8 +1077,7 @@ internal partial class Module1
     internal static unsafe uint tiz(IntVector* vector)
     {
         var val = (IntVectorVal*)vector;
-        var result = (uint)(*((int**)val + 1) - *(int**)val);
-        return result;
+        return (uint)(*((int**)val + 1) - *(int**)val);
     }
 
     /// <summary>
@@ -1108,8 +1086,7 @@ internal partial class Module1
     internal static unsafe EntryRecord* tja(EntryVector* vector, uint _Pos)
     {
         var val = (EntryVectorVal*)vector;
-        var result = (EntryRecord*)(*(int*)val + (int)(_Pos * 16u));
-        return result;
+        return (EntryRecord*)(*(int*)val + (int)(_Pos * 16u));
     }
 
     internal static unsafe void tjb(EntryVector* vector, EntryRecord* _Val)
@@ -1123,8 +1100,7 @@ internal partial class Module1
     internal static unsafe ExcludedDataPointValue* tjc(ExcludedPointVector* vector, uint _Pos)
     {
         var val = (ExcludedPointVectorVal*)vector;
-        var result = (ExcludedDataPointValue*)(*(int*)val + (int)(_Pos * 84u));
-        return result;
+        return (ExcludedDataPointValue*)(*(int*)val + (int)(_Pos * 84u));
     }
 
     /// <summary>
@@ -1134,8 +1110,7 @@ internal partial class Module1
     internal static unsafe uint tjd(ExcludedPointVector* vector)
     {
         var val = (ExcludedPointVectorVal*)vector;
-        var result = (uint)((*(int*)((nint)val + 4) - *(int*)val) / 84);
-        return result;
+        return (uint)((*(int*)((nint)val + 4) - *(int*)val) / 84);
     }
 
     /// <summary>
@@ -1144,8 +1119,7 @@ internal partial class Module1
     internal static unsafe ScoreRecord* tje(ScoreVector* vector, uint _Pos)
     {
         var val = (ScoreVectorVal*)vector;
-        var result = (ScoreRecord*)(*(int*)val + (int)(_Pos * 16u));
-        return result;
+        return (ScoreRecord*)(*(int*)val + (int)(_Pos * 16u));
     }
 
     /// <summary>
@@ -1154,16 +1128,14 @@ internal partial class Module1
     internal static unsafe int* IntVectorBAt(IntVectorB* vector, uint _Pos)
     {
         var val = (IntVectorBVal*)vector;
-        var result = *(int**)val + _Pos;
-        return result;
+        return *(int**)val + _Pos;
     }
 
     internal static unsafe IntVectorBIterator* tjf(IntVectorB* vector, IntVectorBIterator* iterator)
     {
         var val = (IntVectorBVal*)vector;
         scg(iterator, *(int**)val, (std._Container_base0*)snz(val));
-        var result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe DoubleListIterator* tjg(DoubleListIterator* iterator, DoubleListNode* node, DoubleListVal* listVal)
@@ -1192,14 +1164,12 @@ internal partial class Module1
     internal static unsafe IntVectorBConstIterator* tji(IntVectorBConstIterator* iterator)
     {
         *(int*)iterator = *(int*)iterator + 4;
-        var result = iterator;
-        return result;
+        return iterator;
     }
 
     internal static unsafe int* tjj(IntVectorBConstIterator* iterator)
     {
-        var result = (int*)(*(int*)iterator);
-        return result;
+        return (int*)(*(int*)iterator);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1221,8 +1191,7 @@ internal partial class Module1
 
     internal static unsafe DoubleListNodeAllocator* tjm(DoubleList* list)
     {
-        var result = tjq((DoubleListPair*)list);
-        return result;
+        return tjq((DoubleListPair*)list);
     }
 
     /// <summary>
@@ -1261,20 +1230,17 @@ internal partial class Module1
 
     internal static unsafe DoubleListNodeAllocator* tjq(DoubleListPair* pair)
     {
-        var result = (DoubleListNodeAllocator*)pair;
-        return result;
+        return (DoubleListNodeAllocator*)pair;
     }
 
     internal static unsafe DoubleListNode* tjr(DoubleListNodeAllocator* allocator, uint _Count)
     {
-        var result = (DoubleListNode*)syr(syt(_Count));
-        return result;
+        return (DoubleListNode*)syr(syt(_Count));
     }
 
     internal static unsafe DoubleListVal* tjz(DoubleListVal* _Val)
     {
-        var result = _Val;
-        return result;
+        return _Val;
     }
 
     internal static unsafe DoubleListPair* tkb(DoubleListPair* pair, std._Zero_then_variadic_args_t tag)
@@ -1306,8 +1272,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe EntryRecord* tlf(EntryVector* vector, EntryRecord* _Where, EntryRecord* value)
     {
-        var result = (EntryRecord*)VecEmplaceReallocate(vector, _Where, value, (uint)sizeof(EntryRecord), (d, s) => qxn((EntryRecord*)d, (EntryRecord*)s));
-        return result;
+        return (EntryRecord*)VecEmplaceReallocate(vector, _Where, value, (uint)sizeof(EntryRecord), (d, s) => qxn((EntryRecord*)d, (EntryRecord*)s));
     }
 
     /// <summary>
@@ -1430,8 +1395,7 @@ internal partial class Module1
 
     internal static unsafe DoubleListNodeAllocator* xzy(DoubleList* list)
     {
-        var result = xzz((DoubleListPair*)list);
-        return result;
+        return xzz((DoubleListPair*)list);
     }
 
     /// <summary>
@@ -1440,8 +1404,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint tkt(DoubleListNodeAllocator* other)
     {
-        var result = 268435455u;
-        return result;
+        return 268435455u;
     }
 
     internal static unsafe void tku(DoubleListNodeAllocator* _Al, DoubleListNode* _Ptr, uint _Count)
@@ -1473,14 +1436,12 @@ internal partial class Module1
 
     internal static unsafe DoubleListNodeAllocator* xzz(DoubleListPair* pair)
     {
-        var result = (DoubleListNodeAllocator*)pair;
-        return result;
+        return (DoubleListNodeAllocator*)pair;
     }
 
     internal static unsafe EntryAllocator* tkw(EntryVector* vector)
     {
-        var result = tky((EntryPair*)vector);
-        return result;
+        return tky((EntryPair*)vector);
     }
 
     internal static unsafe void tkx(EntryAllocator* allocator, EntryRecord* _Ptr, uint _Count)
@@ -1490,8 +1451,7 @@ internal partial class Module1
 
     internal static unsafe EntryAllocator* tky(EntryPair* pair)
     {
-        var result = (EntryAllocator*)pair;
-        return result;
+        return (EntryAllocator*)pair;
     }
 
     /// <summary>
@@ -1515,8 +1475,7 @@ internal partial class Module1
 
     internal static unsafe EntryRecord* tld(EntryRecord* _Arg)
     {
-        var result = _Arg;
-        return result;
+        return _Arg;
     }
 
     /// <summary>
@@ -1536,14 +1495,12 @@ internal partial class Module1
 
     internal static unsafe DoubleListNode** tlg(DoubleListNode** _Val)
     {
-        var result = _Val;
-        return result;
+        return _Val;
     }
 
     internal static unsafe DoubleListNode** tlh(DoubleListNode** _Arg)
     {
-        var result = _Arg;
-        return result;
+        return _Arg;
     }
 
     internal static unsafe void tli(DoubleListNode** _Obj)

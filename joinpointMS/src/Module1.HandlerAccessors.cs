@@ -655,8 +655,7 @@ internal unsafe partial class Module1 {
 	internal static uint vsp(std.nm* A_0) {
 		// Largest element count for 16-byte elements whose byte size still fits in 32 bits:
 		// 268435455 * 16 = 4294967280.
-		uint z = 268435455u;
-		return z;
+		return 268435455u;
 	}
 
 	internal static std.tj* vsq(std.tj* _Arg) {
@@ -870,8 +869,7 @@ internal unsafe partial class Module1 {
 		std.ue* _Mypair = (std.ue*)_This;
 		// Capacity in elements: (end - first) bytes shifted right by 4 because each element is 16
 		// bytes. Example: a 160-byte span gives 10.
-		uint z = (uint)(*(int*)((nint)_Mypair + 8) - *(int*)_Mypair >> 4);
-		return z;
+		return (uint)(*(int*)((nint)_Mypair + 8) - *(int*)_Mypair >> 4);
 	}
 
 	internal static void vtq(std.nm* A_0, hw* _Ptr, hw* A_2) {

@@ -231,14 +231,12 @@ internal unsafe partial class Module1
     {
         // Fixed maximum element count for this allocator type, used as the ceiling by the growth
         // functions.
-        uint result = 2147483647u;
-        return result;
+        return 2147483647u;
     }
 
     internal static uint sfr(std.oo* _This)
     {
-        uint result = uint.MaxValue;
-        return result;
+        return uint.MaxValue;
     }
 
     internal static void sfs(std.sa* _Left, jpRange* _Ptr, uint _Count)
@@ -268,113 +266,95 @@ internal unsafe partial class Module1
         std.vr* vrVal = (std.vr*)_This;
         // Capacity, read as (end - first) in bytes divided by 4: the end pointer sits at offset 8
         // and first at offset 0.
-        uint result = (uint)(*(int*)((byte*)vrVal + 8) - *(int*)vrVal) >> 2;
-        return result;
+        return (uint)(*(int*)((byte*)vrVal + 8) - *(int*)vrVal) >> 2;
     }
 
     internal static uint sfw(std.mn* _This)
     {
-        uint result = 1073741823u;
-        return result;
+        return 1073741823u;
     }
 
     internal static uint sfx(std.mo* _This)
     {
         // Fixed maximum element count; the growth rule never returns more than this.
-        uint result = 357913941u;
-        return result;
+        return 357913941u;
     }
 
     internal static uint sfy(std.mq* _This)
     {
-        uint result = 1073741823u;
-        return result;
+        return 1073741823u;
     }
 
     internal static uint sfz(std.ms* _This)
     {
-        uint result = 357913941u;
-        return result;
+        return 357913941u;
     }
 
     internal static uint sga(std.mv* _This)
     {
-        uint result = 268435455u;
-        return result;
+        return 268435455u;
     }
 
     internal static uint sgb(std.ja* _This)
     {
         std.sh* shVal = (std.sh*)_This;
         // Capacity in 80-byte elements, read as end minus first divided by 80.
-        uint result = (uint)(*(int*)((byte*)shVal + 8) - *(int*)shVal) / 80u;
-        return result;
+        return (uint)(*(int*)((byte*)shVal + 8) - *(int*)shVal) / 80u;
     }
 
     internal static uint sgc(std.mx* _This)
     {
-        uint result = 53687091u;
-        return result;
+        return 53687091u;
     }
 
     internal static uint sgd(std.mz* _This)
     {
-        uint result = 29826161u;
-        return result;
+        return 29826161u;
     }
 
     internal static uint sge(std.nb* _This)
     {
-        uint result = 89478485u;
-        return result;
+        return 89478485u;
     }
 
     internal static uint sgf(std.nd* _This)
     {
-        uint result = 107374182u;
-        return result;
+        return 107374182u;
     }
 
     internal static uint sgg(std.nf* _This)
     {
-        uint result = 2147483647u;
-        return result;
+        return 2147483647u;
     }
 
     internal static uint sgh(std.nh* _This)
     {
-        uint result = 357913941u;
-        return result;
+        return 357913941u;
     }
 
     internal static uint sgi(std.nj* _This)
     {
-        uint result = 357913941u;
-        return result;
+        return 357913941u;
     }
 
     internal static uint sgj(std.no* _This)
     {
-        uint result = 153391689u;
-        return result;
+        return 153391689u;
     }
 
     internal static uint sgk(std.nq* _This)
     {
-        uint result = 89478485u;
-        return result;
+        return 89478485u;
     }
 
     internal static uint sgl(std.ns* _This)
     {
-        uint result = 51130563u;
-        return result;
+        return 51130563u;
     }
 
     internal static uint sgm(std.nu* _This)
     {
-        uint result = 268435455u;
-        return result;
+        return 268435455u;
     }
 
     internal static std.tb* sgn(std.tl* _This)
@@ -398,53 +378,45 @@ internal unsafe partial class Module1
     {
         std.nx* nxVal = (std.nx*)_This;
         // Capacity in doubles: the span between first and end.
-        uint result = (uint)(*((double**)nxVal + 2) - *(double**)nxVal);
-        return result;
+        return (uint)(*((double**)nxVal + 2) - *(double**)nxVal);
     }
 
     internal static uint sgq(std.ny* _This)
     {
-        uint result = 536870911u;
-        return result;
+        return 536870911u;
     }
 
     internal static uint sgr(std.oa* _This)
     {
-        uint result = 26843545u;
-        return result;
+        return 26843545u;
     }
 
     internal static uint sgs(std.hx* _This)
     {
         std.oc* ocVal = (std.oc*)_This;
-        uint result = (uint)(*((int**)ocVal + 2) - *(int**)ocVal);
-        return result;
+        return (uint)(*((int**)ocVal + 2) - *(int**)ocVal);
     }
 
     internal static uint sgt(std.od* _This)
     {
-        uint result = 1073741823u;
-        return result;
+        return 1073741823u;
     }
 
     internal static uint sgu(std.oh* _This)
     {
-        uint result = 46684427u;
-        return result;
+        return 46684427u;
     }
 
     internal static uint sgv(std.lf* _This)
     {
         std.sv* svVal = (std.sv*)_This;
         // Capacity in JpString elements, read as end minus first.
-        uint result = (uint)(*((JpString**)svVal + 2) - *(JpString**)svVal);
-        return result;
+        return (uint)(*((JpString**)svVal + 2) - *(JpString**)svVal);
     }
 
     internal static uint sgw(std.oj* _This)
     {
-        uint result = 153391689u;
-        return result;
+        return 153391689u;
     }
 
     internal static void sgy(kb* this_, ColumnVector* Copy_Pointer)

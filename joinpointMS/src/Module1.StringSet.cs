@@ -162,8 +162,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int upe(jpCohort* a)
     {
-        int result = (int)rip((std.lf*)((nint)a + 120 + 4));
-        return result;
+        return (int)rip((std.lf*)((nint)a + 120 + 4));
     }
 
     /// <summary>
@@ -185,8 +184,7 @@ internal partial class Module1
     internal static unsafe uint upi(aky* a)
     {
         ald* data = (ald*) a;
-        uint result = (uint)((*(int*)((nint)data + 4) - *(int*)data) / 136);
-        return result;
+        return (uint)((*(int*)((nint)data + 4) - *(int*)data) / 136);
     }
 
     internal static unsafe void upj(aky* a)
@@ -327,8 +325,7 @@ internal partial class Module1
 
     internal static unsafe uint uqb(aky* a)
     {
-        uint result = uqc(yam(a));
-        return result;
+        return uqc(yam(a));
     }
 
     internal static void upz()
@@ -582,8 +579,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool uri(alw* a, amd* _Bound, std.hd* _Keyval)
     {
-        bool result = *(sbyte*)((nint)_Bound + 13) == 0 && !urt(uru(a), _Keyval, urw((std.hd*)((nint)_Bound + 16)));
-        return result;
+        return *(sbyte*)((nint)_Bound + 13) == 0 && !urt(uru(a), _Keyval, urw((std.hd*)((nint)_Bound + 16)));
     }
 
     internal static unsafe std.hd* urk(std.hd* _Arg)
@@ -594,8 +590,7 @@ internal partial class Module1
 
     internal static uint url(uint _Len)
     {
-        uint arg = _Len;
-        return arg;
+        return _Len;
     }
 
     internal static unsafe alx* urn(alx* _Val)
@@ -633,8 +628,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool urt(alz* a, std.hd* _Left, std.hd* _Right)
     {
-        bool result = usd(_Left, _Right);
-        return result;
+        return usd(_Left, _Right);
     }
 
     internal static unsafe alx* yao(alw* a)
@@ -678,8 +672,7 @@ internal partial class Module1
     internal static unsafe uint ury(std.ke* a)
     {
         std.ue* data = (std.ue*) a;
-        uint count = (uint)(*(int*)((nint)data + 4) - *(int*)data >> 4);
-        return count;
+        return (uint)(*(int*)((nint)data + 4) - *(int*)data >> 4);
     }
 
     internal static unsafe alz* urz(ame* a)
@@ -933,8 +926,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int utp(sbyte* _First1, sbyte* _First2, uint _Count)
     {
-        int result = memcmp((void*) _First1, (void*) _First2, _Count);
-        return result;
+        return memcmp((void*) _First1, (void*) _First2, _Count);
     }
 
     /// <summary>
@@ -1188,14 +1180,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe double vcb(jpCalcHandler* a, jpCalcHandler.NumericData eIndex)
     {
-        double result = *xxj(&a->vNumericData._Vec, (uint)(int)eIndex);
-        return result;
+        return *xxj(&a->vNumericData._Vec, (uint)(int)eIndex);
     }
 
     internal static unsafe jpCalcHandler.State vcc(jpCalcHandler* a)
     {
-        jpCalcHandler.State result = a->eState;
-        return result;
+        return a->eState;
     }
 
     /// <summary>
@@ -1256,8 +1246,7 @@ internal partial class Module1
 
     internal static unsafe int vet(jpSession* a)
     {
-        int result = (int)ugf((kf*)((nint)a + 248 + 4));
-        return result;
+        return (int)ugf((kf*)((nint)a + 248 + 4));
     }
 
     /// <summary>
@@ -1265,8 +1254,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint ugf(kf* a)
     {
-        uint result = (uint)*((nuint*)a + 3);
-        return result;
+        return (uint)*((nuint*)a + 3);
     }
 
     internal static unsafe void* @new(uint __unnamed000, void* _Where, ai.__clr_placement_new_t __unnamed002)
@@ -1307,8 +1295,7 @@ internal partial class Module1
 
     internal static unsafe short GetVariableIndex(jpVariable* a)
     {
-        short result = a->iIndex;
-        return result;
+        return a->iIndex;
     }
 
     internal static unsafe void* @new(uint __unnamed000, void* _Where, cr.__clr_placement_new_t __unnamed002)
@@ -1345,8 +1332,7 @@ internal partial class Module1
 
     internal static unsafe int vje(jpCalcData* a)
     {
-        int result = *(int*)((nint)a + 616);
-        return result;
+        return *(int*)((nint)a + 616);
     }
 
     /// <summary>
@@ -1355,8 +1341,7 @@ internal partial class Module1
     internal static unsafe uint vjf(std.iv* a)
     {
         sd* data = (sd*) a;
-        uint count = (uint)(*(int*)((nint)data + 4) - *(int*)data >> 2);
-        return count;
+        return (uint)(*(int*)((nint)data + 4) - *(int*)data >> 2);
     }
 
     internal static unsafe void* @new(uint __unnamed000, void* _Where, bn.__clr_placement_new_t __unnamed002)
@@ -1387,8 +1372,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool vkf(ayt* a, ayt* _Right)
     {
-        bool result = !vkl(a, _Right);
-        return result;
+        return !vkl(a, _Right);
     }
 
     internal static unsafe ayt* vkg(ayt* a)
@@ -1403,8 +1387,7 @@ internal partial class Module1
     internal static unsafe uint vkh(std.iu* a)
     {
         sc* data = (sc*) a;
-        uint count = (uint)((*(int*)((nint)data + 4) - *(int*)data) / 12);
-        return count;
+        return (uint)((*(int*)((nint)data + 4) - *(int*)data) / 12);
     }
 
     /// <summary>

@@ -9,22 +9,19 @@ internal partial class Module1
     /// </summary>
     internal static unsafe int woe(jpCalcData* self)
     {
-        int returnValue = (int)rip((std.lf*)((byte*)self + 636));
-        return returnValue;
+        return (int)rip((std.lf*)((byte*)self + 636));
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool wog(joinpoint_MS.LT* comparer, double left, double right)
     {
-        bool returnValue = left < right;
-        return returnValue;
+        return left < right;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool woh(joinpoint_MS.EQ* comparer, double left, double right)
     {
-        bool returnValue = left == right;
-        return returnValue;
+        return left == right;
     }
 
     /// <summary>
@@ -34,8 +31,7 @@ internal partial class Module1
     internal static unsafe bool woi(std.gf* self, std.gf* _Right)
     {
         wou(self, _Right);
-        bool returnValue = *(nuint*)self == *(nuint*)_Right;
-        return returnValue;
+        return *(nuint*)self == *(nuint*)_Right;
     }
 
     /// <summary>
@@ -182,8 +178,7 @@ internal partial class Module1
 
     internal static unsafe uint rmz(sbyte* _Ptr)
     {
-        uint returnValue = strlen(_Ptr);
-        return returnValue;
+        return strlen(_Ptr);
     }
 
     /// <summary>
@@ -371,15 +366,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool wpm(std.gf* self, std.gf* _Right)
     {
-        bool returnValue = wpp(_Right, self);
-        return returnValue;
+        return wpp(_Right, self);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool wpn(std.gf* self, std.gf* _Right)
     {
-        bool returnValue = !woi(self, _Right);
-        return returnValue;
+        return !woi(self, _Right);
     }
 
     /// <summary>
@@ -400,8 +393,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe uint scu(std.it* self)
     {
-        uint returnValue = uint.MaxValue / (uint)sizeof(void*);
-        return returnValue;
+        return uint.MaxValue / (uint)sizeof(void*);
     }
 
     internal static void scq()
@@ -425,8 +417,7 @@ internal partial class Module1
     internal static unsafe bool wpp(std.gf* self, std.gf* _Right)
     {
         wou(self, _Right);
-        bool returnValue = *(nuint*)self < *(nuint*)_Right;
-        return returnValue;
+        return *(nuint*)self < *(nuint*)_Right;
     }
 
     /// <summary>
@@ -692,15 +683,13 @@ internal partial class Module1
 
     internal static double wrm(double _Left, int _Right)
     {
-        double returnValue = pow(_Left, _Right);
-        return returnValue;
+        return pow(_Left, _Right);
     }
 
 
     internal static double wrn(int _Left, int _Right)
     {
-        double returnValue = pow(_Left, _Right);
-        return returnValue;
+        return pow(_Left, _Right);
     }
 
     internal static unsafe std.ki* wro(std.ki* _Val)
@@ -769,8 +758,7 @@ internal partial class Module1
 
     internal static unsafe uint sem(std.ki* self)
     {
-        uint returnValue = uint.MaxValue/84U;
-        return returnValue;
+        return uint.MaxValue/84U;
     }
 
     internal static void sek()
@@ -925,8 +913,7 @@ internal partial class Module1
     {
         System.IntPtr value = *(System.IntPtr*)self;
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
-        Microsoft.Office.Interop.Excel.Worksheet returnValue = (Microsoft.Office.Interop.Excel.Worksheet)gchandle.Target;
-        return returnValue;
+        return (Microsoft.Office.Interop.Excel.Worksheet)gchandle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -934,8 +921,7 @@ internal partial class Module1
     {
         System.IntPtr value = *(System.IntPtr*)self;
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
-        Microsoft.Office.Interop.Excel.Worksheet returnValue = (Microsoft.Office.Interop.Excel.Worksheet)gchandle.Target;
-        return returnValue;
+        return (Microsoft.Office.Interop.Excel.Worksheet)gchandle.Target;
     }
 
     /// <summary>
@@ -991,8 +977,7 @@ internal partial class Module1
     {
         System.IntPtr value = *(System.IntPtr*)self;
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
-        Microsoft.Office.Interop.Excel.Workbook returnValue = (Microsoft.Office.Interop.Excel.Workbook)gchandle.Target;
-        return returnValue;
+        return (Microsoft.Office.Interop.Excel.Workbook)gchandle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1000,8 +985,7 @@ internal partial class Module1
     {
         System.IntPtr value = *(System.IntPtr*)self;
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
-        Microsoft.Office.Interop.Excel.Workbook returnValue = (Microsoft.Office.Interop.Excel.Workbook)gchandle.Target;
-        return returnValue;
+        return (Microsoft.Office.Interop.Excel.Workbook)gchandle.Target;
     }
 
     [System.Security.SecurityCritical]
@@ -1045,8 +1029,7 @@ internal partial class Module1
     {
         System.IntPtr value = *(System.IntPtr*)self;
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
-        Microsoft.Office.Interop.Excel.ApplicationClass returnValue = (Microsoft.Office.Interop.Excel.ApplicationClass)gchandle.Target;
-        return returnValue;
+        return (Microsoft.Office.Interop.Excel.ApplicationClass)gchandle.Target;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -1054,8 +1037,7 @@ internal partial class Module1
     {
         System.IntPtr value = *(System.IntPtr*)self;
         System.Runtime.InteropServices.GCHandle gchandle = (System.Runtime.InteropServices.GCHandle)value;
-        Microsoft.Office.Interop.Excel.ApplicationClass returnValue = (Microsoft.Office.Interop.Excel.ApplicationClass)gchandle.Target;
-        return returnValue;
+        return (Microsoft.Office.Interop.Excel.ApplicationClass)gchandle.Target;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
@@ -1297,8 +1279,7 @@ internal partial class Module1
 
     internal static unsafe uint ugx(std.hd* self)
     {
-        uint returnValue = (uint)self->_Mysize;
-        return returnValue;
+        return (uint)self->_Mysize;
     }
 
     /// <summary>
@@ -1441,8 +1422,7 @@ internal partial class Module1
 
     internal static unsafe uint ukl(std.jz* self)
     {
-        uint returnValue = uint.MaxValue/(uint)sizeof(std.hd);
-        return returnValue;
+        return uint.MaxValue/(uint)sizeof(std.hd);
     }
 
     /// <summary>
@@ -1525,8 +1505,7 @@ internal partial class Module1
 
     internal static unsafe int wyg(jpRegistry* self, int iLocation)
     {
-        int returnValue = (int)wyf(self, iLocation);
-        return returnValue;
+        return (int)wyf(self, iLocation);
     }
 
     /// <summary>
@@ -1535,15 +1514,13 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool wyh(jpRegistry* self, int iLocation)
     {
-        bool returnValue = wyf(self, iLocation) != 0;
-        return returnValue;
+        return wyf(self, iLocation) != 0;
     }
 
 
     internal static unsafe int wyj(jpRegistry* self, int iLocation)
     {
-        int returnValue = (int)wyi(self, iLocation);
-        return returnValue;
+        return (int)wyi(self, iLocation);
     }
 
     /// <summary>

@@ -256,8 +256,7 @@ internal partial class Module1
 
 	internal unsafe static int qsr(GeneralMatrix* a)
 	{
-		int result = *(int*)((byte*)a + 8);
-		return result;
+		return *(int*)((byte*)a + 8);
 	}
 
 	/// <summary>
@@ -475,29 +474,25 @@ internal partial class Module1
 	internal unsafe static double qug(BandMatrix* a)
 	{
 		xdr(a);
-		double result = xgx((GeneralMatrix*)a);
-		return result;
+		return xgx((GeneralMatrix*)a);
 	}
 
 	internal unsafe static double quh(BandMatrix* a)
 	{
 		xdr(a);
-		double result = xgy((GeneralMatrix*)a);
-		return result;
+		return xgy((GeneralMatrix*)a);
 	}
 
 	internal unsafe static double qui(BandMatrix* a)
 	{
 		xdr(a);
-		double result = xgz((GeneralMatrix*)a);
-		return result;
+		return xgz((GeneralMatrix*)a);
 	}
 
 	internal unsafe static double quj(BandMatrix* a)
 	{
 		xdr(a);
-		double result = xha((GeneralMatrix*)a);
-		return result;
+		return xha((GeneralMatrix*)a);
 	}
 
 	/// <summary>
@@ -559,8 +554,7 @@ internal partial class Module1
 	internal unsafe static double qvb(SymmetricBandMatrix* a)
 	{
 		xga(a);
-		double result = xha((GeneralMatrix*)a);
-		return result;
+		return xha((GeneralMatrix*)a);
 	}
 
 	/// <summary>
@@ -739,15 +733,13 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		bool result = (byte)num != 0;
-		return result;
+		return (byte)num != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool GetUseFullRange(jpAAPCRanges* a)
 	{
-		bool result = (*(byte*)a != 0) ? true : false;
-		return result;
+		return (*(byte*)a != 0);
 	}
 
 	/// <summary>
@@ -773,8 +765,7 @@ internal partial class Module1
 	internal unsafe static uint IntVecCount(std.hx* a)
 	{
 		int** first = (int**)a;
-		uint result = (uint)(*(first + 1) - *first);
-		return result;
+		return (uint)(*(first + 1) - *first);
 	}
 
 	/// <summary>
@@ -1074,39 +1065,33 @@ internal partial class Module1
 
 	internal unsafe static double rbn(jpEstValue* a)
 	{
-		double result = *(double*)a;
-		return result;
+		return *(double*)a;
 	}
 
 	internal unsafe static double rbo(jpEstValue* a)
 	{
-		double result = *(double*)((byte*)a + 8);
-		return result;
+		return *(double*)((byte*)a + 8);
 	}
 
 	internal unsafe static double rbp(jpEstValue* a)
 	{
-		double result = *(double*)((byte*)a + 16);
-		return result;
+		return *(double*)((byte*)a + 16);
 	}
 
 	internal unsafe static double rbq(jpEstValue* a)
 	{
-		double result = *(double*)((byte*)a + 32);
-		return result;
+		return *(double*)((byte*)a + 32);
 	}
 
 	internal unsafe static double rbr(jpEstValue* a)
 	{
-		double result = *(double*)((byte*)a + 40);
-		return result;
+		return *(double*)((byte*)a + 40);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool rbs(jpEstValue* a)
 	{
-		bool result = (*((byte*)a + 24) != 0) ? true : false;
-		return result;
+		return (*((byte*)a + 24) != 0);
 	}
 
 	/// <summary>
@@ -1140,14 +1125,12 @@ internal partial class Module1
 
 	internal unsafe static double rbx(jpBetaCoefficient* a)
 	{
-		double result = *(double*)a;
-		return result;
+		return *(double*)a;
 	}
 
 	internal unsafe static double rby(jpBetaCoefficient* a)
 	{
-		double result = *(double*)((byte*)a + 16);
-		return result;
+		return *(double*)((byte*)a + 16);
 	}
 
 	internal unsafe static jpRange* rbz(jpRange* a)
@@ -1171,14 +1154,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static double rcb(jpRange* a)
 	{
-		double result = *(double*)((byte*)a + 8);
-		return result;
+		return *(double*)((byte*)a + 8);
 	}
 
 	internal unsafe static double rcc(jpRange* a)
 	{
-		double result = *(double*)a;
-		return result;
+		return *(double*)a;
 	}
 
 	/// <summary>
@@ -1235,14 +1216,12 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static double rck(jpAAPCValue* a)
 	{
-		double value = rcb((jpRange*)((byte*)a + 48));
-		return value;
+		return rcb((jpRange*)((byte*)a + 48));
 	}
 
 	internal unsafe static double rcl(jpAAPCValue* a)
 	{
-		double value = rcc((jpRange*)((byte*)a + 48));
-		return value;
+		return rcc((jpRange*)((byte*)a + 48));
 	}
 
 	/// <summary>
@@ -1257,67 +1236,57 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool rcm(jpAAPCValue* a)
 	{
-		bool result = (*((byte*)a + 65) != 0) ? true : false;
-		return result;
+		return (*((byte*)a + 65) != 0);
 	}
 
 	internal unsafe static int rcp(jpTable* a)
 	{
-		int value = (int)rfp((std.jc*)((byte*)a + 100));
-		return value;
+		return (int)rfp((std.jc*)((byte*)a + 100));
 	}
 
 	internal unsafe static int rcq(jpTable* a)
 	{
-		int value = (int)rfm((std.jb*)((byte*)a + 116));
-		return value;
+		return (int)rfm((std.jb*)((byte*)a + 116));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool rcr(jpTable* a)
 	{
-		bool result = (*((byte*)a + 257) != 0) ? true : false;
-		return result;
+		return (*((byte*)a + 257) != 0);
 	}
 
 	internal unsafe static short rcu(jpCalcData* a)
 	{
-		short result = *(short*)((byte*)a + 28);
-		return result;
+		return *(short*)((byte*)a + 28);
 	}
 
 	internal unsafe static int rcv(jpCalcData* a)
 	{
-		int value = (int)rfg((std.iz*)((byte*)a + 36));
-		return value;
+		return (int)rfg((std.iz*)((byte*)a + 36));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool rcw(jpCalcData* a)
 	{
-		bool result = (*((byte*)a + 67) != 0) ? true : false;
-		return result;
+		return (*((byte*)a + 67) != 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool rcx(jpCalcData* a)
 	{
-		bool result = (*((byte*)a + 241) != 0) ? true : false;
-		return result;
+		return (*((byte*)a + 241) != 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool rcy(jpCalcData* a)
 	{
-		bool result = (*((byte*)a + 65) != 0) ? true : false;
-		return result;
+		return (*((byte*)a + 65) != 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool rcz(jpCalcData* a)
 	{
-		bool result = (*((byte*)a + 66) != 0) ? true : false;
-		return result;
+		return (*((byte*)a + 66) != 0);
 	}
 
 	internal unsafe static OutputDisplayOptions* GetOutputOptions(jpCalcHandler* a)
@@ -1344,8 +1313,7 @@ internal partial class Module1
 
 	internal unsafe static DataExportOptions.ByVarFormat rdg(DataExportOptions* a)
 	{
-		DataExportOptions.ByVarFormat result = a->eByVarFormat;
-		return result;
+		return a->eByVarFormat;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1362,8 +1330,7 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		bool result = (byte)num != 0;
-		return result;
+		return (byte)num != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1533,8 +1500,7 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		int result = num;
-		return result;
+		return num;
 	}
 
 	internal unsafe static ie* rec(ie* a, ie* __that1)
@@ -1551,8 +1517,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal unsafe static bool ren(jpCalcHandler* pHandler, jpCalcData* pCalcData, int iModelIndex)
 	{
-		bool result = iModelIndex >= 0 && iModelIndex < rcv(pCalcData);
-		return result;
+		return iModelIndex >= 0 && iModelIndex < rcv(pCalcData);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1566,8 +1531,7 @@ internal partial class Module1
 		{
 			num = 0;
 		}
-		bool result = ren(pHandler, pCalcData, num);
-		return result;
+		return ren(pHandler, pCalcData, num);
 	}
 
 	/// <summary>
@@ -1576,8 +1540,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint rev(std.iq* a)
 	{
-		uint result = (uint)(*((jpRange**)a + 1) - *(jpRange**)a);
-		return result;
+		return (uint)(*((jpRange**)a + 1) - *(jpRange**)a);
 	}
 
 	internal unsafe static jpCalcData** rex(std.it* a, uint _Pos)
@@ -1598,8 +1561,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint rey(std.it* a)
 	{
-		uint result = (uint)(*((jpCalcData***)a + 1) - *(jpCalcData***)a);
-		return result;
+		return (uint)(*((jpCalcData***)a + 1) - *(jpCalcData***)a);
 	}
 
 	internal unsafe static std.it* rez(std.it* a, std.it* __that1)
@@ -1670,8 +1632,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint rfg(std.iz* a)
 	{
-		uint result = (uint)((*((nuint*)a + 1) - *(nuint*)a) / 536);
-		return result;
+		return (uint)((*((nuint*)a + 1) - *(nuint*)a) / 536);
 	}
 
 	/// <summary>
@@ -1679,8 +1640,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint rfh(std.ja* a)
 	{
-		uint result = (uint)(*((jpAAPCValue**)a + 1) - *(jpAAPCValue**)a);
-		return result;
+		return (uint)(*((jpAAPCValue**)a + 1) - *(jpAAPCValue**)a);
 	}
 
 	internal unsafe static std.ja* rfj(std.ja* a, std.ja* __that1)
@@ -1759,8 +1719,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint rfm(std.jb* a)
 	{
-		uint result = (uint)(*((jpLineSegment**)a + 1) - *(jpLineSegment**)a);
-		return result;
+		return (uint)(*((jpLineSegment**)a + 1) - *(jpLineSegment**)a);
 	}
 
 	internal unsafe static void rfn(std.jb* a)
@@ -1773,8 +1732,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static uint rfp(std.jc* a)
 	{
-		uint result = (uint)(*((jpEstValue**)a + 1) - *(jpEstValue**)a);
-		return result;
+		return (uint)(*((jpEstValue**)a + 1) - *(jpEstValue**)a);
 	}
 
 	internal unsafe static void rfq(std.jc* a)

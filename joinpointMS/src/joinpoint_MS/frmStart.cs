@@ -727,8 +727,8 @@ namespace joinpoint_MS
         private void HideFilePanelsExceptThis(Panel thePanel)
         {
             //Only the open and options panels are expandable
-            pnlOpen.Visible = thePanel == pnlOpen ? true : false;
-            pnlOptions.Visible = thePanel == pnlOptions ? true : false;
+            pnlOpen.Visible = thePanel == pnlOpen;
+            pnlOptions.Visible = thePanel == pnlOptions;
             GC.KeepAlive(this);
         }
         /// <summary>
@@ -799,13 +799,13 @@ namespace joinpoint_MS
                 gViewMenu = viewMenu;
 
                 //start is default to open for start menu if that win dow type is actually set to start
-                gStartMenu.Visible = gWindowType == StartType.eStart ? true : false;
+                gStartMenu.Visible = gWindowType == StartType.eStart;
 
                 //replaces the start form with session form if thats what they want
-                gSessionMenu.Visible = gWindowType == StartType.eSession || gWindowType == StartType.ePolarSession ? true : false;
+                gSessionMenu.Visible = gWindowType == StartType.eSession || gWindowType == StartType.ePolarSession;
 
                 //output form is replaced with the exchange if they want a different menu outside of the data menu
-                gOutputMenu.Visible = gWindowType == StartType.eNewOutput || gWindowType == StartType.eHistoricalOutput ? true : false;
+                gOutputMenu.Visible = gWindowType == StartType.eNewOutput || gWindowType == StartType.eHistoricalOutput;
 
                 //Extends the menus to the width of the form
                 gOutputMenu.Width = this.Width;
