@@ -355,7 +355,7 @@ namespace joinpoint_MS
 			// There are only seven rows of custom range controls, so this is also the list size.
 			// giNumCustomAAPCRanges is the index of the next hidden row and the count of visible
 			// ones.
-			if (this.giNumCustomAAPCRanges < 7)
+			if (this.giNumCustomAAPCRanges < jpAAPCRanges.MAX_CUSTOM_RANGES)
 			{
 				this.gvAAPCRangeLabel[this.giNumCustomAAPCRanges].Visible = true;
 				this.gvAAPCStartRange[this.giNumCustomAAPCRanges].Visible = true;
@@ -372,7 +372,7 @@ namespace joinpoint_MS
 			bool enabled;
 			// The add button is disabled once all seven rows are visible, so this method is never
 			// asked to go past the list.
-			if (this.giNumCustomAAPCRanges < 7)
+			if (this.giNumCustomAAPCRanges < jpAAPCRanges.MAX_CUSTOM_RANGES)
 			{
 				enabled = true;
 			}
@@ -407,7 +407,7 @@ namespace joinpoint_MS
 				// it sits at 246 - 1 = 245, its designer position.
 				this.btnAddCustomAAPCRange.Top = this.gvAAPCStartRange[this.giNumCustomAAPCRanges].Top - 1;
 				bool enabled;
-				if (this.giNumCustomAAPCRanges < 7)
+				if (this.giNumCustomAAPCRanges < jpAAPCRanges.MAX_CUSTOM_RANGES)
 				{
 					enabled = true;
 				}
