@@ -526,10 +526,10 @@ internal unsafe partial class Module1
 
     // ---- Module1 members that the forms use --------------------------------------------------
 
-    internal static bool cop;            // rdu writes through coq instead of a file
-    internal static jpWriteExcel* coq;   // Excel writer handed to rdu by rdr
-    internal static bool fan;            // a multi-session execute is in progress
-    internal static bool fal;            // debug log switched on
+    internal static bool gbAapcToExcel;              // rdu writes through gpAapcExcelWriter instead of a file
+    internal static jpWriteExcel* gpAapcExcelWriter; // Excel writer handed to rdu by rdr
+    internal static bool gbMultiSessionExecute;      // a multi-session execute is in progress
+    internal static bool gbDebugLogOn;               // debug log switched on
 
     internal static readonly char[] HELP_PDF = "Help.pdf".ToCharArray();
     internal static readonly char[] VARIANCE_COVARIANCE_MATRIX_NAME = "Variance-Covariance Matrix".ToCharArray();

@@ -672,7 +672,7 @@ internal partial class Module1
     }
     internal static void GoogleTestDebugLogActivate([MarshalAs(UnmanagedType.U1)] bool bDebugLogOn)
     {
-        fal = bDebugLogOn;
+        gbDebugLogOn = bDebugLogOn;
     }
     internal static Color GetColor(ColorType colorType)
     {
@@ -689,12 +689,12 @@ internal partial class Module1
     }
     internal static void SetMultiSessionExecuteInProgress([MarshalAs(UnmanagedType.U1)] bool bIsMulti)
     {
-        fan = bIsMulti;
+        gbMultiSessionExecute = bIsMulti;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsMultiSessionExecuteInProgress()
     {
-        return fan;
+        return gbMultiSessionExecute;
     }
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool DirectoryExists(sbyte* sNewDirectory)

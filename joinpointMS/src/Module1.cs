@@ -1345,8 +1345,8 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void rdr(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
 	{
-		coq = pWriteExcel;
-		cop = true;
+		gpAapcExcelWriter = pWriteExcel;
+		gbAapcToExcel = true;
 		rdu(pHandler, sFileName, ExportOptions);
 	}
 
@@ -1356,7 +1356,7 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ExportAapc(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
-		cop = false;
+		gbAapcToExcel = false;
 		rdu(pHandler, sFileName, ExportOptions);
 	}
 
@@ -1366,18 +1366,18 @@ internal partial class Module1
 	/// </summary>
 	internal unsafe static void ExportJumpModel(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
-		cop = false;
+		gbAapcToExcel = false;
 		rea(pHandler, sFileName, ExportOptions);
 	}
 
 	/// <summary>
 	/// The AAPCs (*.Export.AAPC) behind rdr and ExportAapc: each exported model's AAPC over each of the
 	/// session's ranges (the AAC, average slope, for the linear model), with its confidence
-	/// interval, test statistic and p-value. rdr's Excel writer (cop) needs Excel.
+	/// interval, test statistic and p-value. rdr's Excel writer (gbAapcToExcel) needs Excel.
 	/// </summary>
 	internal unsafe static void rdu(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
-		if (cop)
+		if (gbAapcToExcel)
 		{
 			ExportNotAvailable("to Excel");
 		}
