@@ -446,7 +446,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// The export writers (ExportData, ExportModelSelection, ExportSelectionResults,
     /// ExportFinalSelectedModel, ExportMadwdResults, ExportRunSummary, ExportApc,
-    /// ExportModelEstimates, rdu) write the handler's results to a
+    /// ExportModelEstimates, WriteAapc) write the handler's results to a
     /// text file or, when their exporter is bound to an Excel writer, to a workbook. Excel is not
     /// installed here (the dialog's Excel page is removed), so that branch stops here rather than
     /// write a partial workbook.
@@ -526,8 +526,8 @@ internal unsafe partial class Module1
 
     // ---- Module1 members that the forms use --------------------------------------------------
 
-    internal static bool gbAapcToExcel;              // rdu writes through gpAapcExcelWriter instead of a file
-    internal static jpWriteExcel* gpAapcExcelWriter; // Excel writer handed to rdu by rdr
+    internal static bool gbAapcToExcel;              // WriteAapc writes through gpAapcExcelWriter, not a file
+    internal static jpWriteExcel* gpAapcExcelWriter; // Excel writer handed to WriteAapc by ExportAapcToExcel
     internal static bool gbMultiSessionExecute;      // a multi-session execute is in progress
     internal static bool gbDebugLogOn;               // debug log switched on
 

@@ -1340,42 +1340,42 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// The Excel writer and the flag are stored in module state before rdu runs, because rdu reads
+	/// The Excel writer and the flag are stored in module state before WriteAapc runs, because WriteAapc reads
 	/// them there. They stay set after the call returns.
 	/// </summary>
-	internal unsafe static void rdr(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
+	internal unsafe static void ExportAapcToExcel(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions, jpWriteExcel* pWriteExcel)
 	{
 		gpAapcExcelWriter = pWriteExcel;
 		gbAapcToExcel = true;
-		rdu(pHandler, sFileName, ExportOptions);
+		WriteAapc(pHandler, sFileName, ExportOptions);
 	}
 
 	/// <summary>
-	/// The flag is cleared so rdu writes to a file and does not reuse a writer left by an earlier
+	/// The flag is cleared so WriteAapc writes to a file and does not reuse a writer left by an earlier
 	/// Excel export.
 	/// </summary>
 	internal unsafe static void ExportAapc(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
 		gbAapcToExcel = false;
-		rdu(pHandler, sFileName, ExportOptions);
+		WriteAapc(pHandler, sFileName, ExportOptions);
 	}
 
 	/// <summary>
-	/// The flag is cleared before rea for the same reason. A stale Excel writer must not be picked
+	/// The flag is cleared before WriteJumpModel for the same reason. A stale Excel writer must not be picked
 	/// up.
 	/// </summary>
 	internal unsafe static void ExportJumpModel(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
 		gbAapcToExcel = false;
-		rea(pHandler, sFileName, ExportOptions);
+		WriteJumpModel(pHandler, sFileName, ExportOptions);
 	}
 
 	/// <summary>
-	/// The AAPCs (*.Export.AAPC) behind rdr and ExportAapc: each exported model's AAPC over each of the
+	/// The AAPCs (*.Export.AAPC) behind ExportAapcToExcel and ExportAapc: each exported model's AAPC over each of the
 	/// session's ranges (the AAC, average slope, for the linear model), with its confidence
-	/// interval, test statistic and p-value. rdr's Excel writer (gbAapcToExcel) needs Excel.
+	/// interval, test statistic and p-value. ExportAapcToExcel's Excel writer (gbAapcToExcel) needs Excel.
 	/// </summary>
-	internal unsafe static void rdu(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
+	internal unsafe static void WriteAapc(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
 		if (gbAapcToExcel)
 		{
@@ -1409,7 +1409,7 @@ internal partial class Module1
 	/// The jump / comparability ratio model's results (*.Export.Jump.Model) behind ExportJumpModel, when the
 	/// run has them (jpCalcHandler.Results.Tables).
 	/// </summary>
-	internal unsafe static void rea(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
+	internal unsafe static void WriteJumpModel(jpCalcHandler* pHandler, sbyte* sFileName, DataExportOptions* ExportOptions)
 	{
 		TextExport.ResultTable(pHandler, "Jump.Model", sFileName, ExportOptions);
 	}
