@@ -28,18 +28,18 @@ namespace joinpoint_MS
         /// </summary>
         public dlgAddByVariable(List<string> vColumns)
         {
-            bool flag = false;
+            bool constructorSucceeded = false;
             try
             {
                 this.InitializeComponent();
                 for (int index = 0; index < vColumns.Count; ++index)
-                    this.lvwVariables.Items.Add((object)vColumns[index]);
+                    this.lvwVariables.Items.Add(vColumns[index]);
                 GC.KeepAlive(this);
-                flag = true;
+                constructorSucceeded = true;
             }
             finally
             {
-                if (!flag) { base.Dispose(true); }
+                if (!constructorSucceeded) { base.Dispose(true); }
             }
         }
 

@@ -143,13 +143,13 @@ namespace joinpoint_MS
 
 
 		/// <summary>
-		/// If any step after the field assignments throws, flag stays false and the finally block
+		/// If any step after the field assignments throws, constructorSucceeded stays false and the finally block
 		/// disposes the partly built form before the exception leaves the constructor.
 		/// </summary>
 		public unsafe dlgDefineAAPCs(jpSession* pSession, ii* vValues, [MarshalAs(UnmanagedType.U1)] bool bCreatedFromOutput, double dJumpLocation)
 		{
 			this.gpSession = pSession;
-			bool flag = false;
+			bool constructorSucceeded = false;
 			try
 			{
 				this.InitializeComponent();
@@ -160,11 +160,11 @@ namespace joinpoint_MS
 				// vValues. The end-range handlers rebuild the same index from gvdXAxisValues.
 				this.gsLastXValue = (*Module1.DoubleVecAt(vValues, Module1.DoubleVecCount(&vValues->_Vec) - 1U)).ToString();
 				this.Constructor(vValues);
-				flag = true;
+				constructorSucceeded = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!constructorSucceeded)
 				{
 					base.Dispose(true);
 				}

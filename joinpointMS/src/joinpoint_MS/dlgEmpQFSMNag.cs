@@ -30,17 +30,17 @@ namespace joinpoint_MS
         {
             // If InitializeComponent throws, the partly built form is disposed and the exception
             // still propagates.
-            bool flag = false;
+            bool constructorSucceeded = false;
             try
             {
                 this.InitializeComponent();
                 // Cancel stays the result unless one of the execute buttons runs.
                 this.geResult = EmpQFSMOResult.Cancel;
-                flag = true;
+                constructorSucceeded = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructorSucceeded)
                 {
                     base.Dispose(true);
                 }
@@ -50,23 +50,19 @@ namespace joinpoint_MS
         [return: MarshalAs(UnmanagedType.U1)]
         public bool GetNagCheck()
         {
-            bool flag;
             // Checkbox values can be read after Close, because a modal form is hidden rather than
             // disposed. Read them before calling Dispose.
             bool @checked = this.chkNoShowInFuture.Checked;
             GC.KeepAlive(this);
-            flag = @checked;
-            return flag;
+            return @checked;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public bool GetSetDefault()
         {
-            bool flag;
             bool @checked = this.chkSetAsDefault.Checked;
             GC.KeepAlive(this);
-            flag = @checked;
-            return flag;
+            return @checked;
         }
 
         public EmpQFSMOResult GetResult()

@@ -35,7 +35,7 @@ namespace joinpoint_MS
           int iJobNumber,
           sbyte* sAlarmLevelString)
         {
-            bool flag = false;
+            bool constructorSucceeded = false;
             try
             {
                 // This is a static setting, so it turns off the cross-thread check for every
@@ -45,27 +45,27 @@ namespace joinpoint_MS
                 // Setup takes the alarm level string before the session name and job number, which
                 // is not the order of this constructor's parameters.
                 this.Setup(theException, sAlarmLevelString, sSessionName, iJobNumber);
-                flag = true;
+                constructorSucceeded = true;
             }
             finally
             {
-                if (!flag) { base.Dispose(true); }
+                if (!constructorSucceeded) { base.Dispose(true); }
             }
         }
 
         public unsafe dlgException(JpException* theException, sbyte* sAlarmLevelString)
         {
-            bool flag = false;
+            bool constructorSucceeded = false;
             try
             {
                 Control.CheckForIllegalCrossThreadCalls = false;
                 this.InitializeComponent();
                 this.Setup(theException, sAlarmLevelString);
-                flag = true;
+                constructorSucceeded = true;
             }
             finally
             {
-                if (!flag) { base.Dispose(true); }
+                if (!constructorSucceeded) { base.Dispose(true); }
             }
         }
 

@@ -33,7 +33,7 @@ namespace joinpoint_MS
         /// </summary>
         public dlgNagWarning(sbyte* sCaption, sbyte* sMessage, int iRegistryOption, [MarshalAs(UnmanagedType.U1)] bool bAllowCancel, bool* pbRetVal, double dFontFactor)
         {
-            bool flag = false;
+            bool constructorSucceeded = false;
             try
             {
                 this.InitializeComponent();
@@ -51,11 +51,11 @@ namespace joinpoint_MS
                 this.ControlBox = iRegistryOption == 6;
                 this.SetMessage(sMessage);
                 this.SetRegistryOption(iRegistryOption);
-                flag = true;
+                constructorSucceeded = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructorSucceeded)
                 {
                     base.Dispose(true);
                 }

@@ -28,15 +28,15 @@ namespace joinpoint_MS
         /// </summary>
         public dlgTechSupportMsg()
         {
-            bool flag = false;
+            bool constructorSucceeded = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                constructorSucceeded = true;
             }
             finally
             {
-                if (!flag) { base.Dispose(true); }
+                if (!constructorSucceeded) { base.Dispose(true); }
             }
         }
 

@@ -317,7 +317,6 @@ public partial class dlgVariableDefine : Form
     /// </summary>
     public int GetLastIncludedPointIndex()
     {
-        int num = -1;
         for (int iPoint = gvIncludeDataPoints.Length - 1; iPoint >= 0; iPoint--)
         {
             if (gvIncludeDataPoints[iPoint].Checked)
@@ -326,7 +325,7 @@ public partial class dlgVariableDefine : Form
             }
         }
         GC.KeepAlive(this);
-        return num;
+        return -1;
     }
 
     /// <summary>
@@ -335,7 +334,6 @@ public partial class dlgVariableDefine : Form
     /// </summary>
     public int GetFirstIncludedPointIndex()
     {
-        int num = -1;
         for (int i = 0; i < gvIncludeDataPoints.Length; i++)
         {
             if (gvIncludeDataPoints[i].Checked)
@@ -343,7 +341,7 @@ public partial class dlgVariableDefine : Form
                 return i;
             }
         }
-        return num;
+        return -1;
     }
 
     /// <summary>

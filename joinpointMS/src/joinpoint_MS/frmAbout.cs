@@ -33,16 +33,16 @@ namespace joinpoint_MS
         /// </summary>
         public frmAbout(double dFontFactor)
         {
-            bool flag = false;
+            bool constructorSucceeded = false;
             try
             {
                 this.InitializeComponent();
                 this.lblTitle.Text = this.Text.Substring("About ".Length) + " " + typeof(frmAbout).Assembly.GetName().Version.ToString();
-                flag = true;
+                constructorSucceeded = true;
             }
             finally
             {
-                if (!flag)
+                if (!constructorSucceeded)
                 {
                     base.Dispose(true);
                 }

@@ -773,7 +773,7 @@ namespace joinpoint_MS
         /// </summary>
         private unsafe void tbcSession_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int num;
+            int iValue;
             bool bAgeAdjusted;
             if (this.ddlIndependentVariable.SelectedIndex >= 0)
             {
@@ -794,9 +794,9 @@ namespace joinpoint_MS
                     this.cmbLastObsOldCode.Items.Clear();
                     // The list leaves out values near both ends. With a count of 10 and
                     // OBS_FROM_ENDS_FOR_JUMP of 2, indexes 1 through 7 are added.
-                    for (num = Module1.OBS_FROM_ENDS_FOR_JUMP - 1; num < (this.gvsIndependentValues.Count - Module1.OBS_FROM_ENDS_FOR_JUMP); num++)
+                    for (iValue = Module1.OBS_FROM_ENDS_FOR_JUMP - 1; iValue < (this.gvsIndependentValues.Count - Module1.OBS_FROM_ENDS_FOR_JUMP); iValue++)
                     {
-                        this.cmbLastObsOldCode.Items.Add(this.gvsIndependentValues[num]);
+                        this.cmbLastObsOldCode.Items.Add(this.gvsIndependentValues[iValue]);
                     }
                 }
                 // Any existing cohort manager is released and the field is cleared before a new

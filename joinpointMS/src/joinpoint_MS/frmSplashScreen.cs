@@ -13,7 +13,7 @@ namespace joinpoint_MS
 
         public frmSplashScreen()
         {
-            bool flag = false;
+            bool constructorSucceeded = false;
             try
             {
                 this.InitializeComponent();
@@ -23,13 +23,13 @@ namespace joinpoint_MS
                 this.imgSplashScreen.Height = this.Height;
                 this.imgSplashScreen.Width = this.Width;
                 GC.KeepAlive(this);
-                flag = true;
+                constructorSucceeded = true;
             }
             finally
             {
                 // If construction throws, the half-built form is disposed before the exception
                 // propagates.
-                if (!flag)
+                if (!constructorSucceeded)
                 {
                     base.Dispose(true);
                 }
