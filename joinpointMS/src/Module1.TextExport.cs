@@ -269,13 +269,13 @@ internal partial class Module1
     }
     internal unsafe static void ClearString(JpString* text)
     {
-        JpStringCopyConstruct(text, 0);
+        JpStringErase(text, 0);
     }
 
     /// <summary>
     /// Cuts the text at _Off (erase from _Off to the end).
     /// </summary>
-    internal unsafe static void JpStringCopyConstruct(JpString* text, uint _Off)
+    internal unsafe static void JpStringErase(JpString* text, uint _Off)
     {
         if (_Off < text->_Str._Mysize)
         {
